@@ -1,0 +1,186 @@
+using DevExtreme.AspNet.Data;
+using DevExtreme.AspNet.Mvc;
+using LANVIRIA.Models;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
+using System.Web;
+using System.Web.Http;
+
+namespace LANVIRIA.Controllers
+{
+    [System.Web.Http.Authorize]
+    [System.Web.Http.Route("api/CompanyProfile/{action}", Name = "CompanyProfile")]
+    public class CompanyProfileExternalApiController : ApiController
+    {
+        OSSDBContext myContext = new OSSDBContext();
+
+        [System.Web.Http.HttpGet]
+        public HttpResponseMessage GetCompanyProfile(DataSourceLoadOptions loadOptions)
+        {
+            return Request.CreateResponse(DataSourceLoader.Load(myContext.CompanyProfileExternal, loadOptions));
+        }
+
+        [System.Web.Http.HttpGet]
+        public HttpResponseMessage GetApplicationAttachments(DataSourceLoadOptions loadOptions, string ApplicationCode)
+        {
+            return Request.CreateResponse(DataSourceLoader.Load(myContext.AttachmentsList.Where(t => t.ProjectCode == ApplicationCode), loadOptions));
+        }
+
+        [System.Web.Http.HttpGet]
+        public HttpResponseMessage GetCompanyProfileByTIN(DataSourceLoadOptions loadOptions, string Username)
+        {
+            return Request.CreateResponse(DataSourceLoader.Load(myContext.CompanyProfileExternal.Where(t => t.AddedBy == Username), loadOptions));
+        }
+
+        [System.Web.Http.HttpGet]
+        public HttpResponseMessage GetIncompleteApp(DataSourceLoadOptions loadOptions, string Username)
+        {
+            return Request.CreateResponse(DataSourceLoader.Load(myContext.StepsManagements.Where(t => t.CompanyEmail == Username && t.SubmittedStatus == "Not Submitted" && t.ApplicationType == "New"), loadOptions));
+        }
+
+        [System.Web.Http.HttpGet]
+        public HttpResponseMessage GetIncompleteAppExtension(DataSourceLoadOptions loadOptions, string Username)
+        {
+            return Request.CreateResponse(DataSourceLoader.Load(myContext.StepsManagements.Where(t => t.CompanyEmail == Username && t.SubmittedStatus == "Not Submitted" && t.ApplicationType == "Extension"), loadOptions));
+        }
+
+        [System.Web.Http.HttpGet]
+        public HttpResponseMessage GetIncompleteAppAmendment(DataSourceLoadOptions loadOptions, string Username)
+        {
+            return Request.CreateResponse(DataSourceLoader.Load(myContext.StepsManagements.Where(t => t.CompanyEmail == Username && t.SubmittedStatus == "Not Submitted" && t.ApplicationType == "Amendment"), loadOptions));
+        }
+        
+        [System.Web.Http.HttpGet]
+        public HttpResponseMessage GetIncompleteAppExpansion(DataSourceLoadOptions loadOptions, string Username)
+        {
+            return Request.CreateResponse(DataSourceLoader.Load(myContext.StepsManagements.Where(t => t.CompanyEmail == Username && t.SubmittedStatus == "Not Submitted" && t.ApplicationType == "Expansion"), loadOptions));
+        }
+
+        [System.Web.Http.HttpDelete]
+        public void Delete(System.Net.Http.Formatting.FormDataCollection form)
+        {
+            var key = Convert.ToInt32(form.Get("key"));
+            var model = myContext.AttachmentsList.FirstOrDefault(item => item.AttachmentID == key);
+
+            myContext.AttachmentsList.Remove(model);
+            myContext.SaveChanges();
+        }
+
+        [System.Web.Http.HttpGet]
+        public HttpResponseMessage GetProjectsByUserAmendment(DataSourceLoadOptions loadOptions, string Username)
+        {
+            return Request.CreateResponse(DataSourceLoader.Load(myContext.ApplicationManagers.Where(t => t.CompanyEmail == Username && t.ServiceName == "Amendment").OrderByDescending(t => t.CreatedDate), loadOptions));
+        }
+
+        [System.Web.Http.HttpGet]
+        public HttpResponseMessage GetProjectsByUserExtension(DataSourceLoadOptions loadOptions, string Username)
+        {
+            return Request.CreateResponse(DataSourceLoader.Load(myContext.ApplicationManagers.Where(t => t.CompanyEmail == Username && t.ServiceName == "Extension").OrderByDescending(t => t.CreatedDate), loadOptions));
+        }
+
+        [System.Web.Http.HttpGet]
+        public HttpResponseMessage GetProjectsByUser(DataSourceLoadOptions loadOptions, string Username)
+        {
+            return Request.CreateResponse(DataSourceLoader.Load(myContext.ApplicationManagers.Where(t => t.CompanyEmail == Username && t.ServiceName == "New").OrderByDescending(t => t.CreatedDate), loadOptions));
+        }
+
+        [System.Web.Http.HttpGet]
+        public HttpResponseMessage GetInvoiceByUser(DataSourceLoadOptions loadOptions, string ProjectCode)
+        {
+            return Request.CreateResponse(DataSourceLoader.Load(myContext.ApplicationManagers.Where(t => t.ProjectCode == ProjectCode && (t.ServiceName == "New")).OrderByDescending(t => t.ApplicationID), loadOptions));
+        }
+
+        [System.Web.Http.HttpGet]
+        public HttpResponseMessage GetInvoiceByUserAll(DataSourceLoadOptions loadOptions, string ProjectCode)
+        {
+            var applications = myContext.ApplicationManagers
+                .Where(t => t.ProjectCode == ProjectCode && (t.ServiceName == "New" || t.ServiceName == "Expansion" || t.ServiceName == "Amendment" || t.ServiceName == "Extension"))
+                .OrderByDescending(t => t.CreatedDate)
+                .ToList();
+
+            // Execute SQL query and map to list
+            var invoices = myContext.Database.SqlQuery<LANVIRIA.Models.InvoiceDisplay>(
+                @"SELECT InvoiceID, Amount, Currency, ApplicationCode, ApplicationID, SubServiceName, 
+                         FullName, PhoneNo, GFSCode, BillItemRefNo, StartDate, Expiredate, 
+                         ServiceTypeID, PaymentStatus, ControlNo 
+                  FROM tblInvoice 
+                  WHERE ApplicationCode = @p0 AND SubServiceName LIKE 'Additional_Amount%' 
+                  ORDER BY InvoiceID DESC",
+                new System.Data.SqlClient.SqlParameter("@p0", ProjectCode))
+                .ToList();
+
+            // Return data as-is
+            return Request.CreateResponse(DataSourceLoader.Load(applications, loadOptions));
+        }
+
+        [System.Web.Http.HttpGet]
+        public HttpResponseMessage GetInvoiceByUserExpansion(DataSourceLoadOptions loadOptions, string ProjectCode)
+        {
+            return Request.CreateResponse(DataSourceLoader.Load(myContext.ApplicationManagers.Where(t => t.ProjectCode == ProjectCode && (t.ServiceName == "Expansion")).OrderByDescending(t => t.CreatedDate), loadOptions));
+        }
+
+        [System.Web.Http.HttpGet]
+        public HttpResponseMessage GetProjectsByUserExpansion(DataSourceLoadOptions loadOptions, string Username)
+        {
+            return Request.CreateResponse(DataSourceLoader.Load(myContext.ApplicationManagers.Where(t => t.CompanyEmail == Username && t.ServiceName == "Expansion").OrderByDescending(t => t.CreatedDate), loadOptions));
+        }
+
+        [System.Web.Http.HttpGet]
+        public HttpResponseMessage GetInvoiceByUserAmendment(DataSourceLoadOptions loadOptions, string ProjectCode)
+        {
+            return Request.CreateResponse(DataSourceLoader.Load(myContext.ApplicationManagers.Where(t => t.ProjectCode == ProjectCode && (t.ServiceName == "Amendment" || t.ServiceName == "Extension")).OrderByDescending(t => t.CreatedDate), loadOptions));
+        }
+
+        [System.Web.Http.HttpGet]
+        public HttpResponseMessage GetApprovedProjectsByUser(DataSourceLoadOptions loadOptions, string Username)
+        {
+            return Request.CreateResponse(DataSourceLoader.Load(myContext.ApplicationManagers.Where(t => t.CompanyEmail == Username && t.EvaluationStatus == "Approved").OrderByDescending(t => t.CreatedDate), loadOptions));
+        }
+
+        [System.Web.Http.HttpGet]
+        public HttpResponseMessage GetInvoicesByApplicationCode(DataSourceLoadOptions loadOptions, string ProjectCode)
+        {
+            try
+            {
+                if (string.IsNullOrEmpty(ProjectCode))
+                {
+                    return Request.CreateResponse(DataSourceLoader.Load(new List<LANVIRIA.Models.InvoiceDisplay>(), loadOptions));
+                }
+
+                // Fetch invoices with SubServiceName filter
+                var invoices = myContext.Database.SqlQuery<LANVIRIA.Models.InvoiceDisplay>(
+                    @"SELECT InvoiceID, SubServiceName, Amount, Currency, StartDate, Expiredate, 
+                             BillItemRefNo, ControlNo, PaymentStatus, ApplicationCode 
+                      FROM tblInvoice 
+                      WHERE ApplicationCode = @p0 
+                      ORDER BY InvoiceID DESC",
+                    new System.Data.SqlClient.SqlParameter("@p0", ProjectCode))
+                    .ToList();
+
+                // Transform to tuples
+                var invoiceTuples = invoices.Select(i => (
+                    Id: i.InvoiceID,
+                    type: i.SubServiceName ?? "",
+                    amount: i.Amount ?? 0m,
+                    currency: i.Currency ?? "",
+                    start: i.StartDate,
+                    end: i.Expiredate,
+                    billIds: i.BillItemRefNo ?? "",
+                    billId: i.ControlNo ?? "",
+                    status: i.PaymentStatus ?? false,
+                    ApplicationCode: i.ApplicationCode ?? ""
+                )).ToList();
+
+                // Return data for DataGrid
+                return Request.CreateResponse(DataSourceLoader.Load(invoiceTuples, loadOptions));
+            }
+            catch (Exception ex)
+            {
+                System.Diagnostics.Debug.WriteLine($"Error loading invoices: {ex.Message}");
+                return Request.CreateResponse(DataSourceLoader.Load(new List<LANVIRIA.Models.InvoiceDisplay>(), loadOptions));
+            }
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using LANVIRIA.Models;
+using Rotativa;
+using System;
+using System.Web;
+using System.Web.Mvc;
+using System.Net.Http;
+
+namespace LANVIRIA.Controllers
+{
+    public class ExpansionCOIController : Controller
+    {
+        // GET: ExpansionCOI
+        public ActionResult Index()
+        {
+            return View();
+        }
+    }
+}

@@ -1,0 +1,343 @@
+using LANVIRIA.Models;
+using Microsoft.Security;
+using Microsoft.Security.Application;
+using LANVIRIA.Repositories;
+using System;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+using System.Security.Cryptography;
+using System.Text; 
+using System.Data.SqlClient;
+using System.Net.Mail;
+using System.Net;
+
+using System.IO;
+using System.IO.Compression;
+using System.Web.Security;
+using Rotativa;
+using System.Data;
+
+namespace LANVIRIA.Controllers
+{
+    public class HomeController : Controller
+    {
+        private OSSDBContext myContext = new OSSDBContext();
+
+        public ActionResult Index(string msg=null)
+        {
+
+            if (msg != null)
+            {
+                ViewBag.Success = "Succcessfully registered, please login";
+            }
+            return View(new LoginViewModel());
+        }
+
+        public ActionResult ResetPassword(string _status)
+        {
+
+            if (_status == "new")
+            {
+                ViewBag.Success = "";
+                ViewBag.Error = "";
+
+
+            }
+
+            if (_status == "Success")
+            {
+                ViewBag.Success = "Success";
+            }
+
+            if (_status == "Error")
+            {
+                ViewBag.Error = "Error";
+            }
+
+
+            if (_status == "Invalid")
+            {
+                ViewBag.Error = "Invalid";
+            }
+
+
+
+            return View();
+        }
+        public ActionResult Register()
+        {
+            InvestorRepository repository = new InvestorRepository();
+            InvestorProfileExternal exter = repository.CreateCountry();
+            return View("Register", exter);
+        }
+
+
+        public static string getHashedMD5Password(string input)
+        {
+            using (MD5 md5 = System.Security.Cryptography.MD5.Create())
+            {
+
+                // Convert the input string to a byte array and compute the hash.
+                byte[] data = System.Text.Encoding.ASCII.GetBytes(input);
+                byte[] hash = md5.ComputeHash(data);
+
+                // Create a new Stringbuilder to collect the bytes
+                // and create a string. 
+                StringBuilder sBuilder = new StringBuilder();
+
+                // Loop through each byte of the hashed data 
+                // and format each one as a hexadecimal string.
+                for (int i = 0; i < hash.Length; i++)
+                {
+                    sBuilder.Append(hash[i].ToString("X2"));
+                }
+
+                // Return the hexadecimal string.
+                return sBuilder.ToString();
+            }
+        }
+
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        public ActionResult login(LoginViewModel model, string ReturnUrl)
+        {
+            try
+            {
+                string encryptedPass = getHashedMD5Password(Sanitizer.GetSafeHtmlFragment(model.Password));
+
+                string InvestementMail = Sanitizer.GetSafeHtmlFragment(model.CompanyEmail);
+                InvestorProfileExternal invstors = myContext.InvestorExternl.SingleOrDefault(t => t.CompanyEmail == model.CompanyEmail && t.LoginPassword == encryptedPass && t.Status == true);
+
+
+                if (invstors != null)
+                {
+                    Session["CompanyTIN"] = invstors.CompanyTIN;
+                    Session["CompanyEmail"] = invstors.CompanyEmail;
+                    FormsAuthentication.RedirectFromLoginPage(model.CompanyEmail, true);
+                    FormsAuthentication.SetAuthCookie(model.CompanyEmail, true);
+
+                    if (Url.IsLocalUrl(ReturnUrl))
+                    {
+                        return Redirect(ReturnUrl);
+                    }
+                    
+                    return RedirectToAction("Index", "Welcome");
+
+
+                }
+                else
+                {
+                    ViewBag.Error = "Invalid login attempt. or Account is locked";
+                    return View("Index", model);
+                }
+
+            }
+            catch (Exception ex)
+            {
+                ViewBag.Error = "Invalid operation . or Account is locked";
+                return View("Index", model);
+            }
+        }
+
+        public ActionResult Logout()
+        {
+
+            Session.RemoveAll();
+            Session.Abandon();
+            Session.Clear();
+
+
+            FormsAuthentication.SignOut();
+
+            return RedirectToAction("Index", "Home");
+        }
+
+        public ActionResult RegisterUser(string usr)
+        {
+
+            if (usr=="new") {
+                ViewBag.Error = "";
+            }
+            InvestorRepository repository = new InvestorRepository();
+
+
+
+
+            InvestorProfileExternal exter = repository.CreateCountry();
+
+
+            return View("RegisterUser", exter);
+
+
+        }
+
+        public  string GenerateRandom()
+        {
+            long num1;
+            using (RandomNumberGenerator rng = RandomNumberGenerator.Create())
+            {
+                byte[] bytes = new byte[4];
+                rng.GetBytes(bytes);
+                num1 = 1 + (BitConverter.ToUInt32(bytes, 0) % 99);
+            }
+        
+            DateTime now = DateTime.Now;
+
+
+            string encryptedValue = "Inv@" +  num1.ToString() + now.Month.ToString() + now.Day.ToString() ;
+
+            
+
+            return encryptedValue;
+        }
+
+
+
+
+
+
+        public ActionResult GetCountry()
+        {
+            Countries model1 = new Countries();
+            var country = model1.GetCountries();
+            return Json(country, JsonRequestBehavior.AllowGet);
+        }
+
+
+
+        [ValidateAntiForgeryToken]
+        [ValidateInputAttribute(true)]
+        public ActionResult ProcessRegistration(InvestorProfileExternal model)
+        {
+            if (ModelState.IsValid)
+            {
+
+                string encryptedPass = getHashedMD5Password(model.LoginPassword);
+
+                ///////////////The code below pervent double registration
+
+
+
+                InvestorProfileExternal invd = new InvestorProfileExternal();
+                var user = myContext.InvestorExternl.SingleOrDefault(t => t.CompanyEmail == model.CompanyEmail);
+                if (user == null)
+                {
+
+                    invd.CompanyEmail = Sanitizer.GetSafeHtmlFragment(model.CompanyEmail);
+                    invd.CompanyName = Sanitizer.GetSafeHtmlFragment(model.CompanyName);
+                    invd.FirstName = Sanitizer.GetSafeHtmlFragment(model.FirstName);
+                    invd.MiddleName = Sanitizer.GetSafeHtmlFragment(model.MiddleName);
+                    invd.LastName = Sanitizer.GetSafeHtmlFragment(model.LastName);
+                    invd.LoginPassword = getHashedMD5Password(model.LoginPassword);
+                    invd.Position = Sanitizer.GetSafeHtmlFragment(model.Position);
+
+                    invd.Mobile = Sanitizer.GetSafeHtmlFragment(model.Mobile);
+                    invd.AlternativeEmail = Sanitizer.GetSafeHtmlFragment(model.AlternativeEmail);
+                    invd.NIDAOrPassport = Sanitizer.GetSafeHtmlFragment(model.NIDAOrPassport);
+
+                    invd.CreatedDate = DateTime.Now;
+                    invd.Status = true;
+                    invd.VerificationStatus = "Waiting";
+
+                    invd.UpdatedDate = DateTime.Now;
+
+
+                    invd.Nationality = Sanitizer.GetSafeHtmlFragment(model.Nationality);
+
+
+                    myContext.InvestorExternl.Add(invd);
+                    myContext.SaveChanges();
+
+                    return RedirectToAction("Index", "Home", new { msg = "Login using the username and password created" });
+                }
+                else
+                {
+                    ViewBag.Error = "Account Already Exists";
+                    InvestorRepository repository = new InvestorRepository();
+                    InvestorProfileExternal exter = repository.CreateCountry();
+                    return View("RegisterUser", exter);
+                }
+
+            }
+            else
+            {
+                ViewBag.Error = "Error! invalid input detected , please fill proper details when creating user account";
+                InvestorRepository repository = new InvestorRepository();
+                InvestorProfileExternal exter = repository.CreateCountry();
+                return View("RegisterUser", exter);
+            }
+
+        }
+
+
+
+        [ValidateAntiForgeryToken]
+        [ValidateInputAttribute(true)]
+        public ActionResult ProcessResetPassword(InvestorProfileExternal model)
+        {
+            try
+            {
+
+                string newPassword = GenerateRandom();
+
+                string encryptedPass = getHashedMD5Password(newPassword);
+
+                MailAddress fromEmail = new MailAddress("noreply@onestop.example", "Onestop shop system");
+                MailAddress toEmail = new MailAddress(model.AlternativeEmail, "To Name");
+
+                string Messages = "Your password  has been successfully change : Please use  " + newPassword +  " as your password and remeber to change your password";
+
+                var smtp = new SmtpClient
+                {
+                    Host = "smtp.onestop.example",
+                    Port = 25,
+                    EnableSsl = false,
+                    Credentials = new NetworkCredential("noreply@onestop.example", "SMTP_PASSWORD_PLACEHOLDER")
+                };
+
+
+
+
+
+
+                using (var message = new MailMessage(fromEmail, toEmail)
+                {
+                    Subject = "Onestopshop password reset",
+                    Body = Messages,
+
+
+                })
+
+                {
+                    InvestorProfileExternal mm = myContext.InvestorExternl.SingleOrDefault(t => t.CompanyEmail == model.CompanyEmail & t.Mobile == model.Mobile);
+                    if (mm != null)
+                    {
+                        smtp.Send(message);
+                        mm.LoginPassword = encryptedPass;
+                        myContext.SaveChanges();
+                        return RedirectToAction("ResetPassword", "Home", new { _status = "Success" });
+
+                    }
+                    else
+                    {
+                        return RedirectToAction("ResetPassword", "Home", new { _status = "Invalid" });
+                    }
+
+
+                }
+
+            }
+            catch (Exception e)
+            {
+                return RedirectToAction("ResetPassword", "Home", new { _status = "Error" });
+            }
+
+        }
+
+
+
+
+
+    }
+}

@@ -1,0 +1,28 @@
+using DevExtreme.AspNet.Data;
+using DevExtreme.AspNet.Mvc;
+using LANVIRIA.Models;
+using System.Linq;
+using System.Net.Http;
+using System.Web.Http;
+
+namespace LANVIRIA.Controllers
+{
+    public class ListofProjectAPIController : ApiController
+    {
+        private OSSDBContext myContext = new OSSDBContext();
+
+        [HttpGet]
+        public HttpResponseMessage ShowProject(DataSourceLoadOptions loadOptions, string Username)
+        {
+
+
+            return Request.CreateResponse(DataSourceLoader.Load(myContext.ProjectProfilesExternal.Where(t => t.AddedBy== Username), loadOptions));
+
+
+        }
+
+
+    }
+
+
+}

@@ -1,0 +1,794 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+using System.Web.Security;
+using Newtonsoft.Json;
+using System.Data.Entity;
+using System.Net.Http.Headers;
+using DevExtreme.AspNet.Data;
+using DevExtreme.AspNet.Mvc;
+using LANVIRIA.Models;
+
+using System.Net.NetworkInformation;
+using System.Drawing.Imaging;
+using DevExpress.XtraReports.UI;
+using DevExpress.XtraPrinting.BarCode;
+
+namespace LANVIRIA.Controllers
+{
+    [Authorize]
+    public class NewCOIController : Controller
+    {
+
+        private OSSDBContext myContext;
+        // GET: NewCOI
+        public ActionResult Index()
+        {
+            return View();
+        }
+
+
+        public ActionResult IndexExpansion()
+        {
+
+            return View();
+        }
+
+        public ActionResult IndexAmendment()
+        {
+
+            return View();
+        }
+
+
+
+        public ActionResult AmendmentApplication()
+        {
+
+            return View("AmendmentApplication");
+        }
+
+
+        public ActionResult Extension()
+        {
+
+            return View("Extension");
+        }
+
+        public ActionResult ExtensionIndex()
+        {
+
+            return View("ExtensionIndex");
+        }
+
+        public ActionResult PickUpOfficeAmendment()
+        {
+
+            return View("PickUpOfficeAmendment");
+        }
+        public ActionResult PickUpOfficeNew()
+        {
+
+            return View("PickUpOfficeNew");
+        }
+
+
+        public ActionResult PickUpOfficeExpansion()
+        {
+
+            return View("PickUpOfficeExpansion");
+        }
+
+
+        public ActionResult PickUpOfficeExtension()
+        {
+
+            return View("PickUpOfficeExtension");
+        }
+
+
+
+
+        public ActionResult ApplicationStatus(long Id)
+        {
+
+            Models.ApplicationManager applicationManager = myContext.ApplicationManagers.Where(t => t.ApplicationID == Id).SingleOrDefault();
+            Session["CompanyName"] = applicationManager.CompanyName;
+            Session["ProjectName"] = applicationManager.ProjectName;
+            Session["ProjectCode"] = applicationManager.ProjectCode;
+            Session["ApplicationDate"] = applicationManager.CreatedDate;
+            Session["ApplicationType"] = applicationManager.ServiceName;
+            Session["EvaluationStatus"] = applicationManager.EvaluationStatus;
+            Session["Comment"] = applicationManager.Comments;
+
+
+
+            return View("ApplicationStatus");
+        }
+        public ActionResult ApplicationStatuAmend(long Id)
+        {
+
+            Models.ApplicationManager applicationManager = myContext.ApplicationManagers.Where(t => t.ApplicationID == Id).SingleOrDefault();
+            Session["CompanyName"] = applicationManager.CompanyName;
+            Session["ProjectName"] = applicationManager.ProjectName;
+            Session["ProjectCode"] = applicationManager.ProjectCode;
+            Session["ApplicationDate"] = applicationManager.CreatedDate;
+            Session["ApplicationType"] = applicationManager.ServiceName;
+            Session["EvaluationStatus"] = applicationManager.EvaluationStatus;
+            Session["Comment"] = applicationManager.Comments;
+
+
+
+            return View("ApplicationStatuAmend");
+        }
+        public ActionResult ApplicationStatusComment(long Id)
+        {
+
+
+            Models.ApplicationManager applicationManager = myContext.ApplicationManagers.Where(t => t.ApplicationID == Id).SingleOrDefault();
+            Session["CompanyName"] = applicationManager.CompanyName;
+            Session["ProjectName"] = applicationManager.ProjectName;
+            Session["ProjectCode"] = applicationManager.ProjectCode;
+            Session["ApplicationDate"] = applicationManager.CreatedDate;
+            Session["ApplicationType"] = applicationManager.ServiceName;
+            Session["Comment"] = applicationManager.Comments;
+
+            return View("ApplicationStatusComment");
+        }
+        public ActionResult ApplicationStatusExtension(long Id)
+        {
+
+
+
+            Models.ApplicationManager applicationManager = myContext.ApplicationManagers.Where(t => t.ApplicationID == Id).SingleOrDefault();
+            Session["CompanyName"] = applicationManager.CompanyName;
+            Session["ProjectName"] = applicationManager.ProjectName;
+            Session["ProjectCode"] = applicationManager.ProjectCode;
+            Session["ApplicationDate"] = applicationManager.CreatedDate;
+            Session["ApplicationType"] = applicationManager.ServiceName;
+            Session["Comment"] = applicationManager.Comments;
+            return View("ApplicationStatusExtension");
+        }
+
+
+
+
+        public ActionResult ValidateAttachments()
+        {
+            // Get variable appliction number
+            string ProjectCode = Session["ProjectCode"].ToString();
+
+
+            Models.Attachments ApplicationForm = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Application Form").SingleOrDefault();
+            if (ApplicationForm == null)
+            {
+
+                TempData["error"] = " Please upload Application form";
+                return RedirectToAction("AttachmentsNew");
+            }
+            Models.Attachments BankStatement = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Bank Statement").SingleOrDefault();
+            if (BankStatement == null)
+            {
+
+                TempData["error"] = " Please upload Bank Statement";
+                return RedirectToAction("AttachmentsNew");
+            }
+            Models.Attachments BoardResolution = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Board Resolution").SingleOrDefault();
+            if (BoardResolution == null)
+            {
+
+                TempData["error"] = " Please upload Board Resolution";
+                return RedirectToAction("AttachmentsNew");
+            }
+
+            Models.Attachments BusinessPlan = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Business Plan").SingleOrDefault();
+            if (BusinessPlan == null)
+            {
+
+                TempData["error"] = " Please upload Business Plan";
+                return RedirectToAction("AttachmentsNew");
+            }
+
+            Models.Attachments INCORPORATION = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "INCORPORATION").SingleOrDefault();
+            if (INCORPORATION == null)
+            {
+
+                TempData["error"] = " Please upload   Certificate of Incorporation";
+                return RedirectToAction("AttachmentsNew");
+            }
+
+
+
+            return RedirectToAction("PickUpOfficeNew");
+        }
+
+
+        // deffered state
+        public ActionResult ValidateAttachmentsDeffered()
+        {
+            // Get variable appliction number
+            string ProjectCode = Session["ProjectCode"].ToString();
+
+
+            Models.Attachments ApplicationForm = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Application Form").SingleOrDefault();
+            if (ApplicationForm == null)
+            {
+
+                TempData["error"] = " Please upload Application form";
+                return RedirectToAction("AttachmentsNewDeffered");
+            }
+            Models.Attachments BankStatement = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Bank Statement").SingleOrDefault();
+            if (BankStatement == null)
+            {
+
+                TempData["error"] = " Please upload Bank Statement";
+                return RedirectToAction("AttachmentsNewDeffered");
+            }
+            Models.Attachments BoardResolution = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Board Resolution").SingleOrDefault();
+            if (BoardResolution == null)
+            {
+
+                TempData["error"] = " Please upload Board Resolution";
+                return RedirectToAction("AttachmentsNewDeffered");
+            }
+
+            Models.Attachments BusinessPlan = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Business Plan").SingleOrDefault();
+            if (BusinessPlan == null)
+            {
+
+                TempData["error"] = " Please upload Business Plan";
+                return RedirectToAction("AttachmentsNewDeffered");
+            }
+
+            Models.Attachments INCORPORATION = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "INCORPORATION").SingleOrDefault();
+            if (INCORPORATION == null)
+            {
+
+                TempData["error"] = " Please upload   Certificate of Incorporation";
+                return RedirectToAction("AttachmentsNewDeffered");
+            }
+
+
+
+            return RedirectToAction("ResubmitNew");
+        }
+        
+        
+        
+        public ActionResult ValidateAttachmentsAmendment()
+        {
+
+            // Get variable appliction number
+
+            string ProjectCode = Session["ProjectCode"].ToString();
+
+
+            Models.Attachments ApplicationLetter = myContext.AttachmentsList
+                .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Application Letter")
+                .SingleOrDefault();
+
+            if (ApplicationLetter == null)
+            {
+
+                TempData["error"] = " Please upload Application Letter";
+                return RedirectToAction("AttachmentsAmendments");
+            }
+
+
+            Models.Attachments TICCertificate = myContext.AttachmentsList
+                .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "TIC Certificate")
+                .SingleOrDefault();
+
+            if (TICCertificate == null)
+            {
+
+                TempData["error"] = " Please upload TIC Certificate";
+                return RedirectToAction("AttachmentsAmendments");
+            }
+
+
+            Models.Attachments BrelaOfficalSearch = myContext.AttachmentsList
+                .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Brela Offical Search")
+                .SingleOrDefault();
+
+            if (BrelaOfficalSearch == null)
+            {
+
+                TempData["error"] = " Please upload Brela Offical Search";
+                return RedirectToAction("AttachmentsAmendments");
+            }
+
+            Models.Attachments ProgresssReport = myContext.AttachmentsList
+                .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Progresss Report")
+                .SingleOrDefault();
+
+            if (ProgresssReport == null)
+            {
+
+                TempData["error"] = " Please upload Progresss Report";
+                return RedirectToAction("AttachmentsAmendments");
+            }
+
+
+            Models.Attachments PicturesofyourProject = myContext.AttachmentsList
+                .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Pictures of your Project")
+                .SingleOrDefault();
+
+            if (PicturesofyourProject == null)
+            {
+
+                TempData["error"] = " Please upload   Pictures of your Project";
+                return RedirectToAction("AttachmentsAmendments");
+            }
+
+
+
+
+            return RedirectToAction("PickUpOfficeAmendment");
+
+
+
+
+        }
+
+
+        public ActionResult ValidateAttachmentsExpansion()
+        {
+            // Get variable appliction number
+            string ProjectCode = Session["ProjectCode"].ToString();
+
+
+            Models.Attachments ApplicationForm = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Application Form").SingleOrDefault();
+            if (ApplicationForm == null)
+            {
+
+                TempData["error"] = " Please upload Application form";
+                return RedirectToAction("AttachmentsExpansion");
+            }
+            Models.Attachments BankStatement = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Bank Statement").SingleOrDefault();
+            if (BankStatement == null)
+            {
+
+                TempData["error"] = " Please upload Bank Statement";
+                return RedirectToAction("AttachmentsExpansion");
+            }
+            Models.Attachments BoardResolution = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Board Resolution").SingleOrDefault();
+            if (BoardResolution == null)
+            {
+
+                TempData["error"] = " Please upload Board Resolution";
+                return RedirectToAction("AttachmentsExpansion");
+            }
+
+            Models.Attachments BusinessPlan = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Business Plan").SingleOrDefault();
+            if (BusinessPlan == null)
+            {
+
+                TempData["error"] = " Please upload Business Plan";
+                return RedirectToAction("AttachmentsExpansion");
+            }
+
+
+            Models.Attachments TICCertificate = myContext.AttachmentsList
+               .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "TIC Certificate")
+               .SingleOrDefault();
+
+            if (TICCertificate == null)
+            {
+
+                TempData["error"] = " Please upload TIC Certificate";
+                return RedirectToAction("AttachmentsExpansion");
+            }
+
+
+
+
+            Models.Attachments INCORPORATION = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "INCORPORATION").SingleOrDefault();
+            if (INCORPORATION == null)
+            {
+
+                TempData["error"] = " Please upload   Certificate of Incorporation";
+                return RedirectToAction("AttachmentsExpansion");
+            }
+
+
+            return RedirectToAction("PickUpOfficeExpansion");
+        }
+
+
+        // deffered state
+        public ActionResult ValidateAttachmentsAmendmentDeffered()
+        {
+
+            // Get variable appliction number
+
+            string ProjectCode = Session["ProjectCode"].ToString();
+
+
+            Models.Attachments ApplicationLetter = myContext.AttachmentsList
+                .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Application Letter")
+                .SingleOrDefault();
+
+            if (ApplicationLetter == null)
+            {
+
+                TempData["error"] = " Please upload Application Letter";
+                return RedirectToAction("AttachmentsAmendmentDeffered");
+            }
+
+
+            Models.Attachments TICCertificate = myContext.AttachmentsList
+                .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "TIC Certificate")
+                .SingleOrDefault();
+
+            if (TICCertificate == null)
+            {
+
+                TempData["error"] = " Please upload TIC Certificate";
+                return RedirectToAction("AttachmentsAmendmentDeffered");
+            }
+
+
+            Models.Attachments BrelaOfficalSearch = myContext.AttachmentsList
+                .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Brela Offical Search")
+                .SingleOrDefault();
+
+            if (BrelaOfficalSearch == null)
+            {
+
+                TempData["error"] = " Please upload Brela Offical Search";
+                return RedirectToAction("AttachmentsAmendmentDeffered");
+            }
+
+            Models.Attachments ProgresssReport = myContext.AttachmentsList
+                .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Progresss Report")
+                .SingleOrDefault();
+
+            if (ProgresssReport == null)
+            {
+
+                TempData["error"] = " Please upload Progresss Report";
+                return RedirectToAction("AttachmentsAmendmentDeffered");
+            }
+
+
+            Models.Attachments PicturesofyourProject = myContext.AttachmentsList
+                .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Pictures of your Project")
+                .SingleOrDefault();
+
+            if (PicturesofyourProject == null)
+            {
+
+                TempData["error"] = " Please upload   Pictures of your Project";
+                return RedirectToAction("AttachmentsAmendmentDeffered");
+            }
+
+
+
+
+            return RedirectToAction("ResubmitAmendment");
+
+
+
+
+        }
+
+
+
+        public ActionResult ValidateAttachmentsExtension()
+        {
+
+            // Get variable appliction number
+
+            string ProjectCode = Session["ProjectCode"].ToString();
+
+
+            Models.Attachments ApplicationLetter = myContext.AttachmentsList
+                .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Application Letter")
+                .SingleOrDefault();
+
+            if (ApplicationLetter == null)
+            {
+
+                TempData["error"] = " Please upload Application Letter";
+                return RedirectToAction("AttachmentsExtension");
+            }
+
+            Models.Attachments ApplicationForm = myContext.AttachmentsList
+              .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Application form")
+              .SingleOrDefault();
+
+            if (ApplicationForm == null)
+            {
+
+                TempData["error"] = " Please upload Application form ";
+                return RedirectToAction("AttachmentsExtension");
+            }
+
+            Models.Attachments TICCertificate = myContext.AttachmentsList
+                .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "TIC Certificate")
+                .SingleOrDefault();
+
+            if (TICCertificate == null)
+            {
+
+                TempData["error"] = " Please upload TIC Certificate";
+                return RedirectToAction("AttachmentsExtension");
+            }
+
+
+            Models.Attachments BrelaOfficalSearch = myContext.AttachmentsList
+                .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Brela Offical Search")
+                .SingleOrDefault();
+
+            if (BrelaOfficalSearch == null)
+            {
+
+                TempData["error"] = " Please upload Brela Offical Search";
+                return RedirectToAction("AttachmentsExtension");
+            }
+
+            Models.Attachments ProgresssReport = myContext.AttachmentsList
+                .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Progresss Report")
+                .SingleOrDefault();
+
+            if (ProgresssReport == null)
+            {
+
+                TempData["error"] = " Please upload Progresss Report";
+                return RedirectToAction("AttachmentsExtension");
+            }
+
+
+            Models.Attachments PicturesofyourProject = myContext.AttachmentsList
+                .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Pictures of your Project")
+                .SingleOrDefault();
+
+            if (PicturesofyourProject == null)
+            {
+
+                TempData["error"] = " Please upload   Pictures of your Project";
+                return RedirectToAction("AttachmentsExtension");
+            }
+
+            TempData["success"] = " Your application has been submitted , waiting for approval before generating control number";
+
+
+            return RedirectToAction("PickUpOfficeExtension");
+
+
+
+
+        }
+
+        public ActionResult ValidateAttachmentsExtensionDeffered()
+        {
+
+            // Get variable appliction number
+
+            string ProjectCode = Session["ProjectCode"].ToString();
+
+
+            Models.Attachments ApplicationLetter = myContext.AttachmentsList
+                .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Application Letter")
+                .SingleOrDefault();
+
+            if (ApplicationLetter == null)
+            {
+
+                TempData["error"] = " Please upload Application Letter";
+                return RedirectToAction("AttachmentsExtensionDeffered");
+            }
+
+            Models.Attachments TICCertificate = myContext.AttachmentsList
+                .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "TIC Certificate")
+                .SingleOrDefault();
+
+            if (TICCertificate == null)
+            {
+
+                TempData["error"] = " Please upload TIC Certificate";
+                return RedirectToAction("AttachmentsExtensionDeffered");
+            }
+
+
+            Models.Attachments BrelaOfficalSearch = myContext.AttachmentsList
+                .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Brela Offical Search")
+                .SingleOrDefault();
+
+            if (BrelaOfficalSearch == null)
+            {
+
+                TempData["error"] = " Please upload Brela Offical Search";
+                return RedirectToAction("AttachmentsExtensionDeffered");
+            }
+
+            Models.Attachments ApplicationForm = myContext.AttachmentsList
+              .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Application form")
+              .SingleOrDefault();
+
+            if (ApplicationForm == null)
+            {
+
+                TempData["error"] = " Please upload Application form ";
+                return RedirectToAction("AttachmentsExtensionDeffered");
+            }
+
+
+            Models.Attachments ProgresssReport = myContext.AttachmentsList
+                .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Progresss Report")
+                .SingleOrDefault();
+
+            if (ProgresssReport == null)
+            {
+
+                TempData["error"] = " Please upload Progresss Report";
+                return RedirectToAction("AttachmentsExtensionDeffered");
+            }
+
+
+            Models.Attachments PicturesofyourProject = myContext.AttachmentsList
+                .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Pictures of your Project")
+                .SingleOrDefault();
+
+            if (PicturesofyourProject == null)
+            {
+
+                TempData["error"] = " Please upload   Pictures of your Project";
+                return RedirectToAction("AttachmentsExtensionDeffered");
+            }
+
+            TempData["success"] = " Your application has been submitted , waiting for approval before generating control number";
+
+
+            return RedirectToAction("ResubmitExtension");
+
+
+
+
+        }
+
+
+
+        // File  upload
+
+        // This logic checks whether file is uploaded and is pdf  then uplods to server
+        [HttpPost]
+        public ActionResult PostAppoloadedFile(HttpPostedFileBase UploadedPdf, Attachments model)
+        {
+
+            string FileExtension = Path.GetExtension(UploadedPdf.FileName).ToUpper();
+
+            if (FileExtension == ".PDF")
+            {
+
+                // Get variable appliction number
+                string ProjectCode = Session["ProjectCode"].ToString();
+
+
+                // Check if file already exists
+
+                var ListedAttachemnts = myContext.AttachmentsList.Where(t => t.AttachmentName == model.AttachmentName && t.ProjectCode == ProjectCode).SingleOrDefault();
+                if (ListedAttachemnts == null)
+                {
+
+                    // variable folder define undefined 
+                    string folderName = null;
+
+                    // grabs value of where application is stored
+                    string folderPath = "\\\\203.0.113.32\\Attachments\\" + Session["ProjectCode"].ToString();
+
+
+                    if (model.UploadedPdf != null && model.UploadedPdf.ContentLength > 0 && model.UploadedPdf.ContentLength <= 7000000)
+                    {
+                        try
+                        {
+
+
+                            string fileNameWithPath = null;
+
+
+                            // Declare variable filename
+                            string FileName = model.AttachmentName + FileExtension;
+
+                            string fullFolderPath = Path.GetFullPath(folderPath).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+                            fileNameWithPath = Path.GetFullPath(Path.Combine(folderPath, FileName));
+
+                            if (!fileNameWithPath.StartsWith(fullFolderPath, StringComparison.OrdinalIgnoreCase))
+                            {
+                                TempData["error"] = "Error!... Failed to upload attachement";
+                                return RedirectToAction("AttachmentsNew");
+                            }
+
+
+                            // Checks if the folder exist
+                            if (!Directory.Exists(folderPath))
+                            {
+                                DirectoryInfo directoryInfo = new DirectoryInfo(folderPath);
+
+                                // This create if folder do not exist
+                                Directory.CreateDirectory(folderPath);
+                            }
+
+
+                            // Prepare model data for database
+                            UploadedPdf.SaveAs(fileNameWithPath);
+
+
+
+
+                            // Save model to database
+
+                            Attachments modelPost = new Attachments
+                            {
+
+
+                                 AttachmentPath = Session["ProjectCode"].ToString() + "/" + FileName,
+                                ProjectCode = Session["ProjectCode"].ToString(),
+                                UploadedBy = Session["CompanyEmail"].ToString(),
+                                UploadedDate = DateTime.Now,
+                                AttachmentName = model.AttachmentName
+
+
+                            };
+
+                            // Save Model to database
+                            myContext.AttachmentsList.Add(modelPost);
+                            myContext.SaveChangesAsync();
+                            TempData["success"] = model.AttachmentName + "     successfully saved";
+                            return RedirectToAction("AttachmentsNew");
+
+
+
+                        }
+
+                        catch (Exception x)
+                        {
+                            TempData["error"] = "Error!... Failed to upload attachement";
+
+                            return RedirectToAction("AttachmentsNew");
+                        }
+                    }
+
+
+                    else
+                    {
+
+
+                       TempData["error"] = "Maximum file size  7Mb";
+                        return RedirectToAction("AttachmentsNew");
+                    }
+
+
+
+
+                }
+
+
+                else
+                {
+                    TempData["success"] = model.AttachmentName + "     Already uploaded";
+                    return RedirectToAction("AttachmentsNew");
+                }
+
+
+
+            }
+
+            else
+            {
+                TempData["error"] = "Please upload pdf file";
+                return RedirectToAction("AttachmentsNew");
+            }
+
+
+
+        }
+
+
+    }
+
+
+}

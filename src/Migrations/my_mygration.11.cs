@@ -1,0 +1,9 @@
+namespace LANVIRIA.Migrations
+{
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    
+    public sealed partial class my_mygration : DbMigration, IMigrationMetadata
+    {
+    }
+}

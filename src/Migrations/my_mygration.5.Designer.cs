@@ -1,0 +1,32 @@
+using System.CodeDom.Compiler;
+using System.Data.Entity.Migrations;
+using System.Data.Entity.Migrations.Infrastructure;
+using System.Resources;
+using System.Text;
+using System.Linq.Expressions;
+using System.Data.Entity.Migrations.Builders;
+using System.Data.Entity;
+
+namespace LANVIRIA.Migrations
+{
+    [GeneratedCode("EntityFramework.Migrations", "6.4.4")]
+    public sealed partial class my_mygration : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(my_mygration));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "202006310607422_my_mygration"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

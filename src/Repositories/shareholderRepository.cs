@@ -1,0 +1,23 @@
+using LANVIRIA.Models;
+using System.Web;
+
+namespace LANVIRIA.Repositories
+{
+    public class ShareholderRepository
+    {
+        /// <summary>
+        /// Shareholder country list uses GetCountriesByName, where Tanzania comes first and the
+        /// other values are CountryIDs.
+        /// </summary>
+        public CompanyShareholderExternal CreateShareholder()
+        {
+            Countries IncCountry = new Countries();
+            CompanyShareholderExternal ListofShareholders = new CompanyShareholderExternal
+            {
+               
+                ListofCountries = IncCountry.GetCountriesByName()
+            };
+            return ListofShareholders;
+        }
+    }
+}
