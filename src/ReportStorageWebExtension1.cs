@@ -1,6 +1,4 @@
-using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.Web.Extensions;
-using DevExpress.XtraReports.Native.Data;
 using DevExpress.XtraReports.UI;
 using System.Collections.Generic;
 using System.Web;

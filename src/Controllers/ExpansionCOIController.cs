@@ -1,5 +1,4 @@
 using LANVIRIA.Models;
-using Rotativa;
 using System;
 using System.Web;
 using System.Web.Mvc;

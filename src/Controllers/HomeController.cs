@@ -15,7 +15,6 @@ using System.Net;
 using System.IO;
 using System.IO.Compression;
 using System.Web.Security;
-using Rotativa;
 using System.Data;
 
 namespace LANVIRIA.Controllers

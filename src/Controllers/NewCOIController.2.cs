@@ -44,7 +44,7 @@ namespace LANVIRIA.Controllers
                 {
 
                     string fileName3 = null;
-                    string path = @"\\192.168.2.32\Attachments\" + Session["ProjectCode"].ToString();
+                    string path = System.Configuration.ConfigurationManager.AppSettings["AttachmentsFolder"] + Session["ProjectCode"].ToString();
                     // The size checks read model.UploadedPdf, but the bytes saved come from the
                     // UploadedPdf parameter. Both are bound from the same request field, so both
                     // are expected to refer to the same posted file.
@@ -159,7 +159,7 @@ namespace LANVIRIA.Controllers
                 {
 
                     string fileName3 = null;
-                    string path = @"\\192.168.2.32\Attachments\" + Session["ProjectCode"].ToString();
+                    string path = System.Configuration.ConfigurationManager.AppSettings["AttachmentsFolder"] + Session["ProjectCode"].ToString();
                     if (model.UploadedPdf != null && model.UploadedPdf.ContentLength > 0)
                     {
                         if (model.UploadedPdf.ContentLength > 7000000)
@@ -256,7 +256,7 @@ namespace LANVIRIA.Controllers
                 {
 
                     string fileName3 = null;
-                    string path = @"\\192.168.2.32\Attachments\" + Session["ProjectCode"].ToString();
+                    string path = System.Configuration.ConfigurationManager.AppSettings["AttachmentsFolder"] + Session["ProjectCode"].ToString();
                     if (model.UploadedPdf != null && model.UploadedPdf.ContentLength > 0)
                     {
                         if (model.UploadedPdf.ContentLength > 7000000)
@@ -351,7 +351,7 @@ namespace LANVIRIA.Controllers
                 {
 
                     string fileName3 = null;
-                    string path = @"\\192.168.2.32\Attachments\" + Session["ProjectCode"].ToString();
+                    string path = System.Configuration.ConfigurationManager.AppSettings["AttachmentsFolder"] + Session["ProjectCode"].ToString();
                     if (model.UploadedPdf != null && model.UploadedPdf.ContentLength > 0)
                     {
                         if (model.UploadedPdf.ContentLength > 7000000)
@@ -448,7 +448,7 @@ namespace LANVIRIA.Controllers
                 {
 
                     string fileName3 = null;
-                    string path = @"\\192.168.2.32\Attachments\" + Session["ProjectCode"].ToString();
+                    string path = System.Configuration.ConfigurationManager.AppSettings["AttachmentsFolder"] + Session["ProjectCode"].ToString();
                     if (model.UploadedPdf != null && model.UploadedPdf.ContentLength > 0)
                     {
                         if (model.UploadedPdf.ContentLength > 7000000)
@@ -542,7 +542,7 @@ namespace LANVIRIA.Controllers
                 {
 
                     string fileName3 = null;                  
-                    string path = @"\\192.168.2.32\Attachments\" + Session["ProjectCode"].ToString();
+                    string path = System.Configuration.ConfigurationManager.AppSettings["AttachmentsFolder"] + Session["ProjectCode"].ToString();
                     if (model.UploadedPdf != null && model.UploadedPdf.ContentLength > 0)
                     {
                         if (model.UploadedPdf.ContentLength > 7000000)

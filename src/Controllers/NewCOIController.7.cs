@@ -8,15 +8,12 @@ using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
 using System.Web;
-using System.Web.Hosting;
 using System.Web.Mvc;
 using System.Web.UI.WebControls;
 using System.Data.Entity.Core.Objects;
 using System.Data.SqlClient;
 using System.Collections;
-using HtmlSanitizationLibrary;
 using System.Drawing.Imaging;
-using Rotativa;
 namespace LANVIRIA.Controllers
 {
     public partial class NewCOIController : Controller
@@ -180,7 +177,7 @@ namespace LANVIRIA.Controllers
                     var stringPayload = await Task.Run(() => Newtonsoft.Json.JsonConvert.SerializeObject(mymodel));
                     var httpContent = new StringContent(stringPayload, Encoding.UTF8, "application/json");
 
-                    HttpResponseMessage responseMessage = await client.PostAsync("http://203.0.113.31:8090/billing/generate-controlno", httpContent);
+                    HttpResponseMessage responseMessage = await client.PostAsync(System.Configuration.ConfigurationManager.AppSettings["GePGUrl"], httpContent);
 
                     string responseJson = await responseMessage.Content.ReadAsStringAsync();
                     var jObject = Newtonsoft.Json.Linq.JObject.Parse(responseJson);

@@ -1,8 +1,6 @@
 using Microsoft.Security.Application;
 using LANVIRIA.Models;
 using LANVIRIA.Repositories;
-using LANVIRIA.Utility;
-using Rotativa;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity.Validation;
@@ -418,7 +416,7 @@ namespace LANVIRIA.Controllers
             project.ServiceName = (string)Session["ServiceName"].ToString();
             project.Email = model.ContactEmail;
             project.Mobile = model.ContactMobile;
-            project.RALLEREXCertificateNo = model.RALLEREXCertificateNo;
+            project.TICCertificateNo = model.TICCertificateNo;
             project.IssuedDate = model.IssuedDate;
             project.ProductionCapacity = model.ProductionCapacity;
             project.Ward = model.Ward;
@@ -516,7 +514,7 @@ namespace LANVIRIA.Controllers
             Project.ServiceName = (string)Session["ServiceName"].ToString();
             Project.Email = model.ContactEmail;
             Project.Mobile = model.ContactMobile;
-            Project.RALLEREXCertificateNo = model.RALLEREXCertificateNo;
+            Project.TICCertificateNo = model.TICCertificateNo;
             Project.IssuedDate = model.IssuedDate;
             Project.ProductionCapacity = model.ProductionCapacity;
             Project.Ward = model.Ward;

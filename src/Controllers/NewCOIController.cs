@@ -14,15 +14,14 @@ using LANVIRIA.Models;
 using System.Net.NetworkInformation;
 using System.Drawing.Imaging;
 using DevExpress.XtraReports.UI;
-using DevExpress.XtraPrinting.BarCode;
 
 namespace LANVIRIA.Controllers
 {
     [Authorize]
-    public class NewCOIController : Controller
+    public partial class NewCOIController : Controller
     {
 
-        private OSSDBContext myContext;
+        private OSSDBContext myContext = new OSSDBContext();
         // GET: NewCOI
         public ActionResult Index()
         {
@@ -678,7 +677,7 @@ namespace LANVIRIA.Controllers
                     string folderName = null;
 
                     // grabs value of where application is stored
-                    string folderPath = "\\\\203.0.113.32\\Attachments\\" + Session["ProjectCode"].ToString();
+                    string folderPath = System.Configuration.ConfigurationManager.AppSettings["AttachmentsFolder"] + Session["ProjectCode"].ToString();
 
 
                     if (model.UploadedPdf != null && model.UploadedPdf.ContentLength > 0 && model.UploadedPdf.ContentLength <= 7000000)
@@ -788,7 +787,24 @@ namespace LANVIRIA.Controllers
         }
 
 
+        // New project code (also the investor number): the date and time to the second and two random digits
+        private string GenerateINo()
+        {
+            long num1;
+            using (System.Security.Cryptography.RandomNumberGenerator rng = System.Security.Cryptography.RandomNumberGenerator.Create())
+            {
+                byte[] bytes = new byte[4];
+                rng.GetBytes(bytes);
+                num1 = 10 + (BitConverter.ToUInt32(bytes, 0) % 90);
+            }
+            return "P" + DateTime.Now.ToString("yyMMddHHmmss") + num1.ToString();
+        }
+
+        // Prefix of the file names stored by the deferred uploads, so a resubmitted file keeps its earlier copy
+        private string GenerateINoCN()
+        {
+            return DateTime.Now.ToString("yyyyMMddHHmmss") + "_";
+        }
+
     }
-
-
 }

@@ -7,7 +7,7 @@ namespace LANVIRIA.Migrations
     using System.Resources;
     
     [GeneratedCode("EntityFramework.Migrations", "6.4.4")]
-    public sealed partial class my_mygration : DbMigration, IMigrationMetadata
+    public sealed partial class my_mygration7 : DbMigration, IMigrationMetadata
     {
         private static ResourceManager resourceMan;
         
@@ -102,7 +102,7 @@ namespace LANVIRIA.Migrations
             {
                 if (ReferenceEquals(resourceMan, null))
                 {
-                    ResourceManager temp = new ResourceManager("LANVIRIA.Migrations.my_mygration", typeof(my_mygration).Assembly);
+                    ResourceManager temp = new ResourceManager("LANVIRIA.Migrations.my_mygration7", typeof(my_mygration7).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

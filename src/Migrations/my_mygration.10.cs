@@ -6,11 +6,10 @@ namespace LANVIRIA.Migrations
     using System.Data.Entity.Migrations.Infrastructure;
     using System.Resources;
     
-    [GeneratedCode("EntityFramework.Migrations", "6.4.4")]
-    public sealed partial class my_mygration : DbMigration, IMigrationMetadata
+    // The attribute, the Resources field and the Id, Source and Target members of this
+    // migration are in my_mygration.Designer.cs.
+    public sealed partial class my_mygration10 : DbMigration, IMigrationMetadata
     {
-        private readonly ResourceManager Resources = new ResourceManager(typeof(my_mygration));
-        
         public override void Up()
         {
             CreateTable(

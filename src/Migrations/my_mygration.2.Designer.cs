@@ -7,9 +7,9 @@ namespace LANVIRIA.Migrations
     using System.Resources;
 
     [GeneratedCode("EntityFramework.Migrations", "6.4.4")]
-    public sealed partial class my_mygration : IMigrationMetadata
+    public sealed partial class my_mygration2 : IMigrationMetadata
     {
-        private readonly ResourceManager Resources = new ResourceManager(typeof(my_mygration));
+        private readonly ResourceManager Resources = new ResourceManager(typeof(my_mygration2));
         
         string IMigrationMetadata.Id
         {

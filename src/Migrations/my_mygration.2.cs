@@ -3,7 +3,7 @@ namespace LANVIRIA.Migrations
     using System;
     using System.Data.Entity.Migrations;
     
-    public partial class my_mygration : DbMigration
+    public partial class my_mygration2 : DbMigration
     {
         public override void Up()
         {

@@ -7,9 +7,9 @@ namespace LANVIRIA.Migrations
     using System.Resources;
     
     [GeneratedCode("EntityFramework.Migrations", "6.4.4")]
-    public sealed partial class my_mygration : DbMigration, IMigrationMetadata
+    public sealed partial class my_mygration3 : DbMigration, IMigrationMetadata
     {
-        private readonly ResourceManager Resources = new global::System.Resources.ResourceManager(typeof(my_mygration));
+        private readonly ResourceManager Resources = new global::System.Resources.ResourceManager(typeof(my_mygration3));
         
         string IMigrationMetadata.Id
         {

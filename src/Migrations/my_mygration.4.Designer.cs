@@ -6,7 +6,7 @@ using System.Resources;
 namespace LANVIRIA.Migrations
 {
     [GeneratedCode("EntityFramework.Migrations", "6.4.4")]
-    public sealed partial class my_mygration : IMigrationMetadata
+    public sealed partial class my_mygration4 : IMigrationMetadata
     {
         string IMigrationMetadata.Id
         {

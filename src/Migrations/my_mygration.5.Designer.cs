@@ -10,9 +10,9 @@ using System.Data.Entity;
 namespace LANVIRIA.Migrations
 {
     [GeneratedCode("EntityFramework.Migrations", "6.4.4")]
-    public sealed partial class my_mygration : IMigrationMetadata
+    public sealed partial class my_mygration5 : IMigrationMetadata
     {
-        private readonly ResourceManager Resources = new ResourceManager(typeof(my_mygration));
+        private readonly ResourceManager Resources = new ResourceManager(typeof(my_mygration5));
         
         string IMigrationMetadata.Id
         {

@@ -4,7 +4,7 @@ namespace LANVIRIA.Migrations
     using System.Data.Entity.Migrations;
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("EntityFramework.Migrations", "6.4.4")]
-    public sealed partial class my_mygration : DbMigration
+    public sealed partial class my_mygration6 : DbMigration
     {
         public override void Up()
         {
@@ -529,9 +529,9 @@ namespace LANVIRIA.Migrations
         }
     }
     
-    public sealed partial class my_mygration : System.Data.Entity.Migrations.Infrastructure.IMigrationMetadata
+    public sealed partial class my_mygration6 : System.Data.Entity.Migrations.Infrastructure.IMigrationMetadata
     {
-        private readonly System.Resources.ResourceManager Resources = new System.Resources.ResourceManager(typeof(my_mygration));
+        private readonly System.Resources.ResourceManager Resources = new System.Resources.ResourceManager(typeof(my_mygration6));
         
         string System.Data.Entity.Migrations.Infrastructure.IMigrationMetadata.Id
         {

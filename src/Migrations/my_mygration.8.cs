@@ -6,7 +6,9 @@ namespace LANVIRIA.Migrations
     using System;
     using System.Data.Entity.Migrations;
     
-    public partial class my_mygration : DbMigration
+    // No Designer part gives this migration an Id, so Migrations does not list it until one is
+    // added.
+    public partial class my_mygration8 : DbMigration
     {
         /// <summary>
         /// Creates the tables first and then adds columns, indexes and foreign keys. Each table

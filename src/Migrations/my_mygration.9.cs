@@ -3,7 +3,8 @@ namespace LANVIRIA.Migrations
     using System;
     using System.Data.Entity.Migrations;
     
-    public partial class my_mygration : DbMigration
+    // Id, Source and Target of this migration are in my_mygration.3.Designer.cs.
+    public partial class my_mygration9 : DbMigration
     {
         /// <summary>
         /// Creates password_history and drops Outbox in one step; any rows in Outbox are lost when

@@ -7,9 +7,9 @@ using System.Data.Entity;
 namespace LANVIRIA.Migrations
 {
     [GeneratedCode("EntityFramework.Migrations", "6.4.4")]
-    public sealed partial class my_mygration : DbMigration, IMigrationMetadata
+    public sealed partial class my_mygration10 : DbMigration, IMigrationMetadata
     {
-        private readonly ResourceManager Resources = new ResourceManager(typeof(my_mygration));
+        private readonly ResourceManager Resources = new ResourceManager(typeof(my_mygration10));
         
         string IMigrationMetadata.Id
         {

@@ -1,4 +1,3 @@
-using Rotativa;
 using System.Collections.Generic;
 using System.Collections;
 

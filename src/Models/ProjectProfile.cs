@@ -3,7 +3,6 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Web;
 
-using HtmlSanitizationLibrary;
 
 namespace LANVIRIA.Models
 {
