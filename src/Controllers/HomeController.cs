@@ -203,6 +203,20 @@ namespace LANVIRIA.Controllers
             return Json(country, JsonRequestBehavior.AllowGet);
         }
 
+        public ActionResult GetWards(string DistrictName)
+        {
+            WardRepository model1 = new WardRepository();
+            var wards = model1.GetWardOfBirth(DistrictName);
+            return Json(wards, JsonRequestBehavior.AllowGet);
+        }
+
+        public ActionResult GetSubSectors(string SectorName)
+        {
+            SubSectorsRepository model1 = new SubSectorsRepository();
+            var subsectors = model1.GetSubSectors(SectorName);
+            return Json(subsectors, JsonRequestBehavior.AllowGet);
+        }
+
 
 
         [ValidateAntiForgeryToken]
