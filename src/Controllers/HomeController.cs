@@ -308,6 +308,13 @@ namespace LANVIRIA.Controllers
                     EnableSsl = false,
                     Credentials = new NetworkCredential("noreply@onestop.example", "SMTP_PASSWORD_PLACEHOLDER")
                 };
+                // Mono's SmtpClient does not take deliveryMethod from Web.config, and needs the pickup folder absolute
+                var mailSettings = (System.Net.Configuration.SmtpSection)System.Configuration.ConfigurationManager.GetSection("system.net/mailSettings/smtp");
+                if (mailSettings.DeliveryMethod == SmtpDeliveryMethod.SpecifiedPickupDirectory)
+                {
+                    smtp.DeliveryMethod = mailSettings.DeliveryMethod;
+                    smtp.PickupDirectoryLocation = Path.Combine(Server.MapPath("~/"), mailSettings.SpecifiedPickupDirectory.PickupDirectoryLocation);
+                }
 
 
 
