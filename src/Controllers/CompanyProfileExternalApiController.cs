@@ -159,19 +159,19 @@ namespace LANVIRIA.Controllers
                     new System.Data.SqlClient.SqlParameter("@p0", ProjectCode))
                     .ToList();
 
-                // Transform to tuples
-                var invoiceTuples = invoices.Select(i => (
-                    Id: i.InvoiceID,
-                    type: i.SubServiceName ?? "",
-                    amount: i.Amount ?? 0m,
-                    currency: i.Currency ?? "",
-                    start: i.StartDate,
-                    end: i.Expiredate,
-                    billIds: i.BillItemRefNo ?? "",
-                    billId: i.ControlNo ?? "",
-                    status: i.PaymentStatus ?? false,
-                    ApplicationCode: i.ApplicationCode ?? ""
-                )).ToList();
+                // Transform to named rows (tuple names would be lost in the JSON)
+                var invoiceTuples = invoices.Select(i => new {
+                    Id = i.InvoiceID,
+                    type = i.SubServiceName ?? "",
+                    amount = i.Amount ?? 0m,
+                    currency = i.Currency ?? "",
+                    start = i.StartDate,
+                    end = i.Expiredate,
+                    billIds = i.BillItemRefNo ?? "",
+                    billId = i.ControlNo ?? "",
+                    status = i.PaymentStatus ?? false,
+                    ApplicationCode = i.ApplicationCode ?? ""
+                }).ToList();
 
                 // Return data for DataGrid
                 return Request.CreateResponse(DataSourceLoader.Load(invoiceTuples, loadOptions));

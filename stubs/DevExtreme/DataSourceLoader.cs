@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Net.Http;
@@ -35,8 +36,17 @@ namespace DevExtreme.AspNet.Data
             IQueryable<T> query = source.AsQueryable();
             var result = new LoadResult();
             if (options.RequireTotalCount) result.totalCount = query.Count();
+            var sorts = options.Sort ?? new SortingInfo[0];
+            // LINQ to Entities skips only sorted input: as DevExtreme does, page unsorted data by its key.
+            var call = query.Expression as MethodCallExpression;
+            if (sorts.Length == 0 && options.Skip > 0 && !(call != null && (call.Method.Name.StartsWith("OrderBy") || call.Method.Name.StartsWith("ThenBy"))))
+            {
+                var keys = typeof(T).GetProperties().Where(p => p.PropertyType.IsValueType || p.PropertyType == typeof(string)).ToList();
+                var key = keys.FirstOrDefault(p => p.IsDefined(typeof(KeyAttribute), true)) ?? keys.FirstOrDefault();
+                if (key != null) sorts = new[] { new SortingInfo { Selector = key.Name } };
+            }
             bool first = true;
-            foreach (var sort in options.Sort ?? new SortingInfo[0])
+            foreach (var sort in sorts)
             {
                 var property = typeof(T).GetProperty(sort.Selector ?? "");
                 if (property == null) continue;

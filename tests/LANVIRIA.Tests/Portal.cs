@@ -35,6 +35,12 @@ namespace LANVIRIA.Tests
             return Read(client.PostAsync(path, new FormUrlEncodedContent(WithToken(fields))).Result);
         }
 
+        /// <summary>Sends an HTTP DELETE with form fields, as a grid's remove does.</summary>
+        public string Delete(string path, params (string Name, string Value)[] fields)
+        {
+            return Read(client.SendAsync(new HttpRequestMessage(HttpMethod.Delete, path) { Content = new FormUrlEncodedContent(WithToken(fields)) }).Result);
+        }
+
         public string Upload(string path, string fileName, byte[] content, params (string Name, string Value)[] fields)
         {
             var form = new MultipartFormDataContent();
