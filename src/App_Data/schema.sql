@@ -214,3 +214,16 @@ INSERT INTO __procedures VALUES
   ('Add_CompanyAmmendment', 'CompanyAmmendments', 'insert', 'AmendmentID'),
   ('Update_CompanyAmmendment', 'CompanyAmmendments', 'update', 'AmendmentID'),
   ('CompanyAmmendment_Delete', 'CompanyAmmendments', 'delete', 'AmendmentID');
+
+-- The rest of Add_Application's body: it also raises the application's invoice in tblInvoice (NewCOI/ProceControlNumber
+-- bills the project's latest invoice) and stores its number on the application. Run on the row the procedure inserts.
+CREATE TRIGGER Add_Application_Invoice AFTER INSERT ON ApplicationManagers
+BEGIN
+  INSERT INTO tblInvoice (FullName, PhoneNo, GFSCode, BillItemRefNo, SubServiceName, Amount, Currency, ApplicationID, StartDate, Expiredate,
+    ApplicationCode, TIN_No, PaymentStatus)
+  VALUES (NEW.CompanyName, NEW.MobileNo, (SELECT GFSCode FROM tblService WHERE ServiceName = NEW.ServiceName),
+    'BILL-' || strftime('%Y%m%d%H%M%S', 'now', 'localtime') || '-' || NEW.ProjectCode, NEW.ServiceName, NEW.Amount, NEW.Currency,
+    NEW.ApplicationID, strftime('%Y-%m-%d %H:%M:%f', 'now', 'localtime'), strftime('%Y-%m-%d %H:%M:%f', 'now', 'localtime', '+30 days'),
+    NEW.ProjectCode, NEW.CompanyTIN, 0);
+  UPDATE ApplicationManagers SET InvoiceID = last_insert_rowid() WHERE ApplicationID = NEW.ApplicationID;
+END;

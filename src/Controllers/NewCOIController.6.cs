@@ -62,6 +62,7 @@ namespace LANVIRIA.Controllers
                     EnsurePaymentSessionDefaults("TZS");
                     return RedirectToAction("Payment");
                 }
+                Session["ProjectCode"] = code; // the control number form of the page bills the session's project
 
                 // 3) Fetch TZS additional amount + GFS from tblService (no hard-coded numbers)
                 // ServiceFees.ServiceName = "Additional_Amount" and Currency = "TZS" and Status = "1"
@@ -112,7 +113,7 @@ namespace LANVIRIA.Controllers
                 {
                     try
                     {
-                        var row = myContext.Database.SqlQuery<dynamic>(
+                        var row = myContext.Database.SqlQuery<InvoiceDisplay>(
                             "SELECT Amount, Currency FROM tblInvoice WHERE InvoiceID = @p0",
                             existingInvoiceId.Value).FirstOrDefault();
 

@@ -314,7 +314,7 @@ namespace LANVIRIA.Controllers
             Session["ServiceName"] = checkSteps.ApplicationType;
             if (checkSteps.StepNo == "1")
             {
-                return RedirectToAction("LoadgeNewExpansion");
+                return RedirectToAction("ExpansionProject");
 
             }
             else if (checkSteps.StepNo == "2")

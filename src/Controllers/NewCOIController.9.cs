@@ -132,6 +132,7 @@ namespace LANVIRIA.Controllers
                     sman.UpdatedDate = System.DateTime.Now;
                     sman.EvaluationStatus = "Company Details";
                     sman.SubmittedStatus = "Not Submitted"; 
+                    sman.ApplicationType = "Expansion";
                     myContext.StepsManagements.Add(sman);
                     myContext.SaveChanges();
                     return RedirectToAction("ExpansionProject");
@@ -454,7 +455,7 @@ namespace LANVIRIA.Controllers
             else
             {
                 TempData["error"] = "Failed to save details";
-                return View("LoadgeNewExtension");
+                return View("LoadgeNewExtesion");
             }
 
         }

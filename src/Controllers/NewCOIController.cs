@@ -787,7 +787,7 @@ namespace LANVIRIA.Controllers
         }
 
 
-        // New project code (also the investor number): the date and time to the second and two random digits
+        // New project code (also the investor number): the date and time to the second and two random digits, drawn again while taken
         private string GenerateINo()
         {
             long num1;
@@ -797,7 +797,8 @@ namespace LANVIRIA.Controllers
                 rng.GetBytes(bytes);
                 num1 = 10 + (BitConverter.ToUInt32(bytes, 0) % 90);
             }
-            return "P" + DateTime.Now.ToString("yyMMddHHmmss") + num1.ToString();
+            string code = "P" + DateTime.Now.ToString("yyMMddHHmmss") + num1.ToString();
+            return myContext.StepsManagements.Any(t => t.ProjectCode == code) ? GenerateINo() : code;
         }
 
         // Prefix of the file names stored by the deferred uploads, so a resubmitted file keeps its earlier copy

@@ -152,7 +152,7 @@ namespace LANVIRIA.Tests
                 ("api/CompanyProfile/GetInvoiceByUserExpansion?ProjectCode=" + code, "ApplicationID", 2),
                 ("api/CompanyProfile/GetInvoiceByUserAmendment?ProjectCode=" + code, "ApplicationID", 4),
                 ("api/CompanyProfile/GetInvoiceByUserAll?ProjectCode=" + code, "ApplicationID", 8),
-                ("api/CompanyProfile/GetInvoicesByApplicationCode?ProjectCode=" + code, "Id", 2),
+                ("api/CompanyProfile/GetInvoicesByApplicationCode?ProjectCode=" + code, "Id", 10), // 8 raised by the applications, 2 inserted
                 ("api/CompanyShareholder/GetCompanyShareholderByTIN?CompanyTIN=" + tin, "ShareholderID", 2),
                 ("api/CompanyShareholder/GetOnlyCompanyShareholderByTIN?CompanyTIN=" + tin, "ShareholderID", 2),
                 ("api/ListofProjectAPI?Username=" + me, "ProjectID", 2),
