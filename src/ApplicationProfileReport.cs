@@ -8,7 +8,8 @@ namespace LANVIRIA
 {
     /// <summary>
     /// Application profile printout: the company with the given CompanyTIN and its project with the
-    /// given ProjectCode and, for amendments and extensions, the amendment row of that project.
+    /// given ProjectCode and, for amendments and extensions, the amendment row of that project, else
+    /// its financing profile.
     /// </summary>
     public class ApplicationProfileReport : XtraReport
     {
@@ -33,6 +34,8 @@ namespace LANVIRIA
                 rows.AddRange(myContext.ProjectProfilesExternal.Where(t => t.ProjectCode == projectCode && t.CompanyTIN == companyTIN));
                 if (withAmendment)
                     rows.AddRange(myContext.CompanyAmmendmentsExternal.Where(t => t.ProjectCode == projectCode && t.CompanyTIN == companyTIN));
+                else
+                    rows.AddRange(myContext.FinancingProfilesExternals.Where(t => t.ProjectCode == projectCode && t.CompanyTIN == companyTIN));
             }
             DataSource = rows;
         }

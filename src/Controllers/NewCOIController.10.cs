@@ -10,7 +10,7 @@ namespace LANVIRIA.Controllers
     {
         /// <summary>
         /// Saves the financing profile of the session's project (a second post updates the same row)
-        /// and moves its steps row to step 3, then goes on to the attachments of the New or
+        /// and moves its steps row to step 3 unless it has passed it, then goes on to the attachments of the New or
         /// Expansion flow.
         /// </summary>
         [ValidateAntiForgeryToken]
@@ -64,7 +64,8 @@ namespace LANVIRIA.Controllers
                     if (CheckData == null)
                         myContext.FinancingProfilesExternals.Add(entryData);
                     var getData = myContext.StepsManagements.Where(t => t.ProjectCode == ProjectCode).SingleOrDefault();
-                    getData.StepNo = "3";
+                    if (getData.StepNo == "1" || getData.StepNo == "2")
+                        getData.StepNo = "3";
                     getData.UpdatedDate = DateTime.Now;
                     myContext.SaveChanges();
 

@@ -91,8 +91,11 @@ namespace LANVIRIA.Tests
             Assert.Contains("Expansion: payment", html);
             Assert.Contains("500000 TZS", html);
             Assert.Contains("Five Hundred", html);
-            using (var db = Db.Open())
-                Assert.Equal("Expansion", db.ApplicationManagers.Single(a => a.CompanyEmail == b.Email).ServiceName);
+            var app = Db.Open().ApplicationManagers.Single(a => a.CompanyEmail == b.Email);
+            Assert.Equal("Expansion", app.ServiceName);
+            b.Get("NewCOI/ApplicationStatus/" + app.ApplicationID);
+            Assert.Contains("href=\"/NewCOI/BrowseApplicantDocumentsExpansion\">Print application profile", b.Html);
+            Assert.Contains("href=\"/NewCOI/IndexExpansion\">My applications", b.Html);
         }
 
         [Fact]

@@ -46,6 +46,12 @@ namespace LANVIRIA.Tests
             Company(b, tin);
             Project(b, ownership);
             Financing(b, tin);
+            return Submit(b);
+        }
+
+        // Uploads every document and pays for the application at step 3; returns its project code.
+        static string Submit(Browser b)
+        {
             foreach (var name in Documents) Upload(b, name);
             b.Get("NewCOI/ValidateAttachments");
             b.Post("NewCOI/Payment", ("Currency", "TZS"), ("Station", "Arusha"), ("declaration", "true"));
@@ -106,7 +112,7 @@ namespace LANVIRIA.Tests
         }
 
         [Fact]
-        public void FinancingProfile_IsSavedAsStep3_ShownAgainAndUpdatedInPlace()
+        public void FinancingProfile_IsSavedAsStep3_ShownAgainAndUpdatedInPlaceWithoutMovingASubmittedOneBack()
         {
             var b = Browser.SignedIn();
             string tin = Tin();
@@ -120,6 +126,7 @@ namespace LANVIRIA.Tests
             Assert.EndsWith("/NewCOI/AttachmentsNew", b.Url.AbsolutePath);
             Assert.Equal("3", Db.Open().StepsManagements.Single(s => s.ProjectCode == code).StepNo);
 
+            Submit(b);
             b.Get("NewCOI/RedirectFinancing");
             Assert.EndsWith("/NewCOI/ShowFinancingProfile", b.Url.AbsolutePath);
             Assert.Contains("name=\"ForeignEquity\" type=\"text\" value=\"500\"", b.Html);
@@ -128,6 +135,7 @@ namespace LANVIRIA.Tests
             Assert.Single(saved);
             Assert.Equal(750, saved[0].ForeignEquity);
             Assert.Equal(tin, saved[0].CompanyTIN);
+            Assert.Equal("Completed", Db.Open().StepsManagements.Single(s => s.ProjectCode == code).StepNo);
         }
 
         [Fact]

@@ -16,7 +16,7 @@ namespace LANVIRIA.Tests
             return Guid.NewGuid().ToString("N").Substring(0, 8);
         }
 
-        /// <summary>Saves a company, its project and a step row (step 2) and, given a reason, an amendment row.</summary>
+        /// <summary>Saves a company, its project and a step row (step 2) and, given a reason, an amendment row, else a financing row.</summary>
         static void AddApplication(string email, string tin, string code, string company, string project, string type, string reason = null)
         {
             using (var db = Db.Open())
@@ -26,6 +26,8 @@ namespace LANVIRIA.Tests
                 db.StepsManagements.Add(new StepsManagement { ProjectCode = code, CompanyTIN = tin, CompanyName = company, CompanyEmail = email, ApplicationType = type, StepNo = "2", SubmittedStatus = "Not Submitted", CreatedDate = DateTime.Now, UpdatedDate = DateTime.Now });
                 if (reason != null)
                     db.CompanyAmmendmentsExternal.Add(new CompanyAmmendmentExternal { CompanyTIN = tin, ProjectCode = code, ProjectName = project, CompanyName = company, Reason = reason, ChangeOfAddress = true, CreatedDate = DateTime.Now });
+                else
+                    db.FinancingProfilesExternals.Add(new FinancingProfileExternal { CompanyTIN = tin, ProjectCode = code, FixedAsset = 1850000, CreatedDate = DateTime.Now, UpdatedDate = DateTime.Now });
                 db.SaveChanges();
             }
         }
@@ -65,6 +67,7 @@ namespace LANVIRIA.Tests
                     Assert.Contains(app.Project, html);
                     Assert.Contains(app.Tin, html);
                     if (kind.Amended) Assert.Contains(app.Reason, html);
+                    else Assert.Contains("<th>FixedAsset</th><td>1850000</td>", html);
                     Assert.DoesNotContain(apps[1 - i].Company, html);
                 }
             }
