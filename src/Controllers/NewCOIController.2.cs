@@ -22,10 +22,9 @@ namespace LANVIRIA.Controllers
         [HttpPost]
         public ActionResult PostAppoloadedFileExpansion(HttpPostedFileBase UploadedPdf, Attachments model)
         {
-            // UploadedPdf.FileName is read with no null check. A request that carries no file part
-            // therefore throws here before any validation runs. Only the extension is checked, not
-            // the file content.
-            string extension = System.IO.Path.GetExtension(UploadedPdf.FileName).ToUpper();
+            // A request that carries no file part has no extension and gets the PDF message below.
+            // Only the extension is checked, not the file content.
+            string extension = System.IO.Path.GetExtension(UploadedPdf?.FileName ?? "").ToUpper();
 
             // The extension was upper-cased above, so ".pdf", ".Pdf" and ".PDF" all pass.
             if (extension == ".PDF")
@@ -146,7 +145,7 @@ namespace LANVIRIA.Controllers
         [HttpPost]
         public ActionResult PostAppoloadedFileAmendment(HttpPostedFileBase UploadedPdf, Attachments model)
         {
-            string extension = System.IO.Path.GetExtension(UploadedPdf.FileName).ToUpper();
+            string extension = System.IO.Path.GetExtension(UploadedPdf?.FileName ?? "").ToUpper();
 
             if (extension == ".PDF")
             {
@@ -243,7 +242,7 @@ namespace LANVIRIA.Controllers
         [HttpPost]
         public ActionResult PostAppoloadedFileAmendmentDeffered(HttpPostedFileBase UploadedPdf, Attachments model)
         {
-            string extension = System.IO.Path.GetExtension(UploadedPdf.FileName).ToUpper();
+            string extension = System.IO.Path.GetExtension(UploadedPdf?.FileName ?? "").ToUpper();
 
             if (extension == ".PDF")
             {
@@ -338,7 +337,7 @@ namespace LANVIRIA.Controllers
         [HttpPost]
         public ActionResult PostAppoloadedFileExtension(HttpPostedFileBase UploadedPdf, Attachments model)
         {
-            string extension = System.IO.Path.GetExtension(UploadedPdf.FileName).ToUpper();
+            string extension = System.IO.Path.GetExtension(UploadedPdf?.FileName ?? "").ToUpper();
 
             if (extension == ".PDF")
             {
@@ -435,7 +434,7 @@ namespace LANVIRIA.Controllers
         [HttpPost]
         public ActionResult PostAppoloadedFileExtensionDeffered(HttpPostedFileBase UploadedPdf, Attachments model)
         {
-            string extension = System.IO.Path.GetExtension(UploadedPdf.FileName).ToUpper();
+            string extension = System.IO.Path.GetExtension(UploadedPdf?.FileName ?? "").ToUpper();
 
             if (extension == ".PDF")
             {
@@ -529,7 +528,7 @@ namespace LANVIRIA.Controllers
         [HttpPost]
         public ActionResult PostAppoloadedFileNewDeffered(HttpPostedFileBase UploadedPdf, Attachments model)
         {
-            string extension = System.IO.Path.GetExtension(UploadedPdf.FileName).ToUpper();
+            string extension = System.IO.Path.GetExtension(UploadedPdf?.FileName ?? "").ToUpper();
 
             if (extension == ".PDF")
             {
@@ -827,9 +826,9 @@ namespace LANVIRIA.Controllers
         {
             var Username = Session["CompanyEmail"];
             var getprojectcode = Session["ProjectCode"];
-            // checkIfExists is dereferenced below without a null check, so a user with no saved
-            // profile gets a NullReferenceException.
+            // A user with no saved profile is sent to the company form.
             var checkIfExists = myContext.CompanyProfileExternal.Where(t => t.AddedBy == Username.ToString()).SingleOrDefault();
+            if (checkIfExists == null) return RedirectToAction("LoadgeNewCOI");
 
             CompanyRepository repository = new CompanyRepository();
             CompanyProfileExternal profile = repository.CreateLocation();
@@ -879,6 +878,7 @@ namespace LANVIRIA.Controllers
             var Username = Session["CompanyEmail"];
             var getprojectcode = Session["ProjectCode"];
             var checkIfExists = myContext.CompanyProfileExternal.Where(t => t.AddedBy == Username.ToString()).SingleOrDefault();
+            if (checkIfExists == null) return RedirectToAction("LoadgeNewExtesion");
 
             CompanyRepository repository = new CompanyRepository();
             CompanyProfileExternal profile = repository.CreateLocation();

@@ -22,8 +22,9 @@ namespace LANVIRIA.Controllers
             object ProjectCode = Session["ProjectCode"];
 
             // SingleOrDefault throws if more than one profile has the same AddedBy value. If none
-            // matches, it returns null, and the first access to companyPro further down throws.
+            // matches, the user is sent to the company form.
             CompanyProfileExternal companyPro = myContext.CompanyProfileExternal.Where(t => t.AddedBy == Username.ToString()).SingleOrDefault();
+            if (companyPro == null) return RedirectToAction("LoadgeNewExpansion");
             var profileRepository = new CompanyRepository();
             // CreateLocation supplies only the source lists. The items shown are built from the
             // loaded profile's own Region, District and Ward values.
@@ -108,6 +109,7 @@ namespace LANVIRIA.Controllers
             // SingleOrDefault returns null when no profile matches, and the picklist projections
             // then throw on company.Region.
             CompanyProfileExternal company = myContext.CompanyProfileExternal.Where(t => t.AddedBy == Username.ToString()).SingleOrDefault();
+            if (company == null) return RedirectToAction("LoadgeNewAmendment");
             var profileRepository = new CompanyRepository();
             CompanyProfileExternal compan = profileRepository.CreateLocation();
 
@@ -337,6 +339,7 @@ namespace LANVIRIA.Controllers
             object Username = Session["CompanyEmail"];
 
             CompanyProfileExternal company = myContext.CompanyProfileExternal.Where(t => t.AddedBy == Username.ToString()).SingleOrDefault();
+            if (company == null) return RedirectToAction("LoadgeNewCOI");
             var profileRepository = new CompanyRepository();
             CompanyProfileExternal compan = profileRepository.CreateLocation();
 
@@ -383,6 +386,7 @@ namespace LANVIRIA.Controllers
             object Username = Session["CompanyEmail"];
 
             CompanyProfileExternal company = myContext.CompanyProfileExternal.Where(t => t.AddedBy == Username.ToString()).SingleOrDefault();
+            if (company == null) return RedirectToAction("LoadgeNewCOI");
             var profileRepository = new CompanyRepository();
             CompanyProfileExternal compan = profileRepository.CreateLocation();
 
@@ -421,6 +425,7 @@ namespace LANVIRIA.Controllers
             object Username = Session["CompanyEmail"];
 
             CompanyProfileExternal company = myContext.CompanyProfileExternal.Where(t => t.AddedBy == Username.ToString()).SingleOrDefault();
+            if (company == null) return RedirectToAction("LoadgeNewExtesion");
             var profileRepository = new CompanyRepository();
             CompanyProfileExternal compan = profileRepository.CreateLocation();
 
@@ -459,6 +464,7 @@ namespace LANVIRIA.Controllers
             object Username = Session["CompanyEmail"];
 
             CompanyProfileExternal company = myContext.CompanyProfileExternal.Where(t => t.AddedBy == Username.ToString()).SingleOrDefault();
+            if (company == null) return RedirectToAction("LoadgeNewExpansion");
             var profileRepository = new CompanyRepository();
             CompanyProfileExternal compan = profileRepository.CreateLocation();
 

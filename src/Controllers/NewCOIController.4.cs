@@ -15,10 +15,11 @@ namespace LANVIRIA.Controllers
         {
             var Username = Session["CompanyEmail"];
 
-            // A missing profile for the session email leaves this null, and it is used below
-            // without a check. Each dropdown is built from the repository lists, with the stored
+            // A missing profile for the session email sends the user to the company form. Each
+            // dropdown is built from the repository lists, with the stored
             // value marked as selected.
             var checkIfExists = myContext.CompanyProfileExternal.Where(t => t.AddedBy == Username.ToString()).SingleOrDefault();
+            if (checkIfExists == null) return RedirectToAction("LoadgeNewAmendment");
             CompanyRepository applicationRepository = new CompanyRepository();
             CompanyProfileExternal companyProfileExternal = applicationRepository.CreateLocation();
             var listRegions = companyProfileExternal.ListofRegions.Select(s => new SelectListItem

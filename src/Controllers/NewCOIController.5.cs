@@ -177,6 +177,8 @@ namespace LANVIRIA.Controllers
                     Session["Amount"] = companyData.Amount.ToString("0.##");
                     Session["Currency"] = companyData.Currency;
                     Session["AmountinWords"] = CurrencyUtils.ToWords(companyData.Amount) + " " + companyData.Currency;
+                    if (svc.Equals("Expansion", StringComparison.OrdinalIgnoreCase))
+                        return View("PaymentExpansion");
                     return View("Payment");
                 }
             }
@@ -205,13 +207,14 @@ namespace LANVIRIA.Controllers
             if (companyData == null)
             {
                 var companyData1 = myContext.CompanyAmmendmentsExternal.SingleOrDefault(t => t.ProjectCode == ProjectCode);
+                if (companyData1 == null) return RedirectToAction("AmendmentApplication");
 
                 ApplicationManager newdata = new ApplicationManager();
                 newdata.ProjectCode = ProjectCode;
                 newdata.ProjectName = companyData1.ProjectName;
                 newdata.CompanyName = companyData1.CompanyName;
                 newdata.ServiceName = Session["ServiceName"].ToString();
-                newdata.MobileNo = investor.Mobile;
+                newdata.MobileNo = investor?.Mobile;
                 newdata.CreatedDate = DateTime.Now;
                 newdata.Currency = model.Currency;
                 newdata.Station = model.Station;
@@ -247,9 +250,12 @@ namespace LANVIRIA.Controllers
                     // The step record and the new invoice are written together in a single
                     // SaveChanges call.
                     var steps = myContext.StepsManagements.Where(t => t.ProjectCode == ProjectCode.ToString()).SingleOrDefault();
-                    steps.StepNo = "Completed";
-                    steps.SubmittedStatus = "Submitted";
-                    steps.UpdatedDate = DateTime.Now;
+                    if (steps != null)
+                    {
+                        steps.StepNo = "Completed";
+                        steps.SubmittedStatus = "Submitted";
+                        steps.UpdatedDate = DateTime.Now;
+                    }
                     myContext.ApplicationManagers.Add(newdata);
                     myContext.SaveChanges();
                 }
@@ -278,13 +284,14 @@ namespace LANVIRIA.Controllers
             if (companyData == null)
             {
                 var companyData1 = myContext.CompanyAmmendmentsExternal.SingleOrDefault(t => t.ProjectCode == ProjectCode);
+                if (companyData1 == null) return RedirectToAction("Extension");
 
                 ApplicationManager newdata = new ApplicationManager();
                 newdata.ProjectCode = ProjectCode;
                 newdata.ProjectName = companyData1.ProjectName;
                 newdata.CompanyName = companyData1.CompanyName;
                 newdata.ServiceName = Session["ServiceName"].ToString();
-                newdata.MobileNo = investor.Mobile;
+                newdata.MobileNo = investor?.Mobile;
                 newdata.CreatedDate = DateTime.Now;
                 newdata.CompanyTIN = Session["CompanyTIN"].ToString();
 
@@ -303,9 +310,12 @@ namespace LANVIRIA.Controllers
                 // Exactly one step row per project is expected. SingleOrDefault throws if there
                 // are more.
                 var steps = myContext.StepsManagements.Where(t => t.ProjectCode == ProjectCode.ToString()).SingleOrDefault();
-                steps.StepNo = "Completed";
-                steps.SubmittedStatus = "Submitted";
-                steps.UpdatedDate = DateTime.Now;
+                if (steps != null)
+                {
+                    steps.StepNo = "Completed";
+                    steps.SubmittedStatus = "Submitted";
+                    steps.UpdatedDate = DateTime.Now;
+                }
                 myContext.ApplicationManagers.Add(newdata);
                 myContext.SaveChanges();
                 return View("PaymentExtension");

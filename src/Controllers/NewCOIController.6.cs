@@ -52,7 +52,7 @@ namespace LANVIRIA.Controllers
 
                 // 2) Get the parent application (for ApplicationID and TIN)
                 var app = myContext.ApplicationManagers
-                    .Where(a => a.ProjectCode == code)
+                    .Where(a => a.ProjectCode == code && a.CompanyEmail == companyEmail)
                     .OrderByDescending(a => a.CreatedDate)
                     .FirstOrDefault();
 

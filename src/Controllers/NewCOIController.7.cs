@@ -181,6 +181,17 @@ namespace LANVIRIA.Controllers
 
                     string responseJson = await responseMessage.Content.ReadAsStringAsync();
                     var jObject = Newtonsoft.Json.Linq.JObject.Parse(responseJson);
+                    string controlNo = (string)jObject["PayCntrNum"];
+                    if (!responseMessage.IsSuccessStatusCode || string.IsNullOrEmpty(controlNo))
+                    {
+                        TempData["error"] = "Couldn't process control number. Contact Administrators";
+                        return RedirectToAction("GenerateControlNo", "NewCOI");
+                    }
+
+                    // The control number is kept on the invoice it bills, and on the application for its own invoice
+                    myContext.Database.ExecuteSqlCommand("UPDATE tblInvoice SET ControlNo = @p0 WHERE InvoiceID = @p1", new SqlParameter("@p0", controlNo), new SqlParameter("@p1", invoiceIdToUse.Value));
+                    if (additionalInvoice == null) getPDetails.ControlNo = controlNo;
+                    myContext.SaveChanges();
 
                     Session["InvoiceID"] = invoiceIdToUse.Value;
                     Session["Amount"] = amountToUse.ToString();
@@ -207,6 +218,7 @@ namespace LANVIRIA.Controllers
         public ActionResult ProceedNext(string TrackingNo)
         {
             var checkSteps = myContext.StepsManagements.Where(t => t.ProjectCode == TrackingNo).SingleOrDefault();
+            if (checkSteps == null || checkSteps.CompanyEmail != Session["CompanyEmail"] as string) return View("Index");
             var getProject = myContext.ProjectProfilesExternal.Where(t => t.ProjectCode == TrackingNo).SingleOrDefault();
             Session["CompanyTIN"] = checkSteps.CompanyTIN;
             Session["CompanyName"] = checkSteps.CompanyName;
@@ -238,9 +250,9 @@ namespace LANVIRIA.Controllers
 
         public ActionResult RegenerateCNAmendment(string TrackingNo)
         {
-            var checkData = myContext.ApplicationManagers.Where(t => t.ProjectCode == TrackingNo).SingleOrDefault();
+            var checkData = myContext.ApplicationManagers.Where(t => t.ProjectCode == TrackingNo).OrderByDescending(t => t.CreatedDate).FirstOrDefault();
 
-            if (checkData != null)
+            if (checkData != null && checkData.CompanyEmail == Session["CompanyEmail"] as string)
             {
                 string amountString = checkData.Amount.ToString();
                 if (amountString.Contains("."))
@@ -272,9 +284,9 @@ namespace LANVIRIA.Controllers
 
         public ActionResult RegenerateCN(string TrackingNo)
         {
-            var checkData = myContext.ApplicationManagers.Where(t=>t.ProjectCode == TrackingNo).SingleOrDefault();
+            var checkData = myContext.ApplicationManagers.Where(t=>t.ProjectCode == TrackingNo).OrderByDescending(t => t.CreatedDate).FirstOrDefault();
           
-            if(checkData != null)
+            if(checkData != null && checkData.CompanyEmail == Session["CompanyEmail"] as string)
             {
                 string amountString = checkData.Amount.ToString();
                 if (amountString.Contains("."))
@@ -307,6 +319,7 @@ namespace LANVIRIA.Controllers
         public ActionResult ProceedNextExpansion(string TrackingNo)
         {
             var checkSteps = myContext.StepsManagements.Where(t => t.ProjectCode == TrackingNo).SingleOrDefault();
+            if (checkSteps == null || checkSteps.CompanyEmail != Session["CompanyEmail"] as string) return View("Index");
            var getProject = myContext.ProjectProfilesExternal.Where(t => t.ProjectCode == TrackingNo).SingleOrDefault();
             Session["CompanyTIN"] = checkSteps.CompanyTIN;
             Session["CompanyName"] = checkSteps.CompanyName;
@@ -337,6 +350,7 @@ namespace LANVIRIA.Controllers
         public ActionResult ProceedNextAmendment(string TrackingNo)
         {
             var checkSteps = myContext.StepsManagements.Where(t => t.ProjectCode == TrackingNo).SingleOrDefault();
+            if (checkSteps == null || checkSteps.CompanyEmail != Session["CompanyEmail"] as string) return View("Index");
 
             Session["CompanyTIN"] = checkSteps.CompanyTIN;
             Session["CompanyName"] = checkSteps.CompanyName;
@@ -362,6 +376,7 @@ namespace LANVIRIA.Controllers
         public ActionResult ProceedNextExtention(string TrackingNo)
         {
             var checkSteps = myContext.StepsManagements.Where(t => t.ProjectCode == TrackingNo).SingleOrDefault();
+            if (checkSteps == null || checkSteps.CompanyEmail != Session["CompanyEmail"] as string) return View("Index");
             Session["CompanyTIN"] = checkSteps.CompanyTIN;
             Session["CompanyName"] = checkSteps.CompanyName;
             Session["ProjectCode"] = checkSteps.ProjectCode;
@@ -393,7 +408,7 @@ namespace LANVIRIA.Controllers
                 ProjectProfileExternal CheckData = myContext.ProjectProfilesExternal.Where(t => t.ProjectCode == ProjectCode.ToString()).SingleOrDefault();
                 ProjectProfileExternal entryData = new ProjectProfileExternal();
 
-                CompanyProfileExternal getDetails = myContext.CompanyProfileExternal.Where(t => t.CompanyTIN == model.CompanyTIN || t.AddedBy == Username).SingleOrDefault();
+                CompanyProfileExternal getDetails = myContext.CompanyProfileExternal.Where(t => t.AddedBy == Username).SingleOrDefault();
                 Session["CompanyTIN"] = getDetails.CompanyTIN;
                 Session["CompanyName"] = getDetails.CompanyName;
                 Session["ServiceName"] = "New";

@@ -456,9 +456,9 @@ namespace LANVIRIA.Controllers
 
             TempData["success"] = "Project Information Successfully Saved";
 
-            // Add only queues the insert. The insert and the step update below are committed
-            // together by the single SaveChanges, so if that save fails neither is stored.
-            myContext.ProjectProfilesExternal.Add(project);
+            // Add only queues the insert, once per project code. The insert and the step update below
+            // are committed together by the single SaveChanges, so if that save fails neither is stored.
+            if (!myContext.ProjectProfilesExternal.Any(t => t.ProjectCode == project.ProjectCode)) myContext.ProjectProfilesExternal.Add(project);
 
             Object ProjectCode = Session["ProjectCode"];
             StepsManagement stepsm = myContext.StepsManagements.Where(t => t.ProjectCode == ProjectCode.ToString()).SingleOrDefault();
@@ -593,9 +593,9 @@ namespace LANVIRIA.Controllers
 
 
 
-                // This second check rejects re-registering a TIN that the same user already added,
-                // so a new row is only created when the TIN is unused.
-                CompanyProfileExternal Contractors = myContext.CompanyProfileExternal.SingleOrDefault(t => t.CompanyTIN == model.CompanyTIN && t.AddedBy == Username);
+                // This second check rejects a second company for the same user, whose one company the
+                // later lookups by AddedBy expect, so a new row is only created for a user without one.
+                CompanyProfileExternal Contractors = myContext.CompanyProfileExternal.SingleOrDefault(t => t.AddedBy == Username);
                 if (Contractors == null)
                 {
 

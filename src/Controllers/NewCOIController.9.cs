@@ -78,7 +78,7 @@ namespace LANVIRIA.Controllers
             {
                 string Username = Session["CompanyEmail"].ToString();
                 CompanyProfileExternal ca = new CompanyProfileExternal();
-                var val = myContext.CompanyProfileExternal.SingleOrDefault(t => t.CompanyTIN == model.CompanyTIN || t.AddedBy == Username);
+                var val = myContext.CompanyProfileExternal.SingleOrDefault(t => t.CompanyTIN == model.CompanyTIN) ?? myContext.CompanyProfileExternal.SingleOrDefault(t => t.AddedBy == Username);
                 if (val == null)
                 {
                     //save company details;
@@ -141,7 +141,7 @@ namespace LANVIRIA.Controllers
                 {
 
                     var val1= myContext.ApplicationManagers.Where(t => t.CompanyTIN == model.CompanyTIN);
-                    if (val1!= null && val.AddedBy == Username)
+                    if (val1!= null && val.AddedBy == Username && val.CompanyTIN == model.CompanyTIN)
                     {
                         val.CompanyName = Sanitizer.GetSafeHtmlFragment(model.CompanyName);
                         val.CompanyTIN = Sanitizer.GetSafeHtmlFragment(model.CompanyTIN);
@@ -279,7 +279,7 @@ namespace LANVIRIA.Controllers
         {
             string Username = Session["CompanyEmail"].ToString();
             CompanyProfileExternal ca = new CompanyProfileExternal();
-            var val = myContext.CompanyProfileExternal.SingleOrDefault(t => t.CompanyTIN == model.CompanyTIN || t.AddedBy == Username);
+            var val = myContext.CompanyProfileExternal.SingleOrDefault(t => t.CompanyTIN == model.CompanyTIN) ?? myContext.CompanyProfileExternal.SingleOrDefault(t => t.AddedBy == Username);
             if (val == null)
             {
                 //save company details;
@@ -352,7 +352,7 @@ namespace LANVIRIA.Controllers
             {
                 string Username = Session["CompanyEmail"].ToString();
                 CompanyProfileExternal ca = new CompanyProfileExternal();
-                var val = myContext.CompanyProfileExternal.SingleOrDefault(t => t.CompanyTIN == model.CompanyTIN || t.AddedBy == Username);
+                var val = myContext.CompanyProfileExternal.SingleOrDefault(t => t.CompanyTIN == model.CompanyTIN);
                 if (val != null)
                 {
                     var val1 = myContext.ApplicationManagers.Where(t => t.CompanyTIN == model.CompanyTIN);
@@ -410,7 +410,7 @@ namespace LANVIRIA.Controllers
             {
                 string Username = Session["CompanyEmail"].ToString();
                 CompanyProfileExternal ca = new CompanyProfileExternal();
-                var val = myContext.CompanyProfileExternal.SingleOrDefault(t => t.CompanyTIN == model.CompanyTIN || t.AddedBy == Username);
+                var val = myContext.CompanyProfileExternal.SingleOrDefault(t => t.CompanyTIN == model.CompanyTIN);
                 if (val != null)
                 {
                     var val1 = myContext.ApplicationManagers.Where(t => t.CompanyTIN == model.CompanyTIN);

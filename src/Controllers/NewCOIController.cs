@@ -94,6 +94,7 @@ namespace LANVIRIA.Controllers
         {
 
             Models.ApplicationManager applicationManager = myContext.ApplicationManagers.Where(t => t.ApplicationID == Id).SingleOrDefault();
+            if (applicationManager == null || applicationManager.CompanyEmail != Session["CompanyEmail"] as string) return HttpNotFound();
             Session["CompanyName"] = applicationManager.CompanyName;
             Session["ProjectName"] = applicationManager.ProjectName;
             Session["ProjectCode"] = applicationManager.ProjectCode;
@@ -110,6 +111,7 @@ namespace LANVIRIA.Controllers
         {
 
             Models.ApplicationManager applicationManager = myContext.ApplicationManagers.Where(t => t.ApplicationID == Id).SingleOrDefault();
+            if (applicationManager == null || applicationManager.CompanyEmail != Session["CompanyEmail"] as string) return HttpNotFound();
             Session["CompanyName"] = applicationManager.CompanyName;
             Session["ProjectName"] = applicationManager.ProjectName;
             Session["ProjectCode"] = applicationManager.ProjectCode;
@@ -127,6 +129,7 @@ namespace LANVIRIA.Controllers
 
 
             Models.ApplicationManager applicationManager = myContext.ApplicationManagers.Where(t => t.ApplicationID == Id).SingleOrDefault();
+            if (applicationManager == null || applicationManager.CompanyEmail != Session["CompanyEmail"] as string) return HttpNotFound();
             Session["CompanyName"] = applicationManager.CompanyName;
             Session["ProjectName"] = applicationManager.ProjectName;
             Session["ProjectCode"] = applicationManager.ProjectCode;
@@ -142,6 +145,7 @@ namespace LANVIRIA.Controllers
 
 
             Models.ApplicationManager applicationManager = myContext.ApplicationManagers.Where(t => t.ApplicationID == Id).SingleOrDefault();
+            if (applicationManager == null || applicationManager.CompanyEmail != Session["CompanyEmail"] as string) return HttpNotFound();
             Session["CompanyName"] = applicationManager.CompanyName;
             Session["ProjectName"] = applicationManager.ProjectName;
             Session["ProjectCode"] = applicationManager.ProjectCode;
@@ -658,7 +662,7 @@ namespace LANVIRIA.Controllers
         public ActionResult PostAppoloadedFile(HttpPostedFileBase UploadedPdf, Attachments model)
         {
 
-            string FileExtension = Path.GetExtension(UploadedPdf.FileName).ToUpper();
+            string FileExtension = Path.GetExtension(UploadedPdf?.FileName ?? "").ToUpper();
 
             if (FileExtension == ".PDF")
             {
@@ -735,7 +739,7 @@ namespace LANVIRIA.Controllers
 
                             // Save Model to database
                             myContext.AttachmentsList.Add(modelPost);
-                            myContext.SaveChangesAsync();
+                            myContext.SaveChanges();
                             TempData["success"] = model.AttachmentName + "     successfully saved";
                             return RedirectToAction("AttachmentsNew");
 

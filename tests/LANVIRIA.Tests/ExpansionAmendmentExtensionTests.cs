@@ -82,6 +82,8 @@ namespace LANVIRIA.Tests
             b.Get("NewCOI/LoadgeNewExpansion");
             Assert.Contains("Expansion: project profile", PostCompany(b, "PostCompanyProfileExpansion", Tin()));
             Assert.Contains("Expansion: financing profile", PostProject(b, "PostProjectProfileExpansion"));
+            PostProject(b, "PostProjectProfileExpansion");
+            Assert.Single(Db.Open().ProjectProfilesExternal.Where(p => p.AddedBy == b.Email));
             var tin = System.Text.RegularExpressions.Regex.Match(b.Html, "name=\"CompanyTIN\" value=\"([^\"]*)\"").Groups[1].Value;
             Assert.Contains("Expansion: attachments", b.Post("NewCOI/PostFinancingProfile", ("CompanyTIN", tin), ("FixedAsset", "100"), ("WorkingCapital", "50"),
                 ("MFixedAsset", "1"), ("MWorkingCapital", "1"), ("LocalEquity", "150"), ("Jobs", "5")));
@@ -91,6 +93,7 @@ namespace LANVIRIA.Tests
             Assert.Contains("Expansion: payment", html);
             Assert.Contains("500000 TZS", html);
             Assert.Contains("Five Hundred", html);
+            Assert.Contains("Expansion: payment", b.Post("NewCOI/Payment", ("Station", "Arusha"), ("Currency", "TZS")));
             var app = Db.Open().ApplicationManagers.Single(a => a.CompanyEmail == b.Email);
             Assert.Equal("Expansion", app.ServiceName);
             b.Get("NewCOI/ApplicationStatus/" + app.ApplicationID);
@@ -133,6 +136,12 @@ namespace LANVIRIA.Tests
             string html = b.Get("NewCOI/PaymentExtension");
             Assert.Contains("Extension: payment", html);
             Assert.Contains("250000 USD", html);
+
+            var early = Browser.SignedIn(); // payment before the extension request is made
+            early.Get("NewCOI/LoadgeNewExtesion");
+            PostCompany(early, "PostCompanyProfileExtension", Tin());
+            early.Get("NewCOI/PaymentExtension");
+            Assert.Equal("/NewCOI/Extension", early.Url.AbsolutePath);
         }
 
         [Fact]

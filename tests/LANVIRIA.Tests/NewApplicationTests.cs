@@ -76,8 +76,12 @@ namespace LANVIRIA.Tests
             string tin = Tin();
             Company(first, tin);
             Assert.EndsWith("/NewCOI/ProjectDetails", first.Url.AbsolutePath);
+            Assert.Contains("Company already  exists created by  " + first.Email, Company(first, tin + "A", "Second Ltd"));
+            Assert.Single(Db.Open().CompanyProfileExternal.Where(c => c.AddedBy == first.Email));
 
             var second = Browser.SignedIn();
+            second.Get("NewCOI/RedirectCompanyAmendment"); // no company yet: the company form
+            Assert.EndsWith("/NewCOI/LoadgeNewAmendment", second.Url.AbsolutePath);
             Assert.Contains("Company already  exists created by  " + first.Email, Company(second, tin));
             Company(second, tin + "B", "Beta Ltd");
             Assert.EndsWith("/NewCOI/ProjectDetails", second.Url.AbsolutePath);
@@ -148,6 +152,7 @@ namespace LANVIRIA.Tests
             Financing(b, tin);
             string code = Code(b);
             Assert.Contains("Please upload pdf file", Upload(b, Documents[0], "doc.txt"));
+            Assert.Contains("Please upload pdf file", b.Post("NewCOI/PostAppoloadedFile", ("AttachmentName", Documents[0])));
             var big = new byte[8 * 1024 * 1024];
             Pdf.CopyTo(big, 0);
             Assert.Contains("Maximum file size  7Mb", Upload(b, Documents[0], "big.pdf", big));
@@ -183,6 +188,9 @@ namespace LANVIRIA.Tests
             local.Post("NewCOI/ProceControlNumber");
             Assert.EndsWith("/NewCOI/GenerateControlNo", local.Url.AbsolutePath);
             Assert.Contains("The bill for invoice " + invoice.InvoiceID + " (", local.Html);
+            string controlNo = Db.Open().ApplicationManagers.Single(a => a.ProjectCode == code).ControlNo;
+            Assert.StartsWith("99", controlNo);
+            Assert.Equal(controlNo, Invoices(code).Single().ControlNo);
             local.Get("api/CompanyProfile/GetProjectsByUser?Username=" + Uri.EscapeDataString(local.Email));
             Assert.Contains(code, local.Html);
 
@@ -260,6 +268,15 @@ namespace LANVIRIA.Tests
                 Assert.Contains("Bank statement unreadable", b.Html);
             }
             Assert.Contains("Deffered", b.Html);
+
+            var other = Browser.SignedIn(); // another investor gets none of it
+            other.Get("NewCOI/ApplicationStatus/" + id);
+            Assert.Equal(System.Net.HttpStatusCode.NotFound, other.Status);
+            other.Get("NewCOI/ProceedNext?TrackingNo=" + code);
+            other.Get("NewCOI/BrowseApplicantDocumentsNew");
+            Assert.DoesNotContain(code, other.Url.Query);
+            other.Get("NewCOI/AdditionalPayment?projectCode=" + code);
+            Assert.DoesNotContain(Invoices(code), i => i.SubServiceName == "Additional_Amount");
 
             b.Get("NewCOI/AttachmentsNewDeffered");
             long statement = Db.Open().AttachmentsList.Single(a => a.ProjectCode == code && a.AttachmentName == "Bank Statement").AttachmentID;
