@@ -25,78 +25,79 @@ namespace LANVIRIA.Controllers
         [System.Web.Http.HttpGet]
         public HttpResponseMessage GetApplicationAttachments(DataSourceLoadOptions loadOptions, string ApplicationCode)
         {
-            return Request.CreateResponse(DataSourceLoader.Load(myContext.AttachmentsList.Where(t => t.ProjectCode == ApplicationCode), loadOptions));
+            return Request.CreateResponse(DataSourceLoader.Load(myContext.AttachmentsList.Where(t => t.ProjectCode == ApplicationCode && t.UploadedBy == User.Identity.Name), loadOptions));
         }
 
         [System.Web.Http.HttpGet]
         public HttpResponseMessage GetCompanyProfileByTIN(DataSourceLoadOptions loadOptions, string Username)
         {
-            return Request.CreateResponse(DataSourceLoader.Load(myContext.CompanyProfileExternal.Where(t => t.AddedBy == Username), loadOptions));
+            return Request.CreateResponse(DataSourceLoader.Load(myContext.CompanyProfileExternal.Where(t => t.AddedBy == User.Identity.Name), loadOptions));
         }
 
         [System.Web.Http.HttpGet]
         public HttpResponseMessage GetIncompleteApp(DataSourceLoadOptions loadOptions, string Username)
         {
-            return Request.CreateResponse(DataSourceLoader.Load(myContext.StepsManagements.Where(t => t.CompanyEmail == Username && t.SubmittedStatus == "Not Submitted" && t.ApplicationType == "New"), loadOptions));
+            return Request.CreateResponse(DataSourceLoader.Load(myContext.StepsManagements.Where(t => t.CompanyEmail == User.Identity.Name && t.SubmittedStatus == "Not Submitted" && t.ApplicationType == "New"), loadOptions));
         }
 
         [System.Web.Http.HttpGet]
         public HttpResponseMessage GetIncompleteAppExtension(DataSourceLoadOptions loadOptions, string Username)
         {
-            return Request.CreateResponse(DataSourceLoader.Load(myContext.StepsManagements.Where(t => t.CompanyEmail == Username && t.SubmittedStatus == "Not Submitted" && t.ApplicationType == "Extension"), loadOptions));
+            return Request.CreateResponse(DataSourceLoader.Load(myContext.StepsManagements.Where(t => t.CompanyEmail == User.Identity.Name && t.SubmittedStatus == "Not Submitted" && t.ApplicationType == "Extension"), loadOptions));
         }
 
         [System.Web.Http.HttpGet]
         public HttpResponseMessage GetIncompleteAppAmendment(DataSourceLoadOptions loadOptions, string Username)
         {
-            return Request.CreateResponse(DataSourceLoader.Load(myContext.StepsManagements.Where(t => t.CompanyEmail == Username && t.SubmittedStatus == "Not Submitted" && t.ApplicationType == "Amendment"), loadOptions));
+            return Request.CreateResponse(DataSourceLoader.Load(myContext.StepsManagements.Where(t => t.CompanyEmail == User.Identity.Name && t.SubmittedStatus == "Not Submitted" && t.ApplicationType == "Amendment"), loadOptions));
         }
         
         [System.Web.Http.HttpGet]
         public HttpResponseMessage GetIncompleteAppExpansion(DataSourceLoadOptions loadOptions, string Username)
         {
-            return Request.CreateResponse(DataSourceLoader.Load(myContext.StepsManagements.Where(t => t.CompanyEmail == Username && t.SubmittedStatus == "Not Submitted" && t.ApplicationType == "Expansion"), loadOptions));
+            return Request.CreateResponse(DataSourceLoader.Load(myContext.StepsManagements.Where(t => t.CompanyEmail == User.Identity.Name && t.SubmittedStatus == "Not Submitted" && t.ApplicationType == "Expansion"), loadOptions));
         }
 
         [System.Web.Http.HttpDelete]
         public void Delete(System.Net.Http.Formatting.FormDataCollection form)
         {
             var key = Convert.ToInt32(form.Get("key"));
-            var model = myContext.AttachmentsList.FirstOrDefault(item => item.AttachmentID == key);
+            var model = myContext.AttachmentsList.FirstOrDefault(item => item.AttachmentID == key && item.UploadedBy == User.Identity.Name);
 
-            myContext.AttachmentsList.Remove(model);
+            if (model != null)
+                myContext.AttachmentsList.Remove(model);
             myContext.SaveChanges();
         }
 
         [System.Web.Http.HttpGet]
         public HttpResponseMessage GetProjectsByUserAmendment(DataSourceLoadOptions loadOptions, string Username)
         {
-            return Request.CreateResponse(DataSourceLoader.Load(myContext.ApplicationManagers.Where(t => t.CompanyEmail == Username && t.ServiceName == "Amendment").OrderByDescending(t => t.CreatedDate), loadOptions));
+            return Request.CreateResponse(DataSourceLoader.Load(myContext.ApplicationManagers.Where(t => t.CompanyEmail == User.Identity.Name && t.ServiceName == "Amendment").OrderByDescending(t => t.CreatedDate), loadOptions));
         }
 
         [System.Web.Http.HttpGet]
         public HttpResponseMessage GetProjectsByUserExtension(DataSourceLoadOptions loadOptions, string Username)
         {
-            return Request.CreateResponse(DataSourceLoader.Load(myContext.ApplicationManagers.Where(t => t.CompanyEmail == Username && t.ServiceName == "Extension").OrderByDescending(t => t.CreatedDate), loadOptions));
+            return Request.CreateResponse(DataSourceLoader.Load(myContext.ApplicationManagers.Where(t => t.CompanyEmail == User.Identity.Name && t.ServiceName == "Extension").OrderByDescending(t => t.CreatedDate), loadOptions));
         }
 
         [System.Web.Http.HttpGet]
         public HttpResponseMessage GetProjectsByUser(DataSourceLoadOptions loadOptions, string Username)
         {
-            return Request.CreateResponse(DataSourceLoader.Load(myContext.ApplicationManagers.Where(t => t.CompanyEmail == Username && t.ServiceName == "New").OrderByDescending(t => t.CreatedDate), loadOptions));
+            return Request.CreateResponse(DataSourceLoader.Load(myContext.ApplicationManagers.Where(t => t.CompanyEmail == User.Identity.Name && t.ServiceName == "New").OrderByDescending(t => t.CreatedDate), loadOptions));
         }
 
         [System.Web.Http.HttpGet]
         public HttpResponseMessage GetInvoiceByUser(DataSourceLoadOptions loadOptions, string ProjectCode)
         {
-            return Request.CreateResponse(DataSourceLoader.Load(myContext.ApplicationManagers.Where(t => t.ProjectCode == ProjectCode && (t.ServiceName == "New")).OrderByDescending(t => t.ApplicationID), loadOptions));
+            return Request.CreateResponse(DataSourceLoader.Load(myContext.ApplicationManagers.Where(t => t.ProjectCode == ProjectCode && t.CompanyEmail == User.Identity.Name && (t.ServiceName == "New")).OrderByDescending(t => t.ApplicationID), loadOptions));
         }
 
         [System.Web.Http.HttpGet]
         public HttpResponseMessage GetInvoiceByUserAll(DataSourceLoadOptions loadOptions, string ProjectCode)
         {
             var applications = myContext.ApplicationManagers
-                .Where(t => t.ProjectCode == ProjectCode && (t.ServiceName == "New" || t.ServiceName == "Expansion" || t.ServiceName == "Amendment" || t.ServiceName == "Extension"))
+                .Where(t => t.ProjectCode == ProjectCode && t.CompanyEmail == User.Identity.Name && (t.ServiceName == "New" || t.ServiceName == "Expansion" || t.ServiceName == "Amendment" || t.ServiceName == "Extension"))
                 .OrderByDescending(t => t.CreatedDate)
                 .ToList();
 
@@ -118,25 +119,25 @@ namespace LANVIRIA.Controllers
         [System.Web.Http.HttpGet]
         public HttpResponseMessage GetInvoiceByUserExpansion(DataSourceLoadOptions loadOptions, string ProjectCode)
         {
-            return Request.CreateResponse(DataSourceLoader.Load(myContext.ApplicationManagers.Where(t => t.ProjectCode == ProjectCode && (t.ServiceName == "Expansion")).OrderByDescending(t => t.CreatedDate), loadOptions));
+            return Request.CreateResponse(DataSourceLoader.Load(myContext.ApplicationManagers.Where(t => t.ProjectCode == ProjectCode && t.CompanyEmail == User.Identity.Name && (t.ServiceName == "Expansion")).OrderByDescending(t => t.CreatedDate), loadOptions));
         }
 
         [System.Web.Http.HttpGet]
         public HttpResponseMessage GetProjectsByUserExpansion(DataSourceLoadOptions loadOptions, string Username)
         {
-            return Request.CreateResponse(DataSourceLoader.Load(myContext.ApplicationManagers.Where(t => t.CompanyEmail == Username && t.ServiceName == "Expansion").OrderByDescending(t => t.CreatedDate), loadOptions));
+            return Request.CreateResponse(DataSourceLoader.Load(myContext.ApplicationManagers.Where(t => t.CompanyEmail == User.Identity.Name && t.ServiceName == "Expansion").OrderByDescending(t => t.CreatedDate), loadOptions));
         }
 
         [System.Web.Http.HttpGet]
         public HttpResponseMessage GetInvoiceByUserAmendment(DataSourceLoadOptions loadOptions, string ProjectCode)
         {
-            return Request.CreateResponse(DataSourceLoader.Load(myContext.ApplicationManagers.Where(t => t.ProjectCode == ProjectCode && (t.ServiceName == "Amendment" || t.ServiceName == "Extension")).OrderByDescending(t => t.CreatedDate), loadOptions));
+            return Request.CreateResponse(DataSourceLoader.Load(myContext.ApplicationManagers.Where(t => t.ProjectCode == ProjectCode && t.CompanyEmail == User.Identity.Name && (t.ServiceName == "Amendment" || t.ServiceName == "Extension")).OrderByDescending(t => t.CreatedDate), loadOptions));
         }
 
         [System.Web.Http.HttpGet]
         public HttpResponseMessage GetApprovedProjectsByUser(DataSourceLoadOptions loadOptions, string Username)
         {
-            return Request.CreateResponse(DataSourceLoader.Load(myContext.ApplicationManagers.Where(t => t.CompanyEmail == Username && t.EvaluationStatus == "Approved").OrderByDescending(t => t.CreatedDate), loadOptions));
+            return Request.CreateResponse(DataSourceLoader.Load(myContext.ApplicationManagers.Where(t => t.CompanyEmail == User.Identity.Name && t.EvaluationStatus == "Approved").OrderByDescending(t => t.CreatedDate), loadOptions));
         }
 
         [System.Web.Http.HttpGet]
@@ -154,9 +155,9 @@ namespace LANVIRIA.Controllers
                     @"SELECT InvoiceID, SubServiceName, Amount, Currency, StartDate, Expiredate, 
                              BillItemRefNo, ControlNo, PaymentStatus, ApplicationCode 
                       FROM tblInvoice 
-                      WHERE ApplicationCode = @p0 
+                      WHERE ApplicationCode = @p0 AND ApplicationCode IN (SELECT ProjectCode FROM ApplicationManagers WHERE CompanyEmail = @p1)
                       ORDER BY InvoiceID DESC",
-                    new System.Data.SqlClient.SqlParameter("@p0", ProjectCode))
+                    new System.Data.SqlClient.SqlParameter("@p0", ProjectCode), new System.Data.SqlClient.SqlParameter("@p1", User.Identity.Name))
                     .ToList();
 
                 // Transform to named rows (tuple names would be lost in the JSON)
@@ -179,7 +180,7 @@ namespace LANVIRIA.Controllers
             catch (Exception ex)
             {
                 System.Diagnostics.Debug.WriteLine($"Error loading invoices: {ex.Message}");
-                return Request.CreateResponse(DataSourceLoader.Load(new List<LANVIRIA.Models.InvoiceDisplay>(), loadOptions));
+                return Request.CreateErrorResponse(System.Net.HttpStatusCode.InternalServerError, ex);
             }
         }
     }

@@ -103,7 +103,7 @@ namespace LANVIRIA.Controllers
         {
             try
             {
-                string encryptedPass = getHashedMD5Password(Sanitizer.GetSafeHtmlFragment(model.Password));
+                string encryptedPass = getHashedMD5Password(model.Password);
 
                 string InvestementMail = Sanitizer.GetSafeHtmlFragment(model.CompanyEmail);
                 InvestorProfileExternal invstors = myContext.InvestorExternl.SingleOrDefault(t => t.CompanyEmail == model.CompanyEmail && t.LoginPassword == encryptedPass && t.Status == true);
@@ -176,9 +176,9 @@ namespace LANVIRIA.Controllers
             long num1;
             using (RandomNumberGenerator rng = RandomNumberGenerator.Create())
             {
-                byte[] bytes = new byte[4];
+                byte[] bytes = new byte[8];
                 rng.GetBytes(bytes);
-                num1 = 1 + (BitConverter.ToUInt32(bytes, 0) % 99);
+                num1 = BitConverter.ToInt64(bytes, 0) & long.MaxValue;
             }
         
             DateTime now = DateTime.Now;
@@ -297,7 +297,7 @@ namespace LANVIRIA.Controllers
                 string encryptedPass = getHashedMD5Password(newPassword);
 
                 MailAddress fromEmail = new MailAddress("noreply@onestop.example", "Onestop shop system");
-                MailAddress toEmail = new MailAddress(model.AlternativeEmail, "To Name");
+                MailAddress toEmail = new MailAddress(model.CompanyEmail, "To Name");
 
                 string Messages = "Your password  has been successfully change : Please use  " + newPassword +  " as your password and remeber to change your password";
 
@@ -321,6 +321,7 @@ namespace LANVIRIA.Controllers
 
 
 
+                using (smtp)
                 using (var message = new MailMessage(fromEmail, toEmail)
                 {
                     Subject = "Onestopshop password reset",

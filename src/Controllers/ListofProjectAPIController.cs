@@ -7,6 +7,7 @@ using System.Web.Http;
 
 namespace LANVIRIA.Controllers
 {
+    [Authorize]
     public class ListofProjectAPIController : ApiController
     {
         private OSSDBContext myContext = new OSSDBContext();
@@ -16,9 +17,15 @@ namespace LANVIRIA.Controllers
         {
 
 
-            return Request.CreateResponse(DataSourceLoader.Load(myContext.ProjectProfilesExternal.Where(t => t.AddedBy== Username), loadOptions));
+            return Request.CreateResponse(DataSourceLoader.Load(myContext.ProjectProfilesExternal.Where(t => t.AddedBy== User.Identity.Name), loadOptions));
 
 
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) myContext.Dispose();
+            base.Dispose(disposing);
         }
 
 

@@ -83,6 +83,15 @@ namespace LANVIRIA.Tests
         }
 
         [Fact]
+        public void PasswordWithAnAmpersandLogsIn()
+        {
+            var browser = new Browser();
+            string email = Browser.NewEmail();
+            browser.Register(email, "Tom&Jerry1");
+            Assert.Contains("Welcome, " + email, browser.Login(email, "Tom&Jerry1"));
+        }
+
+        [Fact]
         public void SignedOutRequestsGoToTheLoginPage()
         {
             var browser = new Browser();
@@ -106,9 +115,12 @@ namespace LANVIRIA.Tests
             Assert.Contains("A new password has been sent", html);
 
             string folder = Path.Combine(Environment.GetEnvironmentVariable("LANVIRIA_ROOT") ?? "../../src", "App_Data", "Mail");
-            string mail = Directory.GetFiles(folder, "*.eml").Select(File.ReadAllText).Single(m => m.Contains("<" + alternative + ">"));
+            var mails = Directory.GetFiles(folder, "*.eml").Select(File.ReadAllText).ToList();
+            Assert.DoesNotContain(mails, m => m.Contains("<" + alternative + ">"));
+            string mail = mails.Single(m => m.Contains("<" + email + ">"));
             string password = Regex.Match(mail, @"Please use\s+(\S+) as your password").Groups[1].Value;
             Assert.StartsWith("Inv@", password);
+            Assert.DoesNotMatch(@"^Inv@\d{1,2}" + DateTime.Now.Month + DateTime.Now.Day + "$", password);
 
             Assert.Contains("Invalid login attempt", new Browser().Login(email));
             var signedIn = new Browser();

@@ -184,13 +184,17 @@ namespace LANVIRIA.Tests
                 var unsorted = Json(browser, list.Url + "&skip=1&take=1");
                 Assert.Single(unsorted["data"]);
             }
+
+            var other = Browser.SignedIn();
+            foreach (var list in lists.Where(l => l.Count >= 0 && !l.Url.StartsWith("api/CompanyShareholder")))
+                Assert.True(!Json(other, list.Url)["data"].Any(), list.Url + " gave another user's rows");
         }
 
         [Fact]
         public void SignedOutCallsToAuthorizedListsAreRefused()
         {
             var browser = new Browser();
-            foreach (string url in new[] { "api/CompanyProfile/GetCompanyProfile", "api/CompanyProfile/GetProjectsByUser?Username=x", "api/CompanyShareholder/GetCompanyProfile" })
+            foreach (string url in new[] { "api/CompanyProfile/GetCompanyProfile", "api/CompanyProfile/GetProjectsByUser?Username=x", "api/CompanyShareholder/GetCompanyProfile", "api/ListofProjectAPI?Username=x" })
             {
                 string body = browser.Get(url);
                 Assert.Equal(HttpStatusCode.Unauthorized, browser.Status);
@@ -216,6 +220,10 @@ namespace LANVIRIA.Tests
 
             browser.Delete("api/CompanyProfile/Delete", ("key", ids[0].ToString()));
             Assert.True(browser.Status == HttpStatusCode.NoContent || browser.Status == HttpStatusCode.OK, browser.Status + " " + browser.Html);
+            browser.Delete("api/CompanyProfile/Delete", ("key", ids[0].ToString()));
+            Assert.True(browser.Status == HttpStatusCode.NoContent || browser.Status == HttpStatusCode.OK, browser.Status + " " + browser.Html);
+            var other = Browser.SignedIn();
+            other.Delete("api/CompanyProfile/Delete", ("key", ids[1].ToString()));
 
             using (var db = Db.Open())
                 Assert.Equal(new[] { ids[1] }, db.AttachmentsList.Where(a => a.ProjectCode == code).Select(a => a.AttachmentID).ToArray());

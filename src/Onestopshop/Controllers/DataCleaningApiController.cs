@@ -45,5 +45,11 @@ namespace Onestopshop.Controllers
             return Request.CreateResponse(DataSourceLoader.Load(myContext.CompanyProfileExternal, loadOptions));
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) myContext.Dispose();
+            base.Dispose(disposing);
+        }
+
     }
 }
