@@ -12,7 +12,7 @@ CREATE TABLE ApplicationManagers (
 );
 CREATE TABLE Attachments (
   AttachmentID INTEGER PRIMARY KEY, AttachmentName nvarchar, AttachmentPath nvarchar,
-  ProjectCode nvarchar COLLATE NOCASE, UploadedBy nvarchar, UploadedDate datetime2
+  ProjectCode nvarchar COLLATE NOCASE, UploadedBy nvarchar COLLATE NOCASE, UploadedDate datetime2
 );
 CREATE TABLE COIPrices (
   Id INTEGER PRIMARY KEY, ApplicationType nvarchar, Price decimal(18, 2)

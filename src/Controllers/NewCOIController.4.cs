@@ -287,7 +287,7 @@ namespace LANVIRIA.Controllers
                 var amountX = myContext.COIPrices.Where(t => t.ApplicationType == ("Extension")).SingleOrDefault();
 
                 // If the currency has no rate or no "Extension" price exists, nothing is saved and
-                // no session amount is set. The user is still redirected as if the step succeeded.
+                // no session amount is set. The user is redirected with an error.
                 if (forex != null && amountX != null)
                 {
                     // The extension price is quoted in one base and converted with the rate of the
@@ -339,6 +339,7 @@ namespace LANVIRIA.Controllers
 
                     #endregion
                 }
+                else TempData["error"] = "Couldn't process the extension payment. Contact Administrators";
 
 
                 return RedirectToAction("ExtensionIndex");

@@ -97,8 +97,7 @@ namespace LANVIRIA.Controllers
 
                             // SaveChanges comes after TempData is set, so the success message is
                             // already queued when a save failure reaches the catch blocks; those
-                            // blocks overwrite TempData["error"] but do not clear
-                            // TempData["success"].
+                            // blocks set TempData["error"] and clear TempData["success"].
                             myContext.SaveChanges();
                             return RedirectToAction("RedirectFinancing");
 
@@ -130,6 +129,7 @@ namespace LANVIRIA.Controllers
                 else
                 {
                     TempData["error"] = "Your inputs have some errors! correct and retry.";
+                TempData.Remove("success");
                     // Errors are grouped per field key, e.g. two failures on "Mobile" give {
                     // "Mobile": [msg1, msg2] }, for the view to show beside each input.
                     TempData["validation_errors"] = ModelState.ToDictionary(
@@ -174,6 +174,7 @@ namespace LANVIRIA.Controllers
             catch (Exception)
             {
                 TempData["error"] = "Unexpected error occured! Please retry";
+                TempData.Remove("success");
                 ProjectRepository org = new ProjectRepository();
                 ProjectProfileExternal loc = org.CreateLocation();
                 return View("ShowProjectDetails", loc);
