@@ -53,7 +53,7 @@ namespace LANVIRIA.Migrations
                 .PrimaryKey(t => t.trp);
             
             CreateTable(
-                "dbo.tableui_main.dbo.tabletested_testbyseb",
+                "dbo.tabletested_testbyseb",
                 c => new
                     {trp = c.Long(nullable: true),
                         increment = c.String(nullable: true, maxLength: 128),

@@ -145,6 +145,11 @@ namespace LANVIRIA.Migrations
         
         public override void Down()
         {
+            DropTable("dbo.Users");
+            DropTable("dbo.Contacts");
+            DropTable("dbo.Organizations");
+            DropTable("dbo.PostDrafts");
+            DropTable("dbo.PostAttachments");
         }
     }
 }

@@ -220,7 +220,7 @@ namespace LANVIRIA.Migrations
                         loading_worker_2 = c.String(maxLength: 50),
                         loading_worker_3 = c.String(maxLength: 50),
                         out_invoice_no = c.String(maxLength: 100),
-                        id_language_doc = c.String(),
+                        id_language_doc = c.String(maxLength: 100),
                         id_language_doc_out = c.String(),
                     })
                 .PrimaryKey(t => t.id_key_move);

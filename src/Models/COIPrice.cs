@@ -10,7 +10,7 @@ namespace LANVIRIA.Models
         /// <summary>
         /// Gives the type and price joined by a space, e.g. "New 500.00".
         /// </summary>
-        public string ToString()
+        public override string ToString()
         {
             return this.ApplicationType + " " + this.Price.ToString();
         }

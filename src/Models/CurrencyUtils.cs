@@ -18,32 +18,34 @@ namespace LANVIRIA.Models
             if (number == 0)
                 return "Zero";
 
-            // The cast to int throws OverflowException above int.MaxValue; words stop at
-            // 999,999,999 anyway.
-            int integerPart = (int)Math.Floor(number);
+            // The cast to long throws OverflowException above long.MaxValue; words stop below one
+            // trillion anyway.
+            long integerPart = (long)Math.Floor(number);
             // Cents are truncated, not rounded: 10.999 gives 99 cents and 10.005 gives 0.
             int fractionalPart = (int)((number - integerPart) * 100);
 
-            string words = ConvertIntegerToWords(integerPart);
+            // Below one unit the whole part reads "Zero", so 0.5 gives "Zero and Fifty Cents".
+            string words = integerPart == 0 ? "Zero" : ConvertIntegerToWords(integerPart);
 
             string fractional = ConvertFractionalToWords(fractionalPart);
 
             // With no cents the "and" part is dropped, so 20 gives "Twenty".
             string result = words + (fractional != null ? " and " + fractional : "");
 
-            // Trim removes the trailing space left when the last group ends in zero, as in 100
-            // giving "One Hundred ".
-            return result.Trim();
+            // The spaces left where a group or digit is zero, as in 100 giving "One Hundred " or
+            // 20000 giving "Twenty  Thousand ", are dropped so single spaces join the words.
+            return string.Join(" ", result.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
         }
 
-        private static string ConvertIntegerToWords(int number)
+        private static string ConvertIntegerToWords(long number)
         {
             // A negative number indexes ones below zero and throws.
             if (number < 10)
                 return ones[number];
             if (number < 20)
                 return teens[number - 10];
-            // Inner spaces stay when a digit is zero: 1000 gives "One Thousand " before the trim.
+            // Inner spaces stay when a digit is zero: 1000 gives "One Thousand " until ToWords
+            // drops them.
             if (number < 100)
                 return $"{tens[number / 10]} {ones[number % 10]}";
             if (number < 1000)
@@ -52,7 +54,9 @@ namespace LANVIRIA.Models
                 return $"{ConvertIntegerToWords(number / 1000)} Thousand {ConvertIntegerToWords(number % 1000)}";
             if (number < 1000000000)
                 return $"{ConvertIntegerToWords(number / 1000000)} Million {ConvertIntegerToWords(number % 1000000)}";
-            // At one billion and above this text is returned in place of words.
+            if (number < 1000000000000)
+                return $"{ConvertIntegerToWords(number / 1000000000)} Billion {ConvertIntegerToWords(number % 1000000000)}";
+            // At one trillion and above this text is returned in place of words.
             return "Number out of range";
         }
 

@@ -55,22 +55,22 @@ namespace LANVIRIA.Repositories
 
 
         /// <summary>
-        /// Value here is the CountryID as text, but the first item's Value is the name "Tanzania".
-        /// Code reading the posted value can get either form.
+        /// Value and Text are both the country name, as in GetCountries, so the form posts back
+        /// the name.
         /// </summary>
         public IEnumerable<SelectListItem> GetCountriesByName()
         {
             using (var dbFcn = new OSSDBContext())
             {
-                var selectListItems = dbFcn.Countries.AsNoTracking().OrderBy(t => t.CountryID).Select(n =>
+                var selectListItems = dbFcn.Countries.AsNoTracking().OrderBy(t => t.CountryID).Where(m=>m.CountryName!="Tanzania").Select(n =>
                            new SelectListItem
                            {
-                               Value = n.CountryID.ToString(),
+                               Value = n.CountryName,
                                Text = n.CountryName,
                            }).ToList();
 
-                // Tanzania is inserted first, so it is the first choice even though it also
-                // appears again in its CountryID position.
+                // Tanzania is left out above and inserted first, so it is the first choice and is
+                // listed once.
                 var defItem = new SelectListItem()
                 {
                     Value = "Tanzania",

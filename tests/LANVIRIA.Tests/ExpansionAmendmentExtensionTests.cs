@@ -105,7 +105,7 @@ namespace LANVIRIA.Tests
             string html = Amendment(b);
             Assert.Contains("Amendment: payment", html);
             Assert.Contains("250000 USD", html);
-            Assert.Contains("Two Hundred Fifty  Thousand US Dollars", html);
+            Assert.Contains("Two Hundred Fifty Thousand US Dollars", html);
             string code = Code(b);
             using (var db = Db.Open())
             {
@@ -118,6 +118,12 @@ namespace LANVIRIA.Tests
             Assert.Contains("1234.5 USD", html);
             Assert.Contains("One Thousand Two Hundred Thirty Four and Fifty", html);
             Assert.Contains("Cents US Dollars", html);
+            using (var db = Db.Open())
+            {
+                db.ApplicationManagers.Single(a => a.ProjectCode == code).Amount = 2500000000m;
+                db.SaveChanges();
+            }
+            Assert.Contains("Two Billion Five Hundred Million US Dollars", b.Get("NewCOI/RegenerateCNAmendment?TrackingNo=" + code));
         }
 
         [Fact]

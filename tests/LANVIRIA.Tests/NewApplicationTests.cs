@@ -189,7 +189,7 @@ namespace LANVIRIA.Tests
             var foreign = Browser.SignedIn();
             Submitted(foreign, "Foreign");
             Assert.Contains("2500000 TZS", foreign.Html);
-            Assert.Contains("Two Million Five Hundred  Thousand Tanzanian Shillings", foreign.Html);
+            Assert.Contains("Two Million Five Hundred Thousand Tanzanian Shillings", foreign.Html);
         }
 
         [Fact]
@@ -198,12 +198,12 @@ namespace LANVIRIA.Tests
             var b = Browser.SignedIn();
             string code = Submitted(b);
             b.Get("NewCOI/AdditionalPayment?projectCode=" + code);
-            Assert.Contains("Five Hundred  Thousand Tanzanian Shillings", b.Html);
+            Assert.Contains("Five Hundred Thousand Tanzanian Shillings", b.Html);
             var again = new Browser(); // from the list of a new login, with no project in the session
             again.Login(b.Email);
             again.Get("NewCOI/AdditionalPayment?projectCode=" + code);
             Assert.EndsWith("/NewCOI/AdditionalPayment", again.Url.AbsolutePath);
-            Assert.Contains("Five Hundred  Thousand TZS", again.Html);
+            Assert.Contains("Five Hundred Thousand TZS", again.Html);
             var additional = Invoices(code).Where(i => i.SubServiceName == "Additional_Amount").ToList();
             Assert.Single(additional);
             Assert.Equal(500000m, additional[0].Amount);
