@@ -6,8 +6,8 @@ namespace LANVIRIA.Repositories
     public class ShareholderRepository
     {
         /// <summary>
-        /// Shareholder country list uses GetCountriesByName, where Tanzania comes first and the
-        /// other values are CountryIDs.
+        /// Shareholder country list uses GetCountriesByName, where Tanzania comes first and every
+        /// value is the country name.
         /// </summary>
         public CompanyShareholderExternal CreateShareholder()
         {
