@@ -81,6 +81,9 @@ namespace LANVIRIA.Tests
             Assert.Contains("Start a new expansion application", b.Get("NewCOI/IndexExpansion"));
             b.Get("NewCOI/LoadgeNewExpansion");
             Assert.Contains("Expansion: project profile", PostCompany(b, "PostCompanyProfileExpansion", Tin()));
+            b.Get("NewCOI/RedirectCompanyExpansion");
+            PostCompany(b, "PostCompanyProfileExpansion", Tin()); // a changed TIN neither fails nor replaces the company's
+            Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
             Assert.Contains("Expansion: financing profile", PostProject(b, "PostProjectProfileExpansion"));
             PostProject(b, "PostProjectProfileExpansion");
             Assert.Single(Db.Open().ProjectProfilesExternal.Where(p => p.AddedBy == b.Email));
