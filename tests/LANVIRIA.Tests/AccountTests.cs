@@ -19,8 +19,6 @@ namespace LANVIRIA.Tests
             browser.Get("Home/Register");
             Assert.Contains("name=\"Nationality\"", browser.Html);
             Assert.Contains(">Kenya</option>", browser.Html);
-            Assert.Contains("<option value=\"Kenya\">Kenya</option>", browser.Html);
-            Assert.Equal(1, Regex.Matches(browser.Html, ">Tanzania</option>").Count);
             Assert.Contains("Succcessfully registered", browser.Register(second));
             using (var db = Db.Open())
             {

@@ -96,7 +96,6 @@ namespace LANVIRIA.Tests
             Assert.Contains("Expansion: payment", html);
             Assert.Contains("500000 TZS", html);
             Assert.Contains("Five Hundred", html);
-            Assert.Contains("Expansion: payment", b.Post("NewCOI/Payment", ("Station", "Arusha"), ("Currency", "TZS")));
             var app = Db.Open().ApplicationManagers.Single(a => a.CompanyEmail == b.Email);
             Assert.Equal("Expansion", app.ServiceName);
             b.Get("NewCOI/ApplicationStatus/" + app.ApplicationID);

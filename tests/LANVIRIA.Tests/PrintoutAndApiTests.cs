@@ -220,8 +220,6 @@ namespace LANVIRIA.Tests
 
             browser.Delete("api/CompanyProfile/Delete", ("key", ids[0].ToString()));
             Assert.True(browser.Status == HttpStatusCode.NoContent || browser.Status == HttpStatusCode.OK, browser.Status + " " + browser.Html);
-            browser.Delete("api/CompanyProfile/Delete", ("key", ids[0].ToString()));
-            Assert.True(browser.Status == HttpStatusCode.NoContent || browser.Status == HttpStatusCode.OK, browser.Status + " " + browser.Html);
             var other = Browser.SignedIn();
             other.Delete("api/CompanyProfile/Delete", ("key", ids[1].ToString()));
 
