@@ -106,8 +106,8 @@ namespace LANVIRIA.Controllers
             object Username = Session["CompanyEmail"];
             object ProjectCode = Session["ProjectCode"];
 
-            // SingleOrDefault returns null when no profile matches, and the picklist projections
-            // then throw on company.Region.
+            // SingleOrDefault returns null when no profile matches, and the user is sent to the
+            // company form.
             CompanyProfileExternal company = myContext.CompanyProfileExternal.Where(t => t.AddedBy == Username.ToString()).SingleOrDefault();
             if (company == null) return RedirectToAction("LoadgeNewAmendment");
             var profileRepository = new CompanyRepository();

@@ -129,7 +129,6 @@ namespace LANVIRIA.Controllers
                 else
                 {
                     TempData["error"] = "Your inputs have some errors! correct and retry.";
-                TempData.Remove("success");
                     // Errors are grouped per field key, e.g. two failures on "Mobile" give {
                     // "Mobile": [msg1, msg2] }, for the view to show beside each input.
                     TempData["validation_errors"] = ModelState.ToDictionary(
@@ -164,6 +163,7 @@ namespace LANVIRIA.Controllers
                 }
 
                 TempData["error"] = "Your inputs have some errors! correct and retry.";
+                TempData.Remove("success");
 
                 TempData["validation_errors"] = entityValidationErrors;
 
