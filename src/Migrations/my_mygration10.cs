@@ -7,7 +7,7 @@ namespace LANVIRIA.Migrations
     using System.Resources;
     
     // The attribute, the Resources field and the Id, Source and Target members of this
-    // migration are in my_mygration.Designer.cs.
+    // migration are in my_mygration10.Designer.cs.
     public sealed partial class my_mygration10 : DbMigration, IMigrationMetadata
     {
         public override void Up()

@@ -3,7 +3,7 @@ namespace LANVIRIA.Migrations
     using System;
     using System.Data.Entity.Migrations;
     
-    // Id, Source and Target of this migration are in my_mygration.3.Designer.cs.
+    // Id, Source and Target of this migration are in my_mygration9.Designer.cs.
     public partial class my_mygration9 : DbMigration
     {
         /// <summary>
