@@ -2,10 +2,6 @@ using System.CodeDom.Compiler;
 using System.Data.Entity.Migrations;
 using System.Data.Entity.Migrations.Infrastructure;
 using System.Resources;
-using System.Text;
-using System.Linq.Expressions;
-using System.Data.Entity.Migrations.Builders;
-using System.Data.Entity;
 
 namespace LANVIRIA.Migrations
 {

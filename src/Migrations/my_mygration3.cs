@@ -9,7 +9,7 @@ namespace LANVIRIA.Migrations
     [GeneratedCode("EntityFramework.Migrations", "6.4.4")]
     public sealed partial class my_mygration3 : DbMigration, IMigrationMetadata
     {
-        private readonly ResourceManager Resources = new global::System.Resources.ResourceManager(typeof(my_mygration3));
+        private readonly ResourceManager Resources = new ResourceManager(typeof(my_mygration3));
         
         string IMigrationMetadata.Id
         {

@@ -1,9 +1,12 @@
 namespace LANVIRIA.Migrations
 {
     using System;
+    using System.CodeDom.Compiler;
     using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("EntityFramework.Migrations", "6.4.4")]
+    [GeneratedCode("EntityFramework.Migrations", "6.4.4")]
     public sealed partial class my_mygration6 : DbMigration
     {
         public override void Up()
@@ -529,21 +532,21 @@ namespace LANVIRIA.Migrations
         }
     }
     
-    public sealed partial class my_mygration6 : System.Data.Entity.Migrations.Infrastructure.IMigrationMetadata
+    public sealed partial class my_mygration6 : IMigrationMetadata
     {
-        private readonly System.Resources.ResourceManager Resources = new System.Resources.ResourceManager(typeof(my_mygration6));
+        private readonly ResourceManager Resources = new ResourceManager(typeof(my_mygration6));
         
-        string System.Data.Entity.Migrations.Infrastructure.IMigrationMetadata.Id
+        string IMigrationMetadata.Id
         {
             get { return "202510220252386_my-mygration"; }
         }
         
-        string System.Data.Entity.Migrations.Infrastructure.IMigrationMetadata.Source
+        string IMigrationMetadata.Source
         {
             get { return null; }
         }
         
-        string System.Data.Entity.Migrations.Infrastructure.IMigrationMetadata.Target
+        string IMigrationMetadata.Target
         {
             get { return Resources.GetString("Target"); }
         }
