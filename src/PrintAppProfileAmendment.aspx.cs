@@ -33,14 +33,9 @@ namespace LANVIRIA
             {
                 //--- FALL BACK TO BLANK AMENDMENT PROFILR IN CASE OF ANY ERROR 
                 //--- THIS A CATCH ALL SITUATION TO ACCOUNT FOR SOME UNFORSEEN RESULT.
-                string ProjCode2;
-                string TIN2;
-
-                ProjCode2 = "";
-                TIN2 = "";
                 AmendmentAppProfile report = new AmendmentAppProfile();
-                report.Parameters["ProjectCode"].Value = ProjCode2;
-                report.Parameters["CompanyTIN"].Value = TIN2;    
+                report.Parameters["ProjectCode"].Value = "";
+                report.Parameters["CompanyTIN"].Value = "";
                 report.CreateDocument();
 
                 return report;
