@@ -13,11 +13,11 @@ namespace LANVIRIA.Models
         {
              // A new Countries instance is created on every call, so each form gets the list as
              // loaded at that moment.
-             Countries c = new Countries();
-            InvestorProfileExternal cityVM = new InvestorProfileExternal
-            { ListofCountries = c.GetCountriesByName()};
+             Countries countries = new Countries();
+            InvestorProfileExternal investorVM = new InvestorProfileExternal
+            { ListofCountries = countries.GetCountriesByName()};
 
-            return cityVM;
+            return investorVM;
 
         }
     }

@@ -16,7 +16,7 @@ namespace LANVIRIA.Repositories
             SectorsRepository SectorRepo = new SectorsRepository();
             WardRepository WardRepo = new WardRepository();
             SubSectorsRepository SubSectorRepo = new SubSectorsRepository();
-            ProjectProfileExternal FinancingCurrency = new ProjectProfileExternal
+            ProjectProfileExternal ProjectLocation = new ProjectProfileExternal
             {
 
                 ListofDistricts = DistrictRepo.GetDistricts(),
@@ -25,7 +25,7 @@ namespace LANVIRIA.Repositories
                 ListofSectors = SectorRepo.GetSectors(),
                 ListofSubectors = SubSectorRepo.GetSubSectors()
             };
-            return FinancingCurrency;
+            return ProjectLocation;
         }
     }
 }

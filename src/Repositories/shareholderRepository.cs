@@ -12,12 +12,12 @@ namespace LANVIRIA.Repositories
         public CompanyShareholderExternal CreateShareholder()
         {
             Countries IncCountry = new Countries();
-            CompanyShareholderExternal ListofShareholders = new CompanyShareholderExternal
+            CompanyShareholderExternal Shareholder = new CompanyShareholderExternal
             {
                
                 ListofCountries = IncCountry.GetCountriesByName()
             };
-            return ListofShareholders;
+            return Shareholder;
         }
     }
 }
