@@ -181,6 +181,6 @@ namespace LANVIRIA.Models
         public DateTime ImplementationEndDate { get; set; }
         [StringLength(255)]
         public string CertificateOfIncentiveNo { get; set; }
-    public string FileNo { get; set; }
-  }
+        public string FileNo { get; set; }
+    }
 }
