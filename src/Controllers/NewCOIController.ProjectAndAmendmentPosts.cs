@@ -53,7 +53,7 @@ namespace LANVIRIA.Controllers
                             Project.MainActivity = model.MainActivity;
                             Project.Region = model.Region;
                             Project.District = model.District;
-                            Project.ServiceName = (string)Session["ServiceName"].ToString();
+                            Project.ServiceName = Session["ServiceName"].ToString();
                             Project.Email = model.ContactEmail;
                             Project.Mobile = model.Mobile;
                             Project.ProductionCapacity = model.ProductionCapacity;
@@ -73,22 +73,22 @@ namespace LANVIRIA.Controllers
                             Project.LandMarkDescription = model.LandMarkDescription;
                             Project.PlotNumber = model.PlotNumber;
                             Project.LastUpdateDate = DateTime.Now;
-                            Project.UpdatedBy = (string)Session["CompanyEmail"].ToString();
+                            Project.UpdatedBy = Session["CompanyEmail"].ToString();
                             Project.Telephone = model.ContactMobile;
-                            Project.CompanyTIN = (string)Session["CompanyTIN"].ToString();
-                            Project.CompanyName = (string)Session["CompanyName"].ToString();
+                            Project.CompanyTIN = Session["CompanyTIN"].ToString();
+                            Project.CompanyName = Session["CompanyName"].ToString();
                             Project.BlockPlotNumber = model.BlockPlotNumber;
                             Project.HouseNo = model.HouseNo;
                             // StepName "2" marks that the project-details step has been completed
                             // for this application.
                             Project.StepName = "2";
-                            Project.AddedBy = (string)Session["CompanyEmail"].ToString();
+                            Project.AddedBy = Session["CompanyEmail"].ToString();
                             // CreatedDate and AddedBy are reset on every edit, so after a change
                             // they hold the last editor and edit time rather than the first ones.
                             Project.CreatedDate = DateTime.Now;
                             Project.ContactPerson = model.ContactPerson;
                             Project.ContactEmail = model.ContactEmail;
-                            Project.ProjectCode = (string)Session["ProjectCode"].ToString();
+                            Project.ProjectCode = Session["ProjectCode"].ToString();
                             Project.Title = model.Title;
                             Session["TypeofOwnership"] = model.TypeofOwnership;
 
@@ -195,7 +195,7 @@ namespace LANVIRIA.Controllers
 
             // None of the following handlers catch exceptions: a missing session value, a missing
             // company or a missing steps row throws straight out of the action.
-            string Username = (string)Session["CompanyEmail"].ToString();
+            string Username = Session["CompanyEmail"].ToString();
 
 
             // A new entity is always filled in, but it is only added when no amendment exists yet
@@ -227,12 +227,12 @@ namespace LANVIRIA.Controllers
             ammend.ChangeOfAddress = model.ChangeOfAddress;
             ammend.CertificateNo = model.CertificateNo;
             ammend.IssuedDate = model.IssuedDate;
-            ammend.ProjectCode = (string)Session["ProjectCode"].ToString();
+            ammend.ProjectCode = Session["ProjectCode"].ToString();
             // LoadgeBy is assigned twice and the second assignment wins, so the stored value is
             // the company email.
-            ammend.LoadgeBy = (string)Session["ProjectCode"].ToString();
+            ammend.LoadgeBy = Session["ProjectCode"].ToString();
             ammend.CreatedDate = DateTime.Now;
-            ammend.LoadgeBy = (string)Session["CompanyEmail"].ToString();
+            ammend.LoadgeBy = Session["CompanyEmail"].ToString();
 
             Object ProjectCode = Session["ProjectCode"];
             // The steps row for the project code is required; if none exists, SingleOrDefault
@@ -272,12 +272,12 @@ namespace LANVIRIA.Controllers
                 camend.ChangeOfAddress = model.ChangeOfAddress;
                 camend.CertificateNo = model.CertificateNo;
                 camend.IssuedDate = model.IssuedDate;
-                camend.ProjectCode = (string)Session["ProjectCode"].ToString();
-                camend.LoadgeBy = (string)Session["ProjectCode"].ToString();
+                camend.ProjectCode = Session["ProjectCode"].ToString();
+                camend.LoadgeBy = Session["ProjectCode"].ToString();
                 // CreatedDate is refreshed on every resubmission, so it records the latest
                 // lodging, not the first one.
                 camend.CreatedDate = DateTime.Now;
-                camend.LoadgeBy = (string)Session["CompanyEmail"].ToString();
+                camend.LoadgeBy = Session["CompanyEmail"].ToString();
 
                 myContext.SaveChanges();
                 return RedirectToAction("AttachmentsAmendments");
@@ -299,7 +299,7 @@ namespace LANVIRIA.Controllers
         {
 
 
-            string Username = (string)Session["CompanyEmail"].ToString();
+            string Username = Session["CompanyEmail"].ToString();
 
 
             CompanyAmmendmentExternal ammend = new CompanyAmmendmentExternal();
@@ -328,10 +328,10 @@ namespace LANVIRIA.Controllers
             ammend.CertificateNo = model.CertificateNo;
             ammend.Reason = model.Reason;
             ammend.IssuedDate = model.IssuedDate;
-            ammend.ProjectCode = (string)Session["ProjectCode"].ToString();
-            ammend.LoadgeBy = (string)Session["ProjectCode"].ToString();
+            ammend.ProjectCode = Session["ProjectCode"].ToString();
+            ammend.LoadgeBy = Session["ProjectCode"].ToString();
             ammend.CreatedDate = DateTime.Now;
-            ammend.LoadgeBy = (string)Session["CompanyEmail"].ToString();
+            ammend.LoadgeBy = Session["CompanyEmail"].ToString();
 
             Object ProjectCode = Session["ProjectCode"];
             // As with amendments, a steps row must already exist for the session's project code,
@@ -367,10 +367,10 @@ namespace LANVIRIA.Controllers
                 camend.CertificateNo = model.CertificateNo;
                 camend.Reason = model.Reason;
                 camend.IssuedDate = model.IssuedDate;
-                camend.ProjectCode = (string)Session["ProjectCode"].ToString();
-                camend.LoadgeBy = (string)Session["ProjectCode"].ToString();
+                camend.ProjectCode = Session["ProjectCode"].ToString();
+                camend.LoadgeBy = Session["ProjectCode"].ToString();
                 camend.CreatedDate = DateTime.Now;
-                camend.LoadgeBy = (string)Session["CompanyEmail"].ToString();
+                camend.LoadgeBy = Session["CompanyEmail"].ToString();
 
                 myContext.SaveChanges();
                 return RedirectToAction("AttachmentsExtension");
@@ -392,7 +392,7 @@ namespace LANVIRIA.Controllers
             // Unlike the change action, this always inserts a new project row. Posting it twice
             // for the same session project code leaves two rows, and later SingleOrDefault lookups
             // by that code would then throw.
-            string Username = (string)Session["CompanyEmail"].ToString();
+            string Username = Session["CompanyEmail"].ToString();
 
 
             ProjectProfileExternal project = new ProjectProfileExternal();
@@ -414,7 +414,7 @@ namespace LANVIRIA.Controllers
             project.MainActivity = model.MainActivity;
             project.Region = model.Region;
             project.District = model.District;
-            project.ServiceName = (string)Session["ServiceName"].ToString();
+            project.ServiceName = Session["ServiceName"].ToString();
             project.Email = model.ContactEmail;
             project.Mobile = model.ContactMobile;
             project.TICCertificateNo = model.TICCertificateNo;
@@ -436,14 +436,14 @@ namespace LANVIRIA.Controllers
             project.LandMarkDescription = model.LandMarkDescription;
             project.PlotNumber = model.PlotNumber;
             project.LastUpdateDate = DateTime.Now;
-            project.UpdatedBy = (string)Session["CompanyEmail"].ToString();
+            project.UpdatedBy = Session["CompanyEmail"].ToString();
             project.Telephone = model.ContactMobile;
-            project.CompanyTIN = (string)Session["CompanyTIN"].ToString();
-            project.CompanyName = (string)Session["CompanyName"].ToString();
+            project.CompanyTIN = Session["CompanyTIN"].ToString();
+            project.CompanyName = Session["CompanyName"].ToString();
             project.BlockPlotNumber = model.BlockPlotNumber;
             project.HouseNo = model.HouseNo;
             project.StepName = "2";
-            project.AddedBy = (string)Session["CompanyEmail"].ToString();
+            project.AddedBy = Session["CompanyEmail"].ToString();
             project.CreatedDate = DateTime.Now;
             project.ContactPerson = model.ContactPerson;
             project.OriginalCOI = model.OriginalCOI;
@@ -451,7 +451,7 @@ namespace LANVIRIA.Controllers
             // further effect.
             project.IssuedDate = model.IssuedDate;
             project.ContactEmail = model.ContactEmail;
-            project.ProjectCode = (string)Session["ProjectCode"].ToString();
+            project.ProjectCode = Session["ProjectCode"].ToString();
             project.Title = model.Title;
             Session["TypeofOwnership"] = model.TypeofOwnership;
 
@@ -485,8 +485,8 @@ namespace LANVIRIA.Controllers
         {
 
 
-            string Username = (string)Session["CompanyEmail"].ToString();
-            string ProjectCode = (string)Session["ProjectCode"].ToString();
+            string Username = Session["CompanyEmail"].ToString();
+            string ProjectCode = Session["ProjectCode"].ToString();
 
 
 
@@ -512,7 +512,7 @@ namespace LANVIRIA.Controllers
             Project.MainActivity = model.MainActivity;
             Project.Region = model.Region;
             Project.District = model.District;
-            Project.ServiceName = (string)Session["ServiceName"].ToString();
+            Project.ServiceName = Session["ServiceName"].ToString();
             Project.Email = model.ContactEmail;
             Project.Mobile = model.ContactMobile;
             Project.TICCertificateNo = model.TICCertificateNo;
@@ -534,22 +534,22 @@ namespace LANVIRIA.Controllers
             Project.LandMarkDescription = model.LandMarkDescription;
             Project.PlotNumber = model.PlotNumber;
             Project.LastUpdateDate = DateTime.Now;
-            Project.UpdatedBy = (string)Session["CompanyEmail"].ToString();
+            Project.UpdatedBy = Session["CompanyEmail"].ToString();
             Project.Telephone = model.ContactMobile;
-            Project.CompanyTIN = (string)Session["CompanyTIN"].ToString();
-            Project.CompanyName = (string)Session["CompanyName"].ToString();
+            Project.CompanyTIN = Session["CompanyTIN"].ToString();
+            Project.CompanyName = Session["CompanyName"].ToString();
             Project.BlockPlotNumber = model.BlockPlotNumber;
             // StepName is left unchanged here, and the steps row is not touched either, unlike the
             // insert path for expansions.
             Project.HouseNo = model.HouseNo;
 
-            Project.AddedBy = (string)Session["CompanyEmail"].ToString();
+            Project.AddedBy = Session["CompanyEmail"].ToString();
             Project.CreatedDate = DateTime.Now;
             Project.ContactPerson = model.ContactPerson;
             Project.OriginalCOI = model.OriginalCOI;
             Project.IssuedDate = model.IssuedDate;
             Project.ContactEmail = model.ContactEmail;
-            Project.ProjectCode = (string)Session["ProjectCode"].ToString();
+            Project.ProjectCode = Session["ProjectCode"].ToString();
             Project.Title = model.Title;
             Session["TypeofOwnership"] = model.TypeofOwnership;
 
@@ -576,7 +576,7 @@ namespace LANVIRIA.Controllers
 
             try
             {
-                string Username = (string)Session["CompanyEmail"].ToString();
+                string Username = Session["CompanyEmail"].ToString();
                 CompanyProfileExternal company = new CompanyProfileExternal();
 
                 // This first rejects a TIN that another user has already registered, and it names
@@ -623,7 +623,7 @@ namespace LANVIRIA.Controllers
                     company.BlockPlotNumber = Sanitizer.GetSafeHtmlFragment(model.BlockPlotNumber);
                     company.HouseNo = Sanitizer.GetSafeHtmlFragment(model.HouseNo);
                     company.StepName = "1";
-                    company.AddedBy = (string)Session["CompanyEmail"].ToString();
+                    company.AddedBy = Session["CompanyEmail"].ToString();
                     company.CreatedDate = DateTime.Now;
                     company.OperatingStatus = "Operating";
 
@@ -661,11 +661,11 @@ namespace LANVIRIA.Controllers
                     // application type "New".
                     StepsManagement steps = new StepsManagement();
 
-                    steps.ProjectCode = (string)Session["ProjectCode"].ToString();
-                    steps.CompanyName = (string)Session["CompanyName"].ToString();
+                    steps.ProjectCode = Session["ProjectCode"].ToString();
+                    steps.CompanyName = Session["CompanyName"].ToString();
                     steps.StepNo = "1";
                     steps.CreatedDate = DateTime.Now;
-                    steps.CompanyTIN = (string)Session["CompanyTIN"].ToString();
+                    steps.CompanyTIN = Session["CompanyTIN"].ToString();
                     steps.CompanyEmail = Username;
                     steps.UpdatedDate = DateTime.Now;
                     steps.EvaluationStatus = "Company Details";
