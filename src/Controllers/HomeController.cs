@@ -106,7 +106,7 @@ namespace LANVIRIA.Controllers
                 string encryptedPass = getHashedMD5Password(model.Password);
 
                 string InvestementMail = Sanitizer.GetSafeHtmlFragment(model.CompanyEmail);
-                InvestorProfileExternal invstors = myContext.InvestorExternl.SingleOrDefault(t => t.CompanyEmail == model.CompanyEmail && t.LoginPassword == encryptedPass && t.Status == true);
+                InvestorProfileExternal invstors = myContext.InvestorExternl.SingleOrDefault(t => t.CompanyEmail == model.CompanyEmail && t.LoginPassword == encryptedPass && t.Status);
 
 
                 if (invstors != null)
