@@ -10,55 +10,55 @@ using System.Web.Http;
 
 namespace LANVIRIA.Controllers
 {
-    [System.Web.Http.Authorize]
-    [System.Web.Http.Route("api/CompanyProfile/{action}", Name = "CompanyProfile")]
+    [Authorize]
+    [Route("api/CompanyProfile/{action}", Name = "CompanyProfile")]
     public class CompanyProfileExternalApiController : ApiController
     {
         OSSDBContext myContext = new OSSDBContext();
 
-        [System.Web.Http.HttpGet]
+        [HttpGet]
         public HttpResponseMessage GetCompanyProfile(DataSourceLoadOptions loadOptions)
         {
             return Request.CreateResponse(DataSourceLoader.Load(myContext.CompanyProfileExternal, loadOptions));
         }
 
-        [System.Web.Http.HttpGet]
+        [HttpGet]
         public HttpResponseMessage GetApplicationAttachments(DataSourceLoadOptions loadOptions, string ApplicationCode)
         {
             return Request.CreateResponse(DataSourceLoader.Load(myContext.AttachmentsList.Where(t => t.ProjectCode == ApplicationCode && t.UploadedBy == User.Identity.Name), loadOptions));
         }
 
-        [System.Web.Http.HttpGet]
+        [HttpGet]
         public HttpResponseMessage GetCompanyProfileByTIN(DataSourceLoadOptions loadOptions, string Username)
         {
             return Request.CreateResponse(DataSourceLoader.Load(myContext.CompanyProfileExternal.Where(t => t.AddedBy == User.Identity.Name), loadOptions));
         }
 
-        [System.Web.Http.HttpGet]
+        [HttpGet]
         public HttpResponseMessage GetIncompleteApp(DataSourceLoadOptions loadOptions, string Username)
         {
             return Request.CreateResponse(DataSourceLoader.Load(myContext.StepsManagements.Where(t => t.CompanyEmail == User.Identity.Name && t.SubmittedStatus == "Not Submitted" && t.ApplicationType == "New"), loadOptions));
         }
 
-        [System.Web.Http.HttpGet]
+        [HttpGet]
         public HttpResponseMessage GetIncompleteAppExtension(DataSourceLoadOptions loadOptions, string Username)
         {
             return Request.CreateResponse(DataSourceLoader.Load(myContext.StepsManagements.Where(t => t.CompanyEmail == User.Identity.Name && t.SubmittedStatus == "Not Submitted" && t.ApplicationType == "Extension"), loadOptions));
         }
 
-        [System.Web.Http.HttpGet]
+        [HttpGet]
         public HttpResponseMessage GetIncompleteAppAmendment(DataSourceLoadOptions loadOptions, string Username)
         {
             return Request.CreateResponse(DataSourceLoader.Load(myContext.StepsManagements.Where(t => t.CompanyEmail == User.Identity.Name && t.SubmittedStatus == "Not Submitted" && t.ApplicationType == "Amendment"), loadOptions));
         }
         
-        [System.Web.Http.HttpGet]
+        [HttpGet]
         public HttpResponseMessage GetIncompleteAppExpansion(DataSourceLoadOptions loadOptions, string Username)
         {
             return Request.CreateResponse(DataSourceLoader.Load(myContext.StepsManagements.Where(t => t.CompanyEmail == User.Identity.Name && t.SubmittedStatus == "Not Submitted" && t.ApplicationType == "Expansion"), loadOptions));
         }
 
-        [System.Web.Http.HttpDelete]
+        [HttpDelete]
         public void Delete(System.Net.Http.Formatting.FormDataCollection form)
         {
             var key = Convert.ToInt32(form.Get("key"));
@@ -69,31 +69,31 @@ namespace LANVIRIA.Controllers
             myContext.SaveChanges();
         }
 
-        [System.Web.Http.HttpGet]
+        [HttpGet]
         public HttpResponseMessage GetProjectsByUserAmendment(DataSourceLoadOptions loadOptions, string Username)
         {
             return Request.CreateResponse(DataSourceLoader.Load(myContext.ApplicationManagers.Where(t => t.CompanyEmail == User.Identity.Name && t.ServiceName == "Amendment").OrderByDescending(t => t.CreatedDate), loadOptions));
         }
 
-        [System.Web.Http.HttpGet]
+        [HttpGet]
         public HttpResponseMessage GetProjectsByUserExtension(DataSourceLoadOptions loadOptions, string Username)
         {
             return Request.CreateResponse(DataSourceLoader.Load(myContext.ApplicationManagers.Where(t => t.CompanyEmail == User.Identity.Name && t.ServiceName == "Extension").OrderByDescending(t => t.CreatedDate), loadOptions));
         }
 
-        [System.Web.Http.HttpGet]
+        [HttpGet]
         public HttpResponseMessage GetProjectsByUser(DataSourceLoadOptions loadOptions, string Username)
         {
             return Request.CreateResponse(DataSourceLoader.Load(myContext.ApplicationManagers.Where(t => t.CompanyEmail == User.Identity.Name && t.ServiceName == "New").OrderByDescending(t => t.CreatedDate), loadOptions));
         }
 
-        [System.Web.Http.HttpGet]
+        [HttpGet]
         public HttpResponseMessage GetInvoiceByUser(DataSourceLoadOptions loadOptions, string ProjectCode)
         {
             return Request.CreateResponse(DataSourceLoader.Load(myContext.ApplicationManagers.Where(t => t.ProjectCode == ProjectCode && t.CompanyEmail == User.Identity.Name && (t.ServiceName == "New")).OrderByDescending(t => t.ApplicationID), loadOptions));
         }
 
-        [System.Web.Http.HttpGet]
+        [HttpGet]
         public HttpResponseMessage GetInvoiceByUserAll(DataSourceLoadOptions loadOptions, string ProjectCode)
         {
             var applications = myContext.ApplicationManagers
@@ -102,7 +102,7 @@ namespace LANVIRIA.Controllers
                 .ToList();
 
             // Execute SQL query and map to list
-            var invoices = myContext.Database.SqlQuery<LANVIRIA.Models.InvoiceDisplay>(
+            var invoices = myContext.Database.SqlQuery<InvoiceDisplay>(
                 @"SELECT InvoiceID, Amount, Currency, ApplicationCode, ApplicationID, SubServiceName, 
                          FullName, PhoneNo, GFSCode, BillItemRefNo, StartDate, Expiredate, 
                          ServiceTypeID, PaymentStatus, ControlNo 
@@ -116,42 +116,42 @@ namespace LANVIRIA.Controllers
             return Request.CreateResponse(DataSourceLoader.Load(applications, loadOptions));
         }
 
-        [System.Web.Http.HttpGet]
+        [HttpGet]
         public HttpResponseMessage GetInvoiceByUserExpansion(DataSourceLoadOptions loadOptions, string ProjectCode)
         {
             return Request.CreateResponse(DataSourceLoader.Load(myContext.ApplicationManagers.Where(t => t.ProjectCode == ProjectCode && t.CompanyEmail == User.Identity.Name && (t.ServiceName == "Expansion")).OrderByDescending(t => t.CreatedDate), loadOptions));
         }
 
-        [System.Web.Http.HttpGet]
+        [HttpGet]
         public HttpResponseMessage GetProjectsByUserExpansion(DataSourceLoadOptions loadOptions, string Username)
         {
             return Request.CreateResponse(DataSourceLoader.Load(myContext.ApplicationManagers.Where(t => t.CompanyEmail == User.Identity.Name && t.ServiceName == "Expansion").OrderByDescending(t => t.CreatedDate), loadOptions));
         }
 
-        [System.Web.Http.HttpGet]
+        [HttpGet]
         public HttpResponseMessage GetInvoiceByUserAmendment(DataSourceLoadOptions loadOptions, string ProjectCode)
         {
             return Request.CreateResponse(DataSourceLoader.Load(myContext.ApplicationManagers.Where(t => t.ProjectCode == ProjectCode && t.CompanyEmail == User.Identity.Name && (t.ServiceName == "Amendment" || t.ServiceName == "Extension")).OrderByDescending(t => t.CreatedDate), loadOptions));
         }
 
-        [System.Web.Http.HttpGet]
+        [HttpGet]
         public HttpResponseMessage GetApprovedProjectsByUser(DataSourceLoadOptions loadOptions, string Username)
         {
             return Request.CreateResponse(DataSourceLoader.Load(myContext.ApplicationManagers.Where(t => t.CompanyEmail == User.Identity.Name && t.EvaluationStatus == "Approved").OrderByDescending(t => t.CreatedDate), loadOptions));
         }
 
-        [System.Web.Http.HttpGet]
+        [HttpGet]
         public HttpResponseMessage GetInvoicesByApplicationCode(DataSourceLoadOptions loadOptions, string ProjectCode)
         {
             try
             {
                 if (string.IsNullOrEmpty(ProjectCode))
                 {
-                    return Request.CreateResponse(DataSourceLoader.Load(new List<LANVIRIA.Models.InvoiceDisplay>(), loadOptions));
+                    return Request.CreateResponse(DataSourceLoader.Load(new List<InvoiceDisplay>(), loadOptions));
                 }
 
                 // Fetch invoices with SubServiceName filter
-                var invoices = myContext.Database.SqlQuery<LANVIRIA.Models.InvoiceDisplay>(
+                var invoices = myContext.Database.SqlQuery<InvoiceDisplay>(
                     @"SELECT InvoiceID, SubServiceName, Amount, Currency, StartDate, Expiredate, 
                              BillItemRefNo, ControlNo, PaymentStatus, ApplicationCode 
                       FROM tblInvoice 

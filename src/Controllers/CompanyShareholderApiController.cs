@@ -11,25 +11,25 @@ using System.Diagnostics;
 
 namespace LANVIRIA.Controllers
 {
-    [System.Web.Http.Authorize]
-    [System.Web.Http.Route("api/CompanyShareholder/{action}", Name = "CompanyShareholder")]
+    [Authorize]
+    [Route("api/CompanyShareholder/{action}", Name = "CompanyShareholder")]
     public class CompanyShareholderApiController : ApiController
     {
         OSSDBContext myContext = new OSSDBContext();
 
-        [System.Web.Http.HttpGet]
+        [HttpGet]
         public HttpResponseMessage GetCompanyProfile(DataSourceLoadOptions loadOptions)
         {
             return Request.CreateResponse(DataSourceLoader.Load(myContext.CompanyShareholder, loadOptions));
         }
 
-        [System.Web.Http.HttpGet]
+        [HttpGet]
         public HttpResponseMessage GetCompanyShareholderByTIN(DataSourceLoadOptions loadOptions, string CompanyTIN)
         {
             return Request.CreateResponse(DataSourceLoader.Load(myContext.CompanyShareholder.Where(t => t.CompanyTIN == CompanyTIN && t.ShareStatus == "Active"), loadOptions));
         }
 
-        [System.Web.Http.HttpGet]
+        [HttpGet]
         public HttpResponseMessage GetOnlyCompanyShareholderByTIN(DataSourceLoadOptions loadOptions, string CompanyTIN)
         {
             try
@@ -49,7 +49,7 @@ namespace LANVIRIA.Controllers
                 Debug.WriteLine($"[CompanyShareholderApiController] Response: {response.Content.ReadAsStringAsync().Result}");
                 return response;
             }
-            catch (System.Exception ex)
+            catch (Exception ex)
             {
                 Debug.WriteLine($"[CompanyShareholderApiController] Error: {ex.Message}, StackTrace: {ex.StackTrace}");
                 return Request.CreateErrorResponse(HttpStatusCode.InternalServerError, ex.Message);

@@ -74,11 +74,11 @@ namespace LANVIRIA.Controllers
 
         public static string getHashedMD5Password(string input)
         {
-            using (MD5 md5 = System.Security.Cryptography.MD5.Create())
+            using (MD5 md5 = MD5.Create())
             {
 
                 // Convert the input string to a byte array and compute the hash.
-                byte[] data = System.Text.Encoding.ASCII.GetBytes(input);
+                byte[] data = Encoding.ASCII.GetBytes(input);
                 byte[] hash = md5.ComputeHash(data);
 
                 // Create a new Stringbuilder to collect the bytes

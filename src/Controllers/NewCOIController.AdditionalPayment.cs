@@ -24,7 +24,7 @@ namespace LANVIRIA.Controllers
 
 
 
-        [System.Web.Mvc.Authorize]
+        [Authorize]
 
         public ActionResult AdditionalPayment(string projectCode = null)
         {

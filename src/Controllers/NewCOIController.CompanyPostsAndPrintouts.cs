@@ -45,7 +45,7 @@ namespace LANVIRIA.Controllers
                     val.BlockPlotNumber = Sanitizer.GetSafeHtmlFragment(model.BlockPlotNumber);
                     val.HouseNo = Sanitizer.GetSafeHtmlFragment(model.HouseNo);
                     ca.AddedBy = Session["CompanyEmail"].ToString();
-                    ca.CreatedDate = System.DateTime.Now;
+                    ca.CreatedDate = DateTime.Now;
                     myContext.SaveChanges();
                     TempData["success"] = "Project profile page";
                     return RedirectToAction("RedirectProject");
@@ -105,7 +105,7 @@ namespace LANVIRIA.Controllers
 
                     ca.StepName = "1";
                     ca.AddedBy = Session["CompanyEmail"].ToString();
-                    ca.CreatedDate = System.DateTime.Now;
+                    ca.CreatedDate = DateTime.Now;
                     ca.OperatingStatus = "Operating";
                     //save in a session  
                     Session["CompanyName"]= Sanitizer.GetSafeHtmlFragment(model.CompanyName);
@@ -126,10 +126,10 @@ namespace LANVIRIA.Controllers
                     sman.ProjectCode = Session["ProjectCode"].ToString();
                     sman.CompanyName = Session["CompanyName"].ToString();
                     sman.StepNo = "1";
-                    sman.CreatedDate = System.DateTime.Now;
+                    sman.CreatedDate = DateTime.Now;
                     sman.CompanyTIN = Session["CompanyTIN"].ToString();
                     sman.CompanyEmail = Username;
-                    sman.UpdatedDate = System.DateTime.Now;
+                    sman.UpdatedDate = DateTime.Now;
                     sman.EvaluationStatus = "Company Details";
                     sman.SubmittedStatus = "Not Submitted"; 
                     sman.ApplicationType = "Expansion";
@@ -164,7 +164,7 @@ namespace LANVIRIA.Controllers
                         val.BlockPlotNumber = Sanitizer.GetSafeHtmlFragment(model.BlockPlotNumber);
                         val.HouseNo = model.HouseNo;
                         ca.AddedBy = Session["CompanyEmail"].ToString();
-                        ca.CreatedDate = System.DateTime.Now;
+                        ca.CreatedDate = DateTime.Now;
                         myContext.SaveChanges();
                         TempData["success"] = "Project profile page";
                         return RedirectToAction("RedirectProjectExpansion");
@@ -222,7 +222,7 @@ namespace LANVIRIA.Controllers
                     ca.HouseNo = model.HouseNo;
                     ca.StepName = "1";
                     ca.AddedBy = Session["CompanyEmail"].ToString();
-                    ca.CreatedDate = System.DateTime.Now;
+                    ca.CreatedDate = DateTime.Now;
                     ca.OperatingStatus = "Operating";
                     //save in a session  
                     Session["CompanyName"] = model.CompanyName;
@@ -242,11 +242,11 @@ namespace LANVIRIA.Controllers
                     sman.ProjectCode = Session["ProjectCode"].ToString();
                     sman.CompanyName = Session["CompanyName"].ToString();
                     sman.StepNo = "1";
-                    sman.CreatedDate = System.DateTime.Now;
+                    sman.CreatedDate = DateTime.Now;
                     sman.ApplicationType = "Amendment";
                     sman.CompanyTIN = Session["CompanyTIN"].ToString();
                     sman.CompanyEmail = Username;
-                    sman.UpdatedDate = System.DateTime.Now;
+                    sman.UpdatedDate = DateTime.Now;
                     sman.EvaluationStatus = "Company Details";
                     sman.SubmittedStatus = "Not Submitted";
                     myContext.StepsManagements.Add(sman);
@@ -306,7 +306,7 @@ namespace LANVIRIA.Controllers
 
                 ca.StepName = "1";
                 ca.AddedBy = Session["CompanyEmail"].ToString();
-                ca.CreatedDate = System.DateTime.Now;
+                ca.CreatedDate = DateTime.Now;
                 ca.OperatingStatus = "Operating";
                 //save in a session  
                 Session["CompanyName"] = model.CompanyName;
@@ -327,10 +327,10 @@ namespace LANVIRIA.Controllers
                 sman.CompanyName = Session["CompanyName"].ToString();
                 sman.StepNo = "1";
                 sman.ApplicationType = "Extension";
-                sman.CreatedDate = System.DateTime.Now;
+                sman.CreatedDate = DateTime.Now;
                 sman.CompanyTIN = Session["CompanyTIN"].ToString();
                 sman.CompanyEmail = Username;
-                sman.UpdatedDate = System.DateTime.Now;
+                sman.UpdatedDate = DateTime.Now;
                 sman.EvaluationStatus = "Company Details";
                 sman.SubmittedStatus = "Not Submitted";
                 myContext.StepsManagements.Add(sman);
@@ -379,7 +379,7 @@ namespace LANVIRIA.Controllers
                         val.BlockPlotNumber = model.BlockPlotNumber;
                         val.HouseNo = model.HouseNo;
                         ca.AddedBy = Session["CompanyEmail"].ToString();
-                        ca.CreatedDate = System.DateTime.Now;
+                        ca.CreatedDate = DateTime.Now;
                         myContext.SaveChanges();
                         return RedirectToAction("AmendmentApplication");
                     }
@@ -437,7 +437,7 @@ namespace LANVIRIA.Controllers
                         val.BlockPlotNumber = model.BlockPlotNumber;
                         val.HouseNo = model.HouseNo;
                         ca.AddedBy = Session["CompanyEmail"].ToString();
-                        ca.CreatedDate = System.DateTime.Now;
+                        ca.CreatedDate = DateTime.Now;
                         myContext.SaveChanges();
                         return RedirectToAction("Extension");
                     }

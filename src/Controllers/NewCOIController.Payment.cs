@@ -35,8 +35,8 @@ namespace LANVIRIA.Controllers
                 // "new" is tested before "expansion", so a name containing both becomes New. A
                 // name containing neither keeps its trimmed text and is rejected further down when
                 // no invoice exists yet.
-                if (norm.IndexOf("new", System.StringComparison.OrdinalIgnoreCase) >= 0) svc = "New";
-                else if (norm.IndexOf("expansion", System.StringComparison.OrdinalIgnoreCase) >= 0) svc = "Expansion";
+                if (norm.IndexOf("new", StringComparison.OrdinalIgnoreCase) >= 0) svc = "New";
+                else if (norm.IndexOf("expansion", StringComparison.OrdinalIgnoreCase) >= 0) svc = "Expansion";
 
                 // The posted currency only has to be non-blank. Every invoice raised here is then
                 // priced in shillings, whatever currency was submitted.
@@ -166,7 +166,7 @@ namespace LANVIRIA.Controllers
 
                     // Expansion applicants get their own view. All other services use the default
                     // payment view.
-                    if (svc.Equals("Expansion", System.StringComparison.OrdinalIgnoreCase))
+                    if (svc.Equals("Expansion", StringComparison.OrdinalIgnoreCase))
                         return View("PaymentExpansion");
                     return View("Payment");
                 }

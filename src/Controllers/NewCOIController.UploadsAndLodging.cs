@@ -24,7 +24,7 @@ namespace LANVIRIA.Controllers
         {
             // A request that carries no file part has no extension and gets the PDF message below.
             // Only the extension is checked, not the file content.
-            string extension = System.IO.Path.GetExtension(UploadedPdf?.FileName ?? "").ToUpper();
+            string extension = Path.GetExtension(UploadedPdf?.FileName ?? "").ToUpper();
 
             // The extension was upper-cased above, so ".pdf", ".Pdf" and ".PDF" all pass.
             if (extension == ".PDF")
@@ -145,7 +145,7 @@ namespace LANVIRIA.Controllers
         [HttpPost]
         public ActionResult PostAppoloadedFileAmendment(HttpPostedFileBase UploadedPdf, Attachments model)
         {
-            string extension = System.IO.Path.GetExtension(UploadedPdf?.FileName ?? "").ToUpper();
+            string extension = Path.GetExtension(UploadedPdf?.FileName ?? "").ToUpper();
 
             if (extension == ".PDF")
             {
@@ -242,7 +242,7 @@ namespace LANVIRIA.Controllers
         [HttpPost]
         public ActionResult PostAppoloadedFileAmendmentDeffered(HttpPostedFileBase UploadedPdf, Attachments model)
         {
-            string extension = System.IO.Path.GetExtension(UploadedPdf?.FileName ?? "").ToUpper();
+            string extension = Path.GetExtension(UploadedPdf?.FileName ?? "").ToUpper();
 
             if (extension == ".PDF")
             {
@@ -337,7 +337,7 @@ namespace LANVIRIA.Controllers
         [HttpPost]
         public ActionResult PostAppoloadedFileExtension(HttpPostedFileBase UploadedPdf, Attachments model)
         {
-            string extension = System.IO.Path.GetExtension(UploadedPdf?.FileName ?? "").ToUpper();
+            string extension = Path.GetExtension(UploadedPdf?.FileName ?? "").ToUpper();
 
             if (extension == ".PDF")
             {
@@ -434,7 +434,7 @@ namespace LANVIRIA.Controllers
         [HttpPost]
         public ActionResult PostAppoloadedFileExtensionDeffered(HttpPostedFileBase UploadedPdf, Attachments model)
         {
-            string extension = System.IO.Path.GetExtension(UploadedPdf?.FileName ?? "").ToUpper();
+            string extension = Path.GetExtension(UploadedPdf?.FileName ?? "").ToUpper();
 
             if (extension == ".PDF")
             {
@@ -528,7 +528,7 @@ namespace LANVIRIA.Controllers
         [HttpPost]
         public ActionResult PostAppoloadedFileNewDeffered(HttpPostedFileBase UploadedPdf, Attachments model)
         {
-            string extension = System.IO.Path.GetExtension(UploadedPdf?.FileName ?? "").ToUpper();
+            string extension = Path.GetExtension(UploadedPdf?.FileName ?? "").ToUpper();
 
             if (extension == ".PDF")
             {

@@ -93,7 +93,7 @@ namespace LANVIRIA.Controllers
         public ActionResult ApplicationStatus(long Id)
         {
 
-            Models.ApplicationManager applicationManager = myContext.ApplicationManagers.Where(t => t.ApplicationID == Id).SingleOrDefault();
+            ApplicationManager applicationManager = myContext.ApplicationManagers.Where(t => t.ApplicationID == Id).SingleOrDefault();
             if (applicationManager == null || applicationManager.CompanyEmail != Session["CompanyEmail"] as string) return HttpNotFound();
             Session["CompanyName"] = applicationManager.CompanyName;
             Session["ProjectName"] = applicationManager.ProjectName;
@@ -110,7 +110,7 @@ namespace LANVIRIA.Controllers
         public ActionResult ApplicationStatuAmend(long Id)
         {
 
-            Models.ApplicationManager applicationManager = myContext.ApplicationManagers.Where(t => t.ApplicationID == Id).SingleOrDefault();
+            ApplicationManager applicationManager = myContext.ApplicationManagers.Where(t => t.ApplicationID == Id).SingleOrDefault();
             if (applicationManager == null || applicationManager.CompanyEmail != Session["CompanyEmail"] as string) return HttpNotFound();
             Session["CompanyName"] = applicationManager.CompanyName;
             Session["ProjectName"] = applicationManager.ProjectName;
@@ -128,7 +128,7 @@ namespace LANVIRIA.Controllers
         {
 
 
-            Models.ApplicationManager applicationManager = myContext.ApplicationManagers.Where(t => t.ApplicationID == Id).SingleOrDefault();
+            ApplicationManager applicationManager = myContext.ApplicationManagers.Where(t => t.ApplicationID == Id).SingleOrDefault();
             if (applicationManager == null || applicationManager.CompanyEmail != Session["CompanyEmail"] as string) return HttpNotFound();
             Session["CompanyName"] = applicationManager.CompanyName;
             Session["ProjectName"] = applicationManager.ProjectName;
@@ -144,7 +144,7 @@ namespace LANVIRIA.Controllers
 
 
 
-            Models.ApplicationManager applicationManager = myContext.ApplicationManagers.Where(t => t.ApplicationID == Id).SingleOrDefault();
+            ApplicationManager applicationManager = myContext.ApplicationManagers.Where(t => t.ApplicationID == Id).SingleOrDefault();
             if (applicationManager == null || applicationManager.CompanyEmail != Session["CompanyEmail"] as string) return HttpNotFound();
             Session["CompanyName"] = applicationManager.CompanyName;
             Session["ProjectName"] = applicationManager.ProjectName;
@@ -164,21 +164,21 @@ namespace LANVIRIA.Controllers
             string ProjectCode = Session["ProjectCode"].ToString();
 
 
-            Models.Attachments ApplicationForm = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Application Form").SingleOrDefault();
+            Attachments ApplicationForm = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Application Form").SingleOrDefault();
             if (ApplicationForm == null)
             {
 
                 TempData["error"] = " Please upload Application form";
                 return RedirectToAction("AttachmentsNew");
             }
-            Models.Attachments BankStatement = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Bank Statement").SingleOrDefault();
+            Attachments BankStatement = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Bank Statement").SingleOrDefault();
             if (BankStatement == null)
             {
 
                 TempData["error"] = " Please upload Bank Statement";
                 return RedirectToAction("AttachmentsNew");
             }
-            Models.Attachments BoardResolution = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Board Resolution").SingleOrDefault();
+            Attachments BoardResolution = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Board Resolution").SingleOrDefault();
             if (BoardResolution == null)
             {
 
@@ -186,7 +186,7 @@ namespace LANVIRIA.Controllers
                 return RedirectToAction("AttachmentsNew");
             }
 
-            Models.Attachments BusinessPlan = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Business Plan").SingleOrDefault();
+            Attachments BusinessPlan = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Business Plan").SingleOrDefault();
             if (BusinessPlan == null)
             {
 
@@ -194,7 +194,7 @@ namespace LANVIRIA.Controllers
                 return RedirectToAction("AttachmentsNew");
             }
 
-            Models.Attachments INCORPORATION = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "INCORPORATION").SingleOrDefault();
+            Attachments INCORPORATION = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "INCORPORATION").SingleOrDefault();
             if (INCORPORATION == null)
             {
 
@@ -215,21 +215,21 @@ namespace LANVIRIA.Controllers
             string ProjectCode = Session["ProjectCode"].ToString();
 
 
-            Models.Attachments ApplicationForm = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Application Form").SingleOrDefault();
+            Attachments ApplicationForm = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Application Form").SingleOrDefault();
             if (ApplicationForm == null)
             {
 
                 TempData["error"] = " Please upload Application form";
                 return RedirectToAction("AttachmentsNewDeffered");
             }
-            Models.Attachments BankStatement = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Bank Statement").SingleOrDefault();
+            Attachments BankStatement = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Bank Statement").SingleOrDefault();
             if (BankStatement == null)
             {
 
                 TempData["error"] = " Please upload Bank Statement";
                 return RedirectToAction("AttachmentsNewDeffered");
             }
-            Models.Attachments BoardResolution = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Board Resolution").SingleOrDefault();
+            Attachments BoardResolution = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Board Resolution").SingleOrDefault();
             if (BoardResolution == null)
             {
 
@@ -237,7 +237,7 @@ namespace LANVIRIA.Controllers
                 return RedirectToAction("AttachmentsNewDeffered");
             }
 
-            Models.Attachments BusinessPlan = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Business Plan").SingleOrDefault();
+            Attachments BusinessPlan = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Business Plan").SingleOrDefault();
             if (BusinessPlan == null)
             {
 
@@ -245,7 +245,7 @@ namespace LANVIRIA.Controllers
                 return RedirectToAction("AttachmentsNewDeffered");
             }
 
-            Models.Attachments INCORPORATION = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "INCORPORATION").SingleOrDefault();
+            Attachments INCORPORATION = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "INCORPORATION").SingleOrDefault();
             if (INCORPORATION == null)
             {
 
@@ -268,7 +268,7 @@ namespace LANVIRIA.Controllers
             string ProjectCode = Session["ProjectCode"].ToString();
 
 
-            Models.Attachments ApplicationLetter = myContext.AttachmentsList
+            Attachments ApplicationLetter = myContext.AttachmentsList
                 .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Application Letter")
                 .SingleOrDefault();
 
@@ -280,7 +280,7 @@ namespace LANVIRIA.Controllers
             }
 
 
-            Models.Attachments TICCertificate = myContext.AttachmentsList
+            Attachments TICCertificate = myContext.AttachmentsList
                 .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "TIC Certificate")
                 .SingleOrDefault();
 
@@ -292,7 +292,7 @@ namespace LANVIRIA.Controllers
             }
 
 
-            Models.Attachments BrelaOfficalSearch = myContext.AttachmentsList
+            Attachments BrelaOfficalSearch = myContext.AttachmentsList
                 .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Brela Offical Search")
                 .SingleOrDefault();
 
@@ -303,7 +303,7 @@ namespace LANVIRIA.Controllers
                 return RedirectToAction("AttachmentsAmendments");
             }
 
-            Models.Attachments ProgresssReport = myContext.AttachmentsList
+            Attachments ProgresssReport = myContext.AttachmentsList
                 .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Progresss Report")
                 .SingleOrDefault();
 
@@ -315,7 +315,7 @@ namespace LANVIRIA.Controllers
             }
 
 
-            Models.Attachments PicturesofyourProject = myContext.AttachmentsList
+            Attachments PicturesofyourProject = myContext.AttachmentsList
                 .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Pictures of your Project")
                 .SingleOrDefault();
 
@@ -343,21 +343,21 @@ namespace LANVIRIA.Controllers
             string ProjectCode = Session["ProjectCode"].ToString();
 
 
-            Models.Attachments ApplicationForm = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Application Form").SingleOrDefault();
+            Attachments ApplicationForm = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Application Form").SingleOrDefault();
             if (ApplicationForm == null)
             {
 
                 TempData["error"] = " Please upload Application form";
                 return RedirectToAction("AttachmentsExpansion");
             }
-            Models.Attachments BankStatement = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Bank Statement").SingleOrDefault();
+            Attachments BankStatement = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Bank Statement").SingleOrDefault();
             if (BankStatement == null)
             {
 
                 TempData["error"] = " Please upload Bank Statement";
                 return RedirectToAction("AttachmentsExpansion");
             }
-            Models.Attachments BoardResolution = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Board Resolution").SingleOrDefault();
+            Attachments BoardResolution = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Board Resolution").SingleOrDefault();
             if (BoardResolution == null)
             {
 
@@ -365,7 +365,7 @@ namespace LANVIRIA.Controllers
                 return RedirectToAction("AttachmentsExpansion");
             }
 
-            Models.Attachments BusinessPlan = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Business Plan").SingleOrDefault();
+            Attachments BusinessPlan = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Business Plan").SingleOrDefault();
             if (BusinessPlan == null)
             {
 
@@ -374,7 +374,7 @@ namespace LANVIRIA.Controllers
             }
 
 
-            Models.Attachments TICCertificate = myContext.AttachmentsList
+            Attachments TICCertificate = myContext.AttachmentsList
                .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "TIC Certificate")
                .SingleOrDefault();
 
@@ -388,7 +388,7 @@ namespace LANVIRIA.Controllers
 
 
 
-            Models.Attachments INCORPORATION = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "INCORPORATION").SingleOrDefault();
+            Attachments INCORPORATION = myContext.AttachmentsList.Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "INCORPORATION").SingleOrDefault();
             if (INCORPORATION == null)
             {
 
@@ -410,7 +410,7 @@ namespace LANVIRIA.Controllers
             string ProjectCode = Session["ProjectCode"].ToString();
 
 
-            Models.Attachments ApplicationLetter = myContext.AttachmentsList
+            Attachments ApplicationLetter = myContext.AttachmentsList
                 .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Application Letter")
                 .SingleOrDefault();
 
@@ -422,7 +422,7 @@ namespace LANVIRIA.Controllers
             }
 
 
-            Models.Attachments TICCertificate = myContext.AttachmentsList
+            Attachments TICCertificate = myContext.AttachmentsList
                 .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "TIC Certificate")
                 .SingleOrDefault();
 
@@ -434,7 +434,7 @@ namespace LANVIRIA.Controllers
             }
 
 
-            Models.Attachments BrelaOfficalSearch = myContext.AttachmentsList
+            Attachments BrelaOfficalSearch = myContext.AttachmentsList
                 .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Brela Offical Search")
                 .SingleOrDefault();
 
@@ -445,7 +445,7 @@ namespace LANVIRIA.Controllers
                 return RedirectToAction("AttachmentsAmendmentDeffered");
             }
 
-            Models.Attachments ProgresssReport = myContext.AttachmentsList
+            Attachments ProgresssReport = myContext.AttachmentsList
                 .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Progresss Report")
                 .SingleOrDefault();
 
@@ -457,7 +457,7 @@ namespace LANVIRIA.Controllers
             }
 
 
-            Models.Attachments PicturesofyourProject = myContext.AttachmentsList
+            Attachments PicturesofyourProject = myContext.AttachmentsList
                 .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Pictures of your Project")
                 .SingleOrDefault();
 
@@ -488,7 +488,7 @@ namespace LANVIRIA.Controllers
             string ProjectCode = Session["ProjectCode"].ToString();
 
 
-            Models.Attachments ApplicationLetter = myContext.AttachmentsList
+            Attachments ApplicationLetter = myContext.AttachmentsList
                 .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Application Letter")
                 .SingleOrDefault();
 
@@ -499,7 +499,7 @@ namespace LANVIRIA.Controllers
                 return RedirectToAction("AttachmentsExtension");
             }
 
-            Models.Attachments ApplicationForm = myContext.AttachmentsList
+            Attachments ApplicationForm = myContext.AttachmentsList
               .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Application form")
               .SingleOrDefault();
 
@@ -510,7 +510,7 @@ namespace LANVIRIA.Controllers
                 return RedirectToAction("AttachmentsExtension");
             }
 
-            Models.Attachments TICCertificate = myContext.AttachmentsList
+            Attachments TICCertificate = myContext.AttachmentsList
                 .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "TIC Certificate")
                 .SingleOrDefault();
 
@@ -522,7 +522,7 @@ namespace LANVIRIA.Controllers
             }
 
 
-            Models.Attachments BrelaOfficalSearch = myContext.AttachmentsList
+            Attachments BrelaOfficalSearch = myContext.AttachmentsList
                 .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Brela Offical Search")
                 .SingleOrDefault();
 
@@ -533,7 +533,7 @@ namespace LANVIRIA.Controllers
                 return RedirectToAction("AttachmentsExtension");
             }
 
-            Models.Attachments ProgresssReport = myContext.AttachmentsList
+            Attachments ProgresssReport = myContext.AttachmentsList
                 .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Progresss Report")
                 .SingleOrDefault();
 
@@ -545,7 +545,7 @@ namespace LANVIRIA.Controllers
             }
 
 
-            Models.Attachments PicturesofyourProject = myContext.AttachmentsList
+            Attachments PicturesofyourProject = myContext.AttachmentsList
                 .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Pictures of your Project")
                 .SingleOrDefault();
 
@@ -574,7 +574,7 @@ namespace LANVIRIA.Controllers
             string ProjectCode = Session["ProjectCode"].ToString();
 
 
-            Models.Attachments ApplicationLetter = myContext.AttachmentsList
+            Attachments ApplicationLetter = myContext.AttachmentsList
                 .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Application Letter")
                 .SingleOrDefault();
 
@@ -585,7 +585,7 @@ namespace LANVIRIA.Controllers
                 return RedirectToAction("AttachmentsExtensionDeffered");
             }
 
-            Models.Attachments TICCertificate = myContext.AttachmentsList
+            Attachments TICCertificate = myContext.AttachmentsList
                 .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "TIC Certificate")
                 .SingleOrDefault();
 
@@ -597,7 +597,7 @@ namespace LANVIRIA.Controllers
             }
 
 
-            Models.Attachments BrelaOfficalSearch = myContext.AttachmentsList
+            Attachments BrelaOfficalSearch = myContext.AttachmentsList
                 .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Brela Offical Search")
                 .SingleOrDefault();
 
@@ -608,7 +608,7 @@ namespace LANVIRIA.Controllers
                 return RedirectToAction("AttachmentsExtensionDeffered");
             }
 
-            Models.Attachments ApplicationForm = myContext.AttachmentsList
+            Attachments ApplicationForm = myContext.AttachmentsList
               .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Application form")
               .SingleOrDefault();
 
@@ -620,7 +620,7 @@ namespace LANVIRIA.Controllers
             }
 
 
-            Models.Attachments ProgresssReport = myContext.AttachmentsList
+            Attachments ProgresssReport = myContext.AttachmentsList
                 .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Progresss Report")
                 .SingleOrDefault();
 
@@ -632,7 +632,7 @@ namespace LANVIRIA.Controllers
             }
 
 
-            Models.Attachments PicturesofyourProject = myContext.AttachmentsList
+            Attachments PicturesofyourProject = myContext.AttachmentsList
                 .Where(t => t.ProjectCode == ProjectCode && t.AttachmentName == "Pictures of your Project")
                 .SingleOrDefault();
 
