@@ -105,7 +105,6 @@ namespace LANVIRIA.Controllers
             {
                 string encryptedPass = getHashedMD5Password(model.Password);
 
-                string InvestementMail = Sanitizer.GetSafeHtmlFragment(model.CompanyEmail);
                 InvestorProfileExternal invstors = myContext.InvestorExternl.SingleOrDefault(t => t.CompanyEmail == model.CompanyEmail && t.LoginPassword == encryptedPass && t.Status);
 
 

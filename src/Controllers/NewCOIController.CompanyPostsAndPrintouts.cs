@@ -19,7 +19,6 @@ namespace LANVIRIA.Controllers
             try
             {
                 string Username = Session["CompanyEmail"].ToString();
-                CompanyProfileExternal ca = new CompanyProfileExternal();
                 var val = myContext.CompanyProfileExternal.SingleOrDefault(t => t.CompanyTIN == model.CompanyTIN && t.AddedBy == Username);
                 if (val != null)
                 {
@@ -44,8 +43,6 @@ namespace LANVIRIA.Controllers
                     val.Telephone = Sanitizer.GetSafeHtmlFragment(model.Telephone);
                     val.BlockPlotNumber = Sanitizer.GetSafeHtmlFragment(model.BlockPlotNumber);
                     val.HouseNo = Sanitizer.GetSafeHtmlFragment(model.HouseNo);
-                    ca.AddedBy = Session["CompanyEmail"].ToString();
-                    ca.CreatedDate = DateTime.Now;
                     myContext.SaveChanges();
                     TempData["success"] = "Project profile page";
                     return RedirectToAction("RedirectProject");
@@ -163,8 +160,6 @@ namespace LANVIRIA.Controllers
                         val.Telephone = Sanitizer.GetSafeHtmlFragment(model.Telephone);
                         val.BlockPlotNumber = Sanitizer.GetSafeHtmlFragment(model.BlockPlotNumber);
                         val.HouseNo = model.HouseNo;
-                        ca.AddedBy = Session["CompanyEmail"].ToString();
-                        ca.CreatedDate = DateTime.Now;
                         myContext.SaveChanges();
                         TempData["success"] = "Project profile page";
                         return RedirectToAction("RedirectProjectExpansion");
@@ -351,7 +346,6 @@ namespace LANVIRIA.Controllers
             if (ModelState.IsValid)
             {
                 string Username = Session["CompanyEmail"].ToString();
-                CompanyProfileExternal ca = new CompanyProfileExternal();
                 var val = myContext.CompanyProfileExternal.SingleOrDefault(t => t.CompanyTIN == model.CompanyTIN);
                 if (val != null)
                 {
@@ -378,8 +372,6 @@ namespace LANVIRIA.Controllers
                         val.Telephone = model.Telephone;
                         val.BlockPlotNumber = model.BlockPlotNumber;
                         val.HouseNo = model.HouseNo;
-                        ca.AddedBy = Session["CompanyEmail"].ToString();
-                        ca.CreatedDate = DateTime.Now;
                         myContext.SaveChanges();
                         return RedirectToAction("AmendmentApplication");
                     }
@@ -409,7 +401,6 @@ namespace LANVIRIA.Controllers
             if (ModelState.IsValid)
             {
                 string Username = Session["CompanyEmail"].ToString();
-                CompanyProfileExternal ca = new CompanyProfileExternal();
                 var val = myContext.CompanyProfileExternal.SingleOrDefault(t => t.CompanyTIN == model.CompanyTIN);
                 if (val != null)
                 {
@@ -436,8 +427,6 @@ namespace LANVIRIA.Controllers
                         val.Telephone = model.Telephone;
                         val.BlockPlotNumber = model.BlockPlotNumber;
                         val.HouseNo = model.HouseNo;
-                        ca.AddedBy = Session["CompanyEmail"].ToString();
-                        ca.CreatedDate = DateTime.Now;
                         myContext.SaveChanges();
                         return RedirectToAction("Extension");
                     }

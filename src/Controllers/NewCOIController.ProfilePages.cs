@@ -19,7 +19,6 @@ namespace LANVIRIA.Controllers
         public ActionResult ShowCompleteCompanyExpansion()
         {
             object Username = Session["CompanyEmail"];
-            object ProjectCode = Session["ProjectCode"];
 
             // SingleOrDefault throws if more than one profile has the same AddedBy value. If none
             // matches, the user is sent to the company form.
@@ -43,7 +42,6 @@ namespace LANVIRIA.Controllers
             // Nothing here saves the change back to the database.
             companyPro.ListofRegions = checkListRegions;
 
-            String verificationDate = companyPro.IncorpCertDate.ToString();
 
             var checkListDistricts = compan.ListofDistricts.Select(t => new SelectListItem
             {
@@ -73,7 +71,6 @@ namespace LANVIRIA.Controllers
         /// </summary>
         public ActionResult ShowAmendmentDetails()
         {
-            object Username = Session["CompanyEmail"];
             object ProjectCode = Session["ProjectCode"];
 
             // SingleOrDefault throws when a project code has more than one amendment row. When it
@@ -89,7 +86,6 @@ namespace LANVIRIA.Controllers
         /// </summary>
         public ActionResult ShowExtensionDetails()
         {
-            object Username = Session["CompanyEmail"];
             object ProjectCode = Session["ProjectCode"];
 
             CompanyAmmendmentExternal companyAmmendmentExt = myContext.CompanyAmmendmentsExternal.Where(t => t.ProjectCode == ProjectCode.ToString()).SingleOrDefault();
@@ -104,7 +100,6 @@ namespace LANVIRIA.Controllers
         public ActionResult ShowCompleteCompanyAmendment()
         {
             object Username = Session["CompanyEmail"];
-            object ProjectCode = Session["ProjectCode"];
 
             // SingleOrDefault returns null when no profile matches, and the user is sent to the
             // company form.
@@ -122,7 +117,6 @@ namespace LANVIRIA.Controllers
 
             company.ListofRegions = checkListRegions;
 
-            String verificationDate = company.IncorpCertDate.ToString();
 
             var checkListDistricts = compan.ListofDistricts.Select(t => new SelectListItem
             {
@@ -151,7 +145,6 @@ namespace LANVIRIA.Controllers
         /// </summary>
         public ActionResult ShowFinancingProfile()
         {
-            object Username = Session["CompanyEmail"];
             object ProjectCode = Session["ProjectCode"];
 
             FinancingProfileExternal financingPro = myContext.FinancingProfilesExternals.Where(t => t.ProjectCode == ProjectCode.ToString()).SingleOrDefault();
@@ -203,7 +196,6 @@ namespace LANVIRIA.Controllers
         /// </summary>
         public ActionResult ShowFinancingProfileExpansion()
         {
-            object Username = Session["CompanyEmail"];
             object ProjectCode = Session["ProjectCode"];
 
             // A null result here throws as soon as SourceCountryEquity or the country lists are
@@ -354,7 +346,6 @@ namespace LANVIRIA.Controllers
             // top of the profile lookup.
             company.ListofRegions = GetListofRegionsEdit(company.Region);
 
-            String verificationDate = company.IncorpCertDate.ToString();
 
             var checkListDistricts = compan.ListofDistricts.Select(t => new SelectListItem
             {
@@ -399,7 +390,6 @@ namespace LANVIRIA.Controllers
 
             company.ListofRegions = checkListRegions;
 
-            String verificationDate = company.IncorpCertDate.ToString();
 
             var checkListDistricts = compan.ListofDistricts.Select(t => new SelectListItem
             {
@@ -438,7 +428,6 @@ namespace LANVIRIA.Controllers
 
             company.ListofRegions = checkListRegions;
 
-            String verificationDate = company.IncorpCertDate.ToString();
 
             var checkListDistricts = compan.ListofDistricts.Select(t => new SelectListItem
             {
@@ -477,7 +466,6 @@ namespace LANVIRIA.Controllers
 
             company.ListofRegions = checkListRegions;
 
-            String verificationDate = company.IncorpCertDate.ToString();
 
             var checkListDistricts = compan.ListofDistricts.Select(t => new SelectListItem
             {

@@ -490,9 +490,6 @@ namespace LANVIRIA.Controllers
 
 
 
-            // This freshly built instance is never added or saved; only the tracked Project found
-            // below is persisted.
-            ProjectProfileExternal project = new ProjectProfileExternal();
 
 
 

@@ -29,7 +29,6 @@ namespace LANVIRIA.Controllers
                 Value = checkIfExists.Region
             });
             checkIfExists.ListofRegions = listRegions;
-            checkIfExists.IncorpCertDate.ToString();
             var listofDistricts = companyProfileExternal.ListofDistricts.Select(t => new SelectListItem
             {
                 Selected = t.Text == checkIfExists.District,

@@ -73,7 +73,6 @@ namespace LANVIRIA.Controllers
                                 // exists, so this check only skips the call.
                                 if (!Directory.Exists(path))
                                 {
-                                    DirectoryInfo pa = new DirectoryInfo(path);                                   
                                     Directory.CreateDirectory(path);
 
                                 }
@@ -177,7 +176,6 @@ namespace LANVIRIA.Controllers
 
                                 if (!Directory.Exists(path))
                                 {
-                                    DirectoryInfo pa = new DirectoryInfo(path);
                                     Directory.CreateDirectory(path);
 
                                 }
@@ -277,7 +275,6 @@ namespace LANVIRIA.Controllers
 
                                 if (!Directory.Exists(path))
                                 {
-                                    DirectoryInfo pa = new DirectoryInfo(path);
                                     Directory.CreateDirectory(path);
 
                                 }
@@ -370,7 +367,6 @@ namespace LANVIRIA.Controllers
 
                                 if (!Directory.Exists(path))
                                 {
-                                    DirectoryInfo pa = new DirectoryInfo(path);
                                     Directory.CreateDirectory(path);
 
                                 }
@@ -465,7 +461,6 @@ namespace LANVIRIA.Controllers
 
                                 if (!Directory.Exists(path))
                                 {
-                                    DirectoryInfo pa = new DirectoryInfo(path);
                                     Directory.CreateDirectory(path);
 
                                 }
@@ -559,7 +554,6 @@ namespace LANVIRIA.Controllers
 
                                 if (!Directory.Exists(path))
                                 {
-                                    DirectoryInfo pa = new DirectoryInfo(path);
                                     Directory.CreateDirectory(path);
 
                                 }
@@ -825,7 +819,6 @@ namespace LANVIRIA.Controllers
         public ActionResult ShowCompleteCompany()
         {
             var Username = Session["CompanyEmail"];
-            var getprojectcode = Session["ProjectCode"];
             // A user with no saved profile is sent to the company form.
             var checkIfExists = myContext.CompanyProfileExternal.Where(t => t.AddedBy == Username.ToString()).SingleOrDefault();
             if (checkIfExists == null) return RedirectToAction("LoadgeNewCOI");
@@ -848,9 +841,6 @@ namespace LANVIRIA.Controllers
                              Value = checkIfExists.Region
                          };
             checkIfExists.ListofRegions = items5;
-           // The result of this ToString call is discarded, so the statement has no effect on the
-           // model.
-           checkIfExists.IncorpCertDate.ToString();
             var items6 = from t in profile.ListofDistricts
                          select new SelectListItem
                          {
@@ -876,7 +866,6 @@ namespace LANVIRIA.Controllers
         public ActionResult ShowCompleteCompanyExtension()
         {
             var Username = Session["CompanyEmail"];
-            var getprojectcode = Session["ProjectCode"];
             var checkIfExists = myContext.CompanyProfileExternal.Where(t => t.AddedBy == Username.ToString()).SingleOrDefault();
             if (checkIfExists == null) return RedirectToAction("LoadgeNewExtesion");
 
@@ -894,7 +883,6 @@ namespace LANVIRIA.Controllers
                              Value = checkIfExists.Region
                          };
             checkIfExists.ListofRegions = items5;
-            checkIfExists.IncorpCertDate.ToString();
             var items6 = from t in profile.ListofDistricts
                          select new SelectListItem
                          {

@@ -677,8 +677,6 @@ namespace LANVIRIA.Controllers
                 if (ListedAttachemnts == null)
                 {
 
-                    // variable folder define undefined 
-                    string folderName = null;
 
                     // grabs value of where application is stored
                     string folderPath = System.Configuration.ConfigurationManager.AppSettings["AttachmentsFolder"] + Session["ProjectCode"].ToString();
@@ -709,7 +707,6 @@ namespace LANVIRIA.Controllers
                             // Checks if the folder exist
                             if (!Directory.Exists(folderPath))
                             {
-                                DirectoryInfo directoryInfo = new DirectoryInfo(folderPath);
 
                                 // This create if folder do not exist
                                 Directory.CreateDirectory(folderPath);
