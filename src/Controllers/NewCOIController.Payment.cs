@@ -31,12 +31,11 @@ namespace LANVIRIA.Controllers
                 string ProjectCode = Session["ProjectCode"].ToString();
 
                 string svc = (Session["ServiceName"] as string ?? string.Empty).Trim();
-                var norm = svc;
                 // "new" is tested before "expansion", so a name containing both becomes New. A
                 // name containing neither keeps its trimmed text and is rejected further down when
                 // no invoice exists yet.
-                if (norm.IndexOf("new", StringComparison.OrdinalIgnoreCase) >= 0) svc = "New";
-                else if (norm.IndexOf("expansion", StringComparison.OrdinalIgnoreCase) >= 0) svc = "Expansion";
+                if (svc.IndexOf("new", StringComparison.OrdinalIgnoreCase) >= 0) svc = "New";
+                else if (svc.IndexOf("expansion", StringComparison.OrdinalIgnoreCase) >= 0) svc = "Expansion";
 
                 // The posted currency only has to be non-blank. Every invoice raised here is then
                 // priced in shillings, whatever currency was submitted.
