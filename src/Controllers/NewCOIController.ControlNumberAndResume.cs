@@ -136,9 +136,8 @@ namespace LANVIRIA.Controllers
                     client.DefaultRequestHeaders.Accept.Clear();
                     client.DefaultRequestHeaders.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue("application/json"));
 
-                    mymodel bbc = new mymodel();
-                    mymodel bbd = bbc;
-                    var bbe = new gepgCtrlno
+                    mymodel payload = new mymodel();
+                    var billRequest = new gepgCtrlno
                     {
                         BillId = invoiceIdToUse.Value.ToString(),
                         BillAmt = amountToUse.ToString(),
@@ -171,10 +170,9 @@ namespace LANVIRIA.Controllers
                         }
                     };
 
-                    bbd.gepgCtrlno = bbe;
-                    mymodel mymodel = bbc;
+                    payload.gepgCtrlno = billRequest;
 
-                    var stringPayload = await Task.Run(() => Newtonsoft.Json.JsonConvert.SerializeObject(mymodel));
+                    var stringPayload = await Task.Run(() => Newtonsoft.Json.JsonConvert.SerializeObject(payload));
                     var httpContent = new StringContent(stringPayload, Encoding.UTF8, "application/json");
 
                     HttpResponseMessage responseMessage = await client.PostAsync(System.Configuration.ConfigurationManager.AppSettings["GePGUrl"], httpContent);
