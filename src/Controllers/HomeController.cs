@@ -172,22 +172,22 @@ namespace LANVIRIA.Controllers
 
         public  string GenerateRandom()
         {
-            long num1;
+            long randomNumber;
             using (RandomNumberGenerator rng = RandomNumberGenerator.Create())
             {
                 byte[] bytes = new byte[8];
                 rng.GetBytes(bytes);
-                num1 = BitConverter.ToInt64(bytes, 0) & long.MaxValue;
+                randomNumber = BitConverter.ToInt64(bytes, 0) & long.MaxValue;
             }
         
             DateTime now = DateTime.Now;
 
 
-            string encryptedValue = "Inv@" +  num1.ToString() + now.Month.ToString() + now.Day.ToString() ;
+            string password = "Inv@" +  randomNumber.ToString() + now.Month.ToString() + now.Day.ToString() ;
 
             
 
-            return encryptedValue;
+            return password;
         }
 
 

@@ -300,10 +300,10 @@ namespace LANVIRIA.Controllers
                 decimal amt = amount.Price;
                 newdata.Amount = amt;
 
-                string s = amt.ToString();
+                string amountText = amt.ToString();
                 // For example, 150.50 is shown as "150.5" and 150.00 as "150".
-                s = s.Contains(".") ? s.TrimEnd('0').TrimEnd('.') : s;
-                Session["Amount"] = s;
+                amountText = amountText.Contains(".") ? amountText.TrimEnd('0').TrimEnd('.') : amountText;
+                Session["Amount"] = amountText;
 
                 newdata.CompanyEmail = Username;
                 // Exactly one step row per project is expected. SingleOrDefault throws if there

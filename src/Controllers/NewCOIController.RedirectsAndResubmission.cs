@@ -293,18 +293,18 @@ namespace LANVIRIA.Controllers
                     // chosen currency. Decimal multiplication keeps the scale of both factors, so
                     // the raw text can carry many trailing zeros.
                     decimal amount = amountX.Price * forex.Rate;
-                    string x = amount.ToString();
+                    string amountText = amount.ToString();
                     // Trailing zeros are trimmed only when the text has a '.', so a whole number
                     // like "2500" keeps its zeros. For example, 100.00 * 2500.0000 gives
                     // "250000.000000", which becomes "250000." and then "250000". A culture whose
                     // decimal separator is ',' leaves the text unchanged.
-                    x = x.Contains(".") ? x.TrimEnd('0').TrimEnd('.') : x;
+                    amountText = amountText.Contains(".") ? amountText.TrimEnd('0').TrimEnd('.') : amountText;
 
 
                     applicationManager.Amount = amount;
                     // The session holds the trimmed text for display, while the entity stores the
                     // full decimal value.
-                    Session["Amount"] = x;
+                    Session["Amount"] = amountText;
                     Session["AmountinWords"] = CurrencyUtils.ToWords(amount) + " " + forex.CurrencyDesc;
                     Session["Currency"] = model.Currency;
 

@@ -791,14 +791,14 @@ namespace LANVIRIA.Controllers
         // New project code (also the investor number): the date and time to the second and two random digits, drawn again while taken
         private string GenerateINo()
         {
-            long num1;
+            long suffix;
             using (System.Security.Cryptography.RandomNumberGenerator rng = System.Security.Cryptography.RandomNumberGenerator.Create())
             {
                 byte[] bytes = new byte[4];
                 rng.GetBytes(bytes);
-                num1 = 10 + (BitConverter.ToUInt32(bytes, 0) % 90);
+                suffix = 10 + (BitConverter.ToUInt32(bytes, 0) % 90);
             }
-            string code = "P" + DateTime.Now.ToString("yyMMddHHmmss") + num1.ToString();
+            string code = "P" + DateTime.Now.ToString("yyMMddHHmmss") + suffix.ToString();
             return myContext.StepsManagements.Any(t => t.ProjectCode == code) ? GenerateINo() : code;
         }
 
