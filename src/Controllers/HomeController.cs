@@ -105,13 +105,13 @@ namespace LANVIRIA.Controllers
             {
                 string encryptedPass = getHashedMD5Password(model.Password);
 
-                InvestorProfileExternal invstors = myContext.InvestorExternl.SingleOrDefault(t => t.CompanyEmail == model.CompanyEmail && t.LoginPassword == encryptedPass && t.Status);
+                InvestorProfileExternal investor = myContext.InvestorExternl.SingleOrDefault(t => t.CompanyEmail == model.CompanyEmail && t.LoginPassword == encryptedPass && t.Status);
 
 
-                if (invstors != null)
+                if (investor != null)
                 {
-                    Session["CompanyTIN"] = invstors.CompanyTIN;
-                    Session["CompanyEmail"] = invstors.CompanyEmail;
+                    Session["CompanyTIN"] = investor.CompanyTIN;
+                    Session["CompanyEmail"] = investor.CompanyEmail;
                     FormsAuthentication.RedirectFromLoginPage(model.CompanyEmail, true);
                     FormsAuthentication.SetAuthCookie(model.CompanyEmail, true);
 
@@ -197,22 +197,22 @@ namespace LANVIRIA.Controllers
 
         public ActionResult GetCountry()
         {
-            Countries model1 = new Countries();
-            var country = model1.GetCountries();
+            Countries countries = new Countries();
+            var country = countries.GetCountries();
             return Json(country, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult GetWards(string DistrictName)
         {
-            WardRepository model1 = new WardRepository();
-            var wards = model1.GetWardOfBirth(DistrictName);
+            WardRepository wardRepository = new WardRepository();
+            var wards = wardRepository.GetWardOfBirth(DistrictName);
             return Json(wards, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult GetSubSectors(string SectorName)
         {
-            SubSectorsRepository model1 = new SubSectorsRepository();
-            var subsectors = model1.GetSubSectors(SectorName);
+            SubSectorsRepository subSectorsRepository = new SubSectorsRepository();
+            var subsectors = subSectorsRepository.GetSubSectors(SectorName);
             return Json(subsectors, JsonRequestBehavior.AllowGet);
         }
 
@@ -330,11 +330,11 @@ namespace LANVIRIA.Controllers
                 })
 
                 {
-                    InvestorProfileExternal mm = myContext.InvestorExternl.SingleOrDefault(t => t.CompanyEmail == model.CompanyEmail & t.Mobile == model.Mobile);
-                    if (mm != null)
+                    InvestorProfileExternal investor = myContext.InvestorExternl.SingleOrDefault(t => t.CompanyEmail == model.CompanyEmail & t.Mobile == model.Mobile);
+                    if (investor != null)
                     {
                         smtp.Send(message);
-                        mm.LoginPassword = encryptedPass;
+                        investor.LoginPassword = encryptedPass;
                         myContext.SaveChanges();
                         return RedirectToAction("ResetPassword", "Home", new { _status = "Success" });
 

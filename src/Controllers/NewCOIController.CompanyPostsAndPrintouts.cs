@@ -50,18 +50,18 @@ namespace LANVIRIA.Controllers
                 else
                 {
                     TempData["error"] = "Failed to update Company Profiles";
-                    CompanyRepository groupRepo = new CompanyRepository();
-                    CompanyProfileExternal model1 = groupRepo.CreateLocation();
-                    return View("LoadgeNewCOI", model1);
+                    CompanyRepository repository = new CompanyRepository();
+                    CompanyProfileExternal profile = repository.CreateLocation();
+                    return View("LoadgeNewCOI", profile);
                 }
                 
             }
             catch (Exception)
             {
                 TempData["error"] = "Error!....failed to register company";
-                CompanyRepository groupRepo = new CompanyRepository();
-                CompanyProfileExternal model1 = groupRepo.CreateLocation();
-                return View("LoadgeNewCOI", model1);
+                CompanyRepository repository = new CompanyRepository();
+                CompanyProfileExternal profile = repository.CreateLocation();
+                return View("LoadgeNewCOI", profile);
 
             }
 
@@ -167,18 +167,18 @@ namespace LANVIRIA.Controllers
                     else
                     {
                         TempData["success"] = "Project profile page";
-                        ProjectRepository groupRepo = new ProjectRepository();
-                        ProjectProfileExternal model1 = groupRepo.CreateLocation();
-                        return View("ExpansionProject", model1);
+                        ProjectRepository repository = new ProjectRepository();
+                        ProjectProfileExternal profile = repository.CreateLocation();
+                        return View("ExpansionProject", profile);
                     }
                 }
             }
             else
             {
                 TempData["error"] = "Please fill proper  company details";
-                CompanyRepository groupRepo = new CompanyRepository();
-                CompanyProfileExternal model1 = groupRepo.CreateLocation();
-                return View("LoadgeNewExpansion", model1);
+                CompanyRepository repository = new CompanyRepository();
+                CompanyProfileExternal profile = repository.CreateLocation();
+                return View("LoadgeNewExpansion", profile);
             }
         }
 
@@ -253,18 +253,18 @@ namespace LANVIRIA.Controllers
                 {
 
                     TempData["error"] = "Failed to save Company Details, Company already  exists created by  " + val.AddedBy;
-                    CompanyRepository groupRepo = new CompanyRepository();
-                    CompanyProfileExternal model1 = groupRepo.CreateLocation();
-                    return View("LoadgeNewAmendment", model1);
+                    CompanyRepository repository = new CompanyRepository();
+                    CompanyProfileExternal profile = repository.CreateLocation();
+                    return View("LoadgeNewAmendment", profile);
                 }
 
             }
             catch (Exception)
             {
                 TempData["error"] = "Error occured while saving  details.. Please contact ABC call centre";
-                CompanyRepository groupRepo = new CompanyRepository();
-                CompanyProfileExternal model1 = groupRepo.CreateLocation();
-                return View("LoadgeNewAmendment", model1);
+                CompanyRepository repository = new CompanyRepository();
+                CompanyProfileExternal profile = repository.CreateLocation();
+                return View("LoadgeNewAmendment", profile);
             }
         }
 

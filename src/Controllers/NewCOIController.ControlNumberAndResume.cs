@@ -208,9 +208,9 @@ namespace LANVIRIA.Controllers
 
         public ActionResult ExpansionProject()
         {
-            ProjectRepository lo = new ProjectRepository();
-            ProjectProfileExternal up = lo.CreateLocation();
-            return View("ExpansionProject", up);
+            ProjectRepository repository = new ProjectRepository();
+            ProjectProfileExternal profile = repository.CreateLocation();
+            return View("ExpansionProject", profile);
         }
 
         public ActionResult ProceedNext(string TrackingNo)
@@ -525,38 +525,38 @@ namespace LANVIRIA.Controllers
                        v => v.Value.Errors.Select(x => x.ErrorMessage).ToArray()
                    );
 
-                    ProjectRepository lo = new ProjectRepository();
-                    ProjectProfileExternal up = lo.CreateLocation();
-                    return View("ProjectDetails", up);
+                    ProjectRepository repository = new ProjectRepository();
+                    ProjectProfileExternal profile = repository.CreateLocation();
+                    return View("ProjectDetails", profile);
                 }
             }
             catch (System.Data.Entity.Validation.DbEntityValidationException ex)
             {
-                IDictionary<string, string[]> ModelState = new Dictionary<string, string[]>();
+                IDictionary<string, string[]> validationErrors = new Dictionary<string, string[]>();
 
                 foreach (var entityValidationErrors in ex.EntityValidationErrors)
                 {
                     foreach (var error in entityValidationErrors.ValidationErrors)
                     {
-                        if (!ModelState.ContainsKey(error.PropertyName))
-                            ModelState[error.PropertyName] = new string[] { error.ErrorMessage };
+                        if (!validationErrors.ContainsKey(error.PropertyName))
+                            validationErrors[error.PropertyName] = new string[] { error.ErrorMessage };
                         else
-                            ModelState[error.PropertyName] = ModelState[error.PropertyName].Concat(new string[] { error.ErrorMessage }).ToArray();
+                            validationErrors[error.PropertyName] = validationErrors[error.PropertyName].Concat(new string[] { error.ErrorMessage }).ToArray();
                     }
                 }
                 TempData["error"] = "Your inputs have some errors! correct and retry.";
-                TempData["validation_errors"] = ModelState;
+                TempData["validation_errors"] = validationErrors;
 
-                ProjectRepository lo = new ProjectRepository();
-                ProjectProfileExternal up = lo.CreateLocation();
-                return View("ProjectDetails", up);
+                ProjectRepository repository = new ProjectRepository();
+                ProjectProfileExternal profile = repository.CreateLocation();
+                return View("ProjectDetails", profile);
             }
             catch (Exception)
             {
                 TempData["error"] = "Unexpected error occured! Please retry";
-                ProjectRepository lo = new ProjectRepository();
-                ProjectProfileExternal up = lo.CreateLocation();
-                return View("ProjectDetails", up);
+                ProjectRepository repository = new ProjectRepository();
+                ProjectProfileExternal profile = repository.CreateLocation();
+                return View("ProjectDetails", profile);
             }
         }
 

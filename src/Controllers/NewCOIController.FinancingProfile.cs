@@ -82,8 +82,8 @@ namespace LANVIRIA.Controllers
             {
                 TempData["error"] = "Unexpected error occured! Please retry";
             }
-            FinancingProfileExternal up = new FinancingRepository().CreateCountry();
-            return View(expansion ? "FinancingDetailsExpansion" : "FinancingDetailsExternal", up);
+            FinancingProfileExternal profile = new FinancingRepository().CreateCountry();
+            return View(expansion ? "FinancingDetailsExpansion" : "FinancingDetailsExternal", profile);
         }
     }
 }

@@ -52,14 +52,14 @@ namespace LANVIRIA.Controllers
 
             companyPro.ListofDistricts = checkListDistricts;
 
-            var checkListTypeofBusiness = compan.ListofWards.Select(y => new SelectListItem
+            var checkListWards = compan.ListofWards.Select(y => new SelectListItem
             {
                 Selected = (y.Text == companyPro.Ward), //company objects,
                 Text = companyPro.Ward,
                 Value = companyPro.Ward
             });
 
-            companyPro.ListofWards = checkListTypeofBusiness;
+            companyPro.ListofWards = checkListWards;
 
             // The view gets one entity whose three picklists are tied to its own location values.
             return View(companyPro);
@@ -127,14 +127,14 @@ namespace LANVIRIA.Controllers
 
             company.ListofDistricts = checkListDistricts;
 
-            var checkListTypeofBusiness = compan.ListofWards.Select(y => new SelectListItem
+            var checkListWards = compan.ListofWards.Select(y => new SelectListItem
             {
                 Selected = (y.Text == company.Ward), //company objects,
                 Text = company.Ward,
                 Value = company.Ward
             });
 
-            company.ListofWards = checkListTypeofBusiness;
+            company.ListofWards = checkListWards;
 
             return View(company);
         }
@@ -310,14 +310,14 @@ namespace LANVIRIA.Controllers
             projectPro.ListofDistricts = checkListDistricts;
 
 
-            var checkListTypeofBusiness = proj.ListofWards.Select(y => new SelectListItem
+            var checkListWards = proj.ListofWards.Select(y => new SelectListItem
             {
                 Selected = (y.Text == projectPro.Ward),
                 Text = projectPro.Ward,
                 Value = projectPro.Ward
             });
 
-            projectPro.ListofWards = checkListTypeofBusiness;
+            projectPro.ListofWards = checkListWards;
 
             return View(projectPro);
         }
@@ -356,14 +356,14 @@ namespace LANVIRIA.Controllers
 
             company.ListofDistricts = checkListDistricts;
 
-            var checkListTypeofBusiness = compan.ListofWards.Select(y => new SelectListItem
+            var checkListWards = compan.ListofWards.Select(y => new SelectListItem
             {
                 Selected = (y.Text == company.Ward), //company objects,
                 Text = company.Ward,
                 Value = company.Ward
             });
 
-            company.ListofWards = checkListTypeofBusiness;
+            company.ListofWards = checkListWards;
             return View(company);
         }
 
@@ -400,14 +400,14 @@ namespace LANVIRIA.Controllers
 
             company.ListofDistricts = checkListDistricts;
 
-            var checkListTypeofBusiness = compan.ListofWards.Select(y => new SelectListItem
+            var checkListWards = compan.ListofWards.Select(y => new SelectListItem
             {
                 Selected = (y.Text == company.Ward), //company objects,
                 Text = company.Ward,
                 Value = company.Ward
             });
 
-            company.ListofWards = checkListTypeofBusiness;
+            company.ListofWards = checkListWards;
             return View(company);
         }
         public ActionResult ShowDMDetailsDetailsExtension()
@@ -438,14 +438,14 @@ namespace LANVIRIA.Controllers
 
             company.ListofDistricts = checkListDistricts;
 
-            var checkListTypeofBusiness = compan.ListofWards.Select(y => new SelectListItem
+            var checkListWards = compan.ListofWards.Select(y => new SelectListItem
             {
                 Selected = (y.Text == company.Ward), //company objects,
                 Text = company.Ward,
                 Value = company.Ward
             });
 
-            company.ListofWards = checkListTypeofBusiness;
+            company.ListofWards = checkListWards;
             return View(company);
         }
         public ActionResult ShowDMDetailsDetailsExpansion()
@@ -476,14 +476,14 @@ namespace LANVIRIA.Controllers
 
             company.ListofDistricts = checkListDistricts;
 
-            var checkListTypeofBusiness = compan.ListofWards.Select(y => new SelectListItem
+            var checkListWards = compan.ListofWards.Select(y => new SelectListItem
             {
                 Selected = (y.Text == company.Ward), //company objects,
                 Text = company.Ward,
                 Value = company.Ward
             });
 
-            company.ListofWards = checkListTypeofBusiness;
+            company.ListofWards = checkListWards;
             return View(company);
         }
 
@@ -538,14 +538,14 @@ namespace LANVIRIA.Controllers
             projectPro.ListofDistricts = checkListDistricts;
 
 
-            var checkListTypeofBusiness = proj.ListofWards.Select(y => new SelectListItem
+            var checkListWards = proj.ListofWards.Select(y => new SelectListItem
             {
                 Selected = (y.Text == projectPro.Ward),
                 Text = projectPro.Ward,
                 Value = projectPro.Ward
             });
 
-            projectPro.ListofWards = checkListTypeofBusiness;
+            projectPro.ListofWards = checkListWards;
 
             return View(projectPro);
         }

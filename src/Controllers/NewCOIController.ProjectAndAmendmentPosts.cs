@@ -105,9 +105,9 @@ namespace LANVIRIA.Controllers
                         else
                         {
                             TempData["error"] = "Project with code " + ProjectCode + " does not exist";
-                            ProjectRepository org = new ProjectRepository();
-                            ProjectProfileExternal loc = org.CreateLocation();
-                            return View("ShowProjectDetails", loc);
+                            ProjectRepository repository = new ProjectRepository();
+                            ProjectProfileExternal profile = repository.CreateLocation();
+                            return View("ShowProjectDetails", profile);
                         }
 
 
@@ -117,9 +117,9 @@ namespace LANVIRIA.Controllers
                         // The message uses the TIN from the posted form, because no company row
                         // was found for the session email to read it from.
                         TempData["error"] = "Company with TIN " + model.CompanyTIN + " is not yet registered at RALLEREX";
-                        ProjectRepository org = new ProjectRepository();
-                        ProjectProfileExternal loc = org.CreateLocation();
-                        return View("ShowProjectDetails", loc);
+                        ProjectRepository repository = new ProjectRepository();
+                        ProjectProfileExternal profile = repository.CreateLocation();
+                        return View("ShowProjectDetails", profile);
                     }
 
 
@@ -135,9 +135,9 @@ namespace LANVIRIA.Controllers
                         k => k.Key,
                         v => v.Value.Errors.Select(x => x.ErrorMessage).ToArray()
                         );
-                    ProjectRepository org = new ProjectRepository();
-                    ProjectProfileExternal loc = org.CreateLocation();
-                    return View("ShowProjectDetails", loc);
+                    ProjectRepository repository = new ProjectRepository();
+                    ProjectProfileExternal profile = repository.CreateLocation();
+                    return View("ShowProjectDetails", profile);
                 }
             }
             catch (DbEntityValidationException e)
@@ -167,17 +167,17 @@ namespace LANVIRIA.Controllers
 
                 TempData["validation_errors"] = entityValidationErrors;
 
-                ProjectRepository org = new ProjectRepository();
-                ProjectProfileExternal loc = org.CreateLocation();
-                return View("ShowProjectDetails", loc);
+                ProjectRepository repository = new ProjectRepository();
+                ProjectProfileExternal profile = repository.CreateLocation();
+                return View("ShowProjectDetails", profile);
             }
             catch (Exception)
             {
                 TempData["error"] = "Unexpected error occured! Please retry";
                 TempData.Remove("success");
-                ProjectRepository org = new ProjectRepository();
-                ProjectProfileExternal loc = org.CreateLocation();
-                return View("ShowProjectDetails", loc);
+                ProjectRepository repository = new ProjectRepository();
+                ProjectProfileExternal profile = repository.CreateLocation();
+                return View("ShowProjectDetails", profile);
             }
 
 
@@ -578,14 +578,14 @@ namespace LANVIRIA.Controllers
 
                 // This first rejects a TIN that another user has already registered, and it names
                 // that user's email in the message.
-                CompanyProfileExternal Contr = myContext.CompanyProfileExternal.SingleOrDefault(t => t.CompanyTIN == model.CompanyTIN && t.AddedBy != Username);
-                if (Contr != null)
+                CompanyProfileExternal otherUsersCompany = myContext.CompanyProfileExternal.SingleOrDefault(t => t.CompanyTIN == model.CompanyTIN && t.AddedBy != Username);
+                if (otherUsersCompany != null)
                 {
-                    TempData["error"] = "Failed to save Company Details, Company already  exists created by  " + Contr.AddedBy;
+                    TempData["error"] = "Failed to save Company Details, Company already  exists created by  " + otherUsersCompany.AddedBy;
 
-                    CompanyRepository org = new CompanyRepository();
-                    CompanyProfileExternal loc = org.CreateLocation();
-                    return View("LoadgeNewCOI", loc);
+                    CompanyRepository repository = new CompanyRepository();
+                    CompanyProfileExternal profile = repository.CreateLocation();
+                    return View("LoadgeNewCOI", profile);
                 }
 
 
@@ -593,8 +593,8 @@ namespace LANVIRIA.Controllers
 
                 // This second check rejects a second company for the same user, whose one company the
                 // later lookups by AddedBy expect, so a new row is only created for a user without one.
-                CompanyProfileExternal Contractors = myContext.CompanyProfileExternal.SingleOrDefault(t => t.AddedBy == Username);
-                if (Contractors == null)
+                CompanyProfileExternal ownCompany = myContext.CompanyProfileExternal.SingleOrDefault(t => t.AddedBy == Username);
+                if (ownCompany == null)
                 {
 
                     // Free-text fields go through the AntiXSS sanitizer before storage. Region,
@@ -683,11 +683,11 @@ namespace LANVIRIA.Controllers
                 }
                 else
                 {
-                    TempData["error"] = "Failed to save Company Details, Company already  exists created by  " + Contractors.AddedBy;
+                    TempData["error"] = "Failed to save Company Details, Company already  exists created by  " + ownCompany.AddedBy;
 
-                    CompanyRepository org = new CompanyRepository();
-                    CompanyProfileExternal loc = org.CreateLocation();
-                    return View("LoadgeNewCOI", loc);
+                    CompanyRepository repository = new CompanyRepository();
+                    CompanyProfileExternal profile = repository.CreateLocation();
+                    return View("LoadgeNewCOI", profile);
                 }
 
 
@@ -700,9 +700,9 @@ namespace LANVIRIA.Controllers
             catch (Exception)
             {
                 TempData["error"] = "Error!" + "....failed to register company";
-                CompanyRepository org = new CompanyRepository();
-                CompanyProfileExternal loc = org.CreateLocation();
-                return View("LoadgeNewCOI", loc);
+                CompanyRepository repository = new CompanyRepository();
+                CompanyProfileExternal profile = repository.CreateLocation();
+                return View("LoadgeNewCOI", profile);
             }
         }
 

@@ -52,19 +52,19 @@ namespace LANVIRIA.Controllers
         public ActionResult FinancingDetailsExternal()
         {
 
-            FinancingRepository cbsService = new FinancingRepository();
+            FinancingRepository financingRepository = new FinancingRepository();
             // Both financing pages start from the same freshly created profile model and differ
             // only in the view they render.
-            FinancingProfileExternal balance = cbsService.CreateCountry();
-            return View("FinancingDetailsExternal", balance);
+            FinancingProfileExternal profile = financingRepository.CreateCountry();
+            return View("FinancingDetailsExternal", profile);
         }
 
         public ActionResult FinancingDetailsExpansion()
         {
 
-            FinancingRepository cbsService = new FinancingRepository();
-            FinancingProfileExternal balance = cbsService.CreateCountry();
-            return View("FinancingDetailsExpansion", balance);
+            FinancingRepository financingRepository = new FinancingRepository();
+            FinancingProfileExternal profile = financingRepository.CreateCountry();
+            return View("FinancingDetailsExpansion", profile);
         }
 
 
