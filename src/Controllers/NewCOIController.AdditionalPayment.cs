@@ -12,11 +12,6 @@ namespace LANVIRIA.Controllers
 {
     public partial class NewCOIController : Controller
     {
-        // ------------------------------------------------------------
-        // PREMIUM DEPOSIT PAYMENT FLOW
-        // ------------------------------------------------------------
-        // NOTE: keep this section for the modal at the top of the page.
-        // ------------------------------------------------------------
 
 
 
@@ -36,7 +31,7 @@ namespace LANVIRIA.Controllers
                 if (string.IsNullOrWhiteSpace(companyEmail))
                     return RedirectToAction("Index", "Home");
 
-                // 1) Get selected project code (prefer query/session)
+                // Get selected project code (prefer query/session)
                 var code = !string.IsNullOrWhiteSpace(projectCode)
                     ? projectCode
                     : (Session["ProjectCode"] as string);
@@ -50,7 +45,7 @@ namespace LANVIRIA.Controllers
                     return RedirectToAction("Payment");
                 }
 
-                // 2) Get the parent application (for ApplicationID and TIN)
+                // Get the parent application (for ApplicationID and TIN)
                 var app = myContext.ApplicationManagers
                     .Where(a => a.ProjectCode == code && a.CompanyEmail == companyEmail)
                     .OrderByDescending(a => a.CreatedDate)
@@ -64,7 +59,7 @@ namespace LANVIRIA.Controllers
                 }
                 Session["ProjectCode"] = code; // the control number form of the page bills the session's project
 
-                // 3) Fetch TZS additional amount + GFS from tblService (no hard-coded numbers)
+                // Fetch TZS additional amount + GFS from tblService (no hard-coded numbers)
                 // ServiceFees.ServiceName = "Additional_Amount" and Currency = "TZS" and Status = "1"
                 decimal additionalAmount = 0m;
                 string gfsCode = "142201370002"; // fallback if GFS missing in table
@@ -94,7 +89,7 @@ namespace LANVIRIA.Controllers
                     return RedirectToAction("Payment");
                 }
 
-                // 3.5) Reuse existing Additional invoice if it exists
+                // Reuse existing Additional invoice if it exists
                 //         Matches SubServiceName LIKE 'Additional_Amount%'
                 long? existingInvoiceId = null;
 
@@ -140,7 +135,7 @@ namespace LANVIRIA.Controllers
                     }
                 }
 
-                // 4) Create new invoice ONCE (ApplicationID + Currency + ApplicationCode)
+                // Create new invoice ONCE (ApplicationID + Currency + ApplicationCode)
                 string billRef = "BILL-" + DateTime.Now.ToString("yyyyMMddHHmmss") + "-" + code;
                 int serviceTypeId = 11; // "Additional Amount (%50)" in [tblServiceType]
 
@@ -181,7 +176,7 @@ namespace LANVIRIA.Controllers
                     return RedirectToAction("Payment");
                 }
 
-                // 5) Prime session for Payment view
+                // Prime session for Payment view
                 Session["Amount"] = additionalAmount.ToString("0");
                 Session["Currency"] = "TZS";
                 Session["AmountinWords"] = CurrencyUtils.ToWords(additionalAmount) + " Tanzanian Shillings";

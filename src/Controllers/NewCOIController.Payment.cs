@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using LANVIRIA.Models;               // namespace for your models/entities
+using LANVIRIA.Models;
 
 namespace LANVIRIA.Controllers
 {
