@@ -36,8 +36,7 @@ namespace LANVIRIA.Controllers
             {
                 Debug.WriteLine($"[CompanyShareholderApiController] Fetching shareholders for TIN: {CompanyTIN}");
                 var query = myContext.CompanyShareholder
-                    .Where(t => t.CompanyTIN == CompanyTIN && t.ShareStatus == "Active")
-                    .AsQueryable();
+                    .Where(t => t.CompanyTIN == CompanyTIN && t.ShareStatus == "Active");
                 Debug.WriteLine($"[CompanyShareholderApiController] Query: {query.ToString()}");
 
                 var data = myContext.CompanyShareholder
