@@ -74,11 +74,11 @@ namespace LANVIRIA.Controllers
 
         public static string getHashedMD5Password(string input)
         {
-            using (MD5 md5 = System.Security.Cryptography.MD5.Create())
+            using (MD5 md5 = MD5.Create())
             {
 
                 // Convert the input string to a byte array and compute the hash.
-                byte[] data = System.Text.Encoding.ASCII.GetBytes(input);
+                byte[] data = Encoding.ASCII.GetBytes(input);
                 byte[] hash = md5.ComputeHash(data);
 
                 // Create a new Stringbuilder to collect the bytes
@@ -105,14 +105,13 @@ namespace LANVIRIA.Controllers
             {
                 string encryptedPass = getHashedMD5Password(model.Password);
 
-                string InvestementMail = Sanitizer.GetSafeHtmlFragment(model.CompanyEmail);
-                InvestorProfileExternal invstors = myContext.InvestorExternl.SingleOrDefault(t => t.CompanyEmail == model.CompanyEmail && t.LoginPassword == encryptedPass && t.Status == true);
+                InvestorProfileExternal investor = myContext.InvestorExternl.SingleOrDefault(t => t.CompanyEmail == model.CompanyEmail && t.LoginPassword == encryptedPass && t.Status);
 
 
-                if (invstors != null)
+                if (investor != null)
                 {
-                    Session["CompanyTIN"] = invstors.CompanyTIN;
-                    Session["CompanyEmail"] = invstors.CompanyEmail;
+                    Session["CompanyTIN"] = investor.CompanyTIN;
+                    Session["CompanyEmail"] = investor.CompanyEmail;
                     FormsAuthentication.RedirectFromLoginPage(model.CompanyEmail, true);
                     FormsAuthentication.SetAuthCookie(model.CompanyEmail, true);
 
@@ -173,22 +172,22 @@ namespace LANVIRIA.Controllers
 
         public  string GenerateRandom()
         {
-            long num1;
+            long randomNumber;
             using (RandomNumberGenerator rng = RandomNumberGenerator.Create())
             {
                 byte[] bytes = new byte[8];
                 rng.GetBytes(bytes);
-                num1 = BitConverter.ToInt64(bytes, 0) & long.MaxValue;
+                randomNumber = BitConverter.ToInt64(bytes, 0) & long.MaxValue;
             }
         
             DateTime now = DateTime.Now;
 
 
-            string encryptedValue = "Inv@" +  num1.ToString() + now.Month.ToString() + now.Day.ToString() ;
+            string password = "Inv@" +  randomNumber.ToString() + now.Month.ToString() + now.Day.ToString() ;
 
             
 
-            return encryptedValue;
+            return password;
         }
 
 
@@ -198,22 +197,22 @@ namespace LANVIRIA.Controllers
 
         public ActionResult GetCountry()
         {
-            Countries model1 = new Countries();
-            var country = model1.GetCountries();
+            Countries countries = new Countries();
+            var country = countries.GetCountries();
             return Json(country, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult GetWards(string DistrictName)
         {
-            WardRepository model1 = new WardRepository();
-            var wards = model1.GetWardOfBirth(DistrictName);
+            WardRepository wardRepository = new WardRepository();
+            var wards = wardRepository.GetWardOfBirth(DistrictName);
             return Json(wards, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult GetSubSectors(string SectorName)
         {
-            SubSectorsRepository model1 = new SubSectorsRepository();
-            var subsectors = model1.GetSubSectors(SectorName);
+            SubSectorsRepository subSectorsRepository = new SubSectorsRepository();
+            var subsectors = subSectorsRepository.GetSubSectors(SectorName);
             return Json(subsectors, JsonRequestBehavior.AllowGet);
         }
 
@@ -331,11 +330,11 @@ namespace LANVIRIA.Controllers
                 })
 
                 {
-                    InvestorProfileExternal mm = myContext.InvestorExternl.SingleOrDefault(t => t.CompanyEmail == model.CompanyEmail & t.Mobile == model.Mobile);
-                    if (mm != null)
+                    InvestorProfileExternal investor = myContext.InvestorExternl.SingleOrDefault(t => t.CompanyEmail == model.CompanyEmail & t.Mobile == model.Mobile);
+                    if (investor != null)
                     {
                         smtp.Send(message);
-                        mm.LoginPassword = encryptedPass;
+                        investor.LoginPassword = encryptedPass;
                         myContext.SaveChanges();
                         return RedirectToAction("ResetPassword", "Home", new { _status = "Success" });
 

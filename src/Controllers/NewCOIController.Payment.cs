@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using LANVIRIA.Models;               // namespace for your models/entities
+using LANVIRIA.Models;
 
 namespace LANVIRIA.Controllers
 {
@@ -31,12 +31,11 @@ namespace LANVIRIA.Controllers
                 string ProjectCode = Session["ProjectCode"].ToString();
 
                 string svc = (Session["ServiceName"] as string ?? string.Empty).Trim();
-                var norm = svc;
                 // "new" is tested before "expansion", so a name containing both becomes New. A
                 // name containing neither keeps its trimmed text and is rejected further down when
                 // no invoice exists yet.
-                if (norm.IndexOf("new", System.StringComparison.OrdinalIgnoreCase) >= 0) svc = "New";
-                else if (norm.IndexOf("expansion", System.StringComparison.OrdinalIgnoreCase) >= 0) svc = "Expansion";
+                if (svc.IndexOf("new", StringComparison.OrdinalIgnoreCase) >= 0) svc = "New";
+                else if (svc.IndexOf("expansion", StringComparison.OrdinalIgnoreCase) >= 0) svc = "Expansion";
 
                 // The posted currency only has to be non-blank. Every invoice raised here is then
                 // priced in shillings, whatever currency was submitted.
@@ -166,7 +165,7 @@ namespace LANVIRIA.Controllers
 
                     // Expansion applicants get their own view. All other services use the default
                     // payment view.
-                    if (svc.Equals("Expansion", System.StringComparison.OrdinalIgnoreCase))
+                    if (svc.Equals("Expansion", StringComparison.OrdinalIgnoreCase))
                         return View("PaymentExpansion");
                     return View("Payment");
                 }
@@ -301,10 +300,10 @@ namespace LANVIRIA.Controllers
                 decimal amt = amount.Price;
                 newdata.Amount = amt;
 
-                string s = amt.ToString();
+                string amountText = amt.ToString();
                 // For example, 150.50 is shown as "150.5" and 150.00 as "150".
-                s = s.Contains(".") ? s.TrimEnd('0').TrimEnd('.') : s;
-                Session["Amount"] = s;
+                amountText = amountText.Contains(".") ? amountText.TrimEnd('0').TrimEnd('.') : amountText;
+                Session["Amount"] = amountText;
 
                 newdata.CompanyEmail = Username;
                 // Exactly one step row per project is expected. SingleOrDefault throws if there

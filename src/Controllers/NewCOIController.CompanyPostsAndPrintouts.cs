@@ -19,7 +19,6 @@ namespace LANVIRIA.Controllers
             try
             {
                 string Username = Session["CompanyEmail"].ToString();
-                CompanyProfileExternal ca = new CompanyProfileExternal();
                 var val = myContext.CompanyProfileExternal.SingleOrDefault(t => t.CompanyTIN == model.CompanyTIN && t.AddedBy == Username);
                 if (val != null)
                 {
@@ -44,8 +43,6 @@ namespace LANVIRIA.Controllers
                     val.Telephone = Sanitizer.GetSafeHtmlFragment(model.Telephone);
                     val.BlockPlotNumber = Sanitizer.GetSafeHtmlFragment(model.BlockPlotNumber);
                     val.HouseNo = Sanitizer.GetSafeHtmlFragment(model.HouseNo);
-                    ca.AddedBy = Session["CompanyEmail"].ToString();
-                    ca.CreatedDate = System.DateTime.Now;
                     myContext.SaveChanges();
                     TempData["success"] = "Project profile page";
                     return RedirectToAction("RedirectProject");
@@ -53,18 +50,18 @@ namespace LANVIRIA.Controllers
                 else
                 {
                     TempData["error"] = "Failed to update Company Profiles";
-                    CompanyRepository groupRepo = new CompanyRepository();
-                    CompanyProfileExternal model1 = groupRepo.CreateLocation();
-                    return View("LoadgeNewCOI", model1);
+                    CompanyRepository repository = new CompanyRepository();
+                    CompanyProfileExternal profile = repository.CreateLocation();
+                    return View("LoadgeNewCOI", profile);
                 }
                 
             }
             catch (Exception)
             {
                 TempData["error"] = "Error!....failed to register company";
-                CompanyRepository groupRepo = new CompanyRepository();
-                CompanyProfileExternal model1 = groupRepo.CreateLocation();
-                return View("LoadgeNewCOI", model1);
+                CompanyRepository repository = new CompanyRepository();
+                CompanyProfileExternal profile = repository.CreateLocation();
+                return View("LoadgeNewCOI", profile);
 
             }
 
@@ -105,7 +102,7 @@ namespace LANVIRIA.Controllers
 
                     ca.StepName = "1";
                     ca.AddedBy = Session["CompanyEmail"].ToString();
-                    ca.CreatedDate = System.DateTime.Now;
+                    ca.CreatedDate = DateTime.Now;
                     ca.OperatingStatus = "Operating";
                     //save in a session  
                     Session["CompanyName"]= Sanitizer.GetSafeHtmlFragment(model.CompanyName);
@@ -126,10 +123,10 @@ namespace LANVIRIA.Controllers
                     sman.ProjectCode = Session["ProjectCode"].ToString();
                     sman.CompanyName = Session["CompanyName"].ToString();
                     sman.StepNo = "1";
-                    sman.CreatedDate = System.DateTime.Now;
+                    sman.CreatedDate = DateTime.Now;
                     sman.CompanyTIN = Session["CompanyTIN"].ToString();
                     sman.CompanyEmail = Username;
-                    sman.UpdatedDate = System.DateTime.Now;
+                    sman.UpdatedDate = DateTime.Now;
                     sman.EvaluationStatus = "Company Details";
                     sman.SubmittedStatus = "Not Submitted"; 
                     sman.ApplicationType = "Expansion";
@@ -163,8 +160,6 @@ namespace LANVIRIA.Controllers
                         val.Telephone = Sanitizer.GetSafeHtmlFragment(model.Telephone);
                         val.BlockPlotNumber = Sanitizer.GetSafeHtmlFragment(model.BlockPlotNumber);
                         val.HouseNo = model.HouseNo;
-                        ca.AddedBy = Session["CompanyEmail"].ToString();
-                        ca.CreatedDate = System.DateTime.Now;
                         myContext.SaveChanges();
                         TempData["success"] = "Project profile page";
                         return RedirectToAction("RedirectProjectExpansion");
@@ -172,18 +167,18 @@ namespace LANVIRIA.Controllers
                     else
                     {
                         TempData["success"] = "Project profile page";
-                        ProjectRepository groupRepo = new ProjectRepository();
-                        ProjectProfileExternal model1 = groupRepo.CreateLocation();
-                        return View("ExpansionProject", model1);
+                        ProjectRepository repository = new ProjectRepository();
+                        ProjectProfileExternal profile = repository.CreateLocation();
+                        return View("ExpansionProject", profile);
                     }
                 }
             }
             else
             {
                 TempData["error"] = "Please fill proper  company details";
-                CompanyRepository groupRepo = new CompanyRepository();
-                CompanyProfileExternal model1 = groupRepo.CreateLocation();
-                return View("LoadgeNewExpansion", model1);
+                CompanyRepository repository = new CompanyRepository();
+                CompanyProfileExternal profile = repository.CreateLocation();
+                return View("LoadgeNewExpansion", profile);
             }
         }
 
@@ -222,7 +217,7 @@ namespace LANVIRIA.Controllers
                     ca.HouseNo = model.HouseNo;
                     ca.StepName = "1";
                     ca.AddedBy = Session["CompanyEmail"].ToString();
-                    ca.CreatedDate = System.DateTime.Now;
+                    ca.CreatedDate = DateTime.Now;
                     ca.OperatingStatus = "Operating";
                     //save in a session  
                     Session["CompanyName"] = model.CompanyName;
@@ -242,11 +237,11 @@ namespace LANVIRIA.Controllers
                     sman.ProjectCode = Session["ProjectCode"].ToString();
                     sman.CompanyName = Session["CompanyName"].ToString();
                     sman.StepNo = "1";
-                    sman.CreatedDate = System.DateTime.Now;
+                    sman.CreatedDate = DateTime.Now;
                     sman.ApplicationType = "Amendment";
                     sman.CompanyTIN = Session["CompanyTIN"].ToString();
                     sman.CompanyEmail = Username;
-                    sman.UpdatedDate = System.DateTime.Now;
+                    sman.UpdatedDate = DateTime.Now;
                     sman.EvaluationStatus = "Company Details";
                     sman.SubmittedStatus = "Not Submitted";
                     myContext.StepsManagements.Add(sman);
@@ -258,18 +253,18 @@ namespace LANVIRIA.Controllers
                 {
 
                     TempData["error"] = "Failed to save Company Details, Company already  exists created by  " + val.AddedBy;
-                    CompanyRepository groupRepo = new CompanyRepository();
-                    CompanyProfileExternal model1 = groupRepo.CreateLocation();
-                    return View("LoadgeNewAmendment", model1);
+                    CompanyRepository repository = new CompanyRepository();
+                    CompanyProfileExternal profile = repository.CreateLocation();
+                    return View("LoadgeNewAmendment", profile);
                 }
 
             }
             catch (Exception)
             {
                 TempData["error"] = "Error occured while saving  details.. Please contact ABC call centre";
-                CompanyRepository groupRepo = new CompanyRepository();
-                CompanyProfileExternal model1 = groupRepo.CreateLocation();
-                return View("LoadgeNewAmendment", model1);
+                CompanyRepository repository = new CompanyRepository();
+                CompanyProfileExternal profile = repository.CreateLocation();
+                return View("LoadgeNewAmendment", profile);
             }
         }
 
@@ -306,7 +301,7 @@ namespace LANVIRIA.Controllers
 
                 ca.StepName = "1";
                 ca.AddedBy = Session["CompanyEmail"].ToString();
-                ca.CreatedDate = System.DateTime.Now;
+                ca.CreatedDate = DateTime.Now;
                 ca.OperatingStatus = "Operating";
                 //save in a session  
                 Session["CompanyName"] = model.CompanyName;
@@ -327,10 +322,10 @@ namespace LANVIRIA.Controllers
                 sman.CompanyName = Session["CompanyName"].ToString();
                 sman.StepNo = "1";
                 sman.ApplicationType = "Extension";
-                sman.CreatedDate = System.DateTime.Now;
+                sman.CreatedDate = DateTime.Now;
                 sman.CompanyTIN = Session["CompanyTIN"].ToString();
                 sman.CompanyEmail = Username;
-                sman.UpdatedDate = System.DateTime.Now;
+                sman.UpdatedDate = DateTime.Now;
                 sman.EvaluationStatus = "Company Details";
                 sman.SubmittedStatus = "Not Submitted";
                 myContext.StepsManagements.Add(sman);
@@ -351,7 +346,6 @@ namespace LANVIRIA.Controllers
             if (ModelState.IsValid)
             {
                 string Username = Session["CompanyEmail"].ToString();
-                CompanyProfileExternal ca = new CompanyProfileExternal();
                 var val = myContext.CompanyProfileExternal.SingleOrDefault(t => t.CompanyTIN == model.CompanyTIN);
                 if (val != null)
                 {
@@ -378,8 +372,6 @@ namespace LANVIRIA.Controllers
                         val.Telephone = model.Telephone;
                         val.BlockPlotNumber = model.BlockPlotNumber;
                         val.HouseNo = model.HouseNo;
-                        ca.AddedBy = Session["CompanyEmail"].ToString();
-                        ca.CreatedDate = System.DateTime.Now;
                         myContext.SaveChanges();
                         return RedirectToAction("AmendmentApplication");
                     }
@@ -409,7 +401,6 @@ namespace LANVIRIA.Controllers
             if (ModelState.IsValid)
             {
                 string Username = Session["CompanyEmail"].ToString();
-                CompanyProfileExternal ca = new CompanyProfileExternal();
                 var val = myContext.CompanyProfileExternal.SingleOrDefault(t => t.CompanyTIN == model.CompanyTIN);
                 if (val != null)
                 {
@@ -436,8 +427,6 @@ namespace LANVIRIA.Controllers
                         val.Telephone = model.Telephone;
                         val.BlockPlotNumber = model.BlockPlotNumber;
                         val.HouseNo = model.HouseNo;
-                        ca.AddedBy = Session["CompanyEmail"].ToString();
-                        ca.CreatedDate = System.DateTime.Now;
                         myContext.SaveChanges();
                         return RedirectToAction("Extension");
                     }

@@ -24,7 +24,7 @@ namespace LANVIRIA.Controllers
         {
             // A request that carries no file part has no extension and gets the PDF message below.
             // Only the extension is checked, not the file content.
-            string extension = System.IO.Path.GetExtension(UploadedPdf?.FileName ?? "").ToUpper();
+            string extension = Path.GetExtension(UploadedPdf?.FileName ?? "").ToUpper();
 
             // The extension was upper-cased above, so ".pdf", ".Pdf" and ".PDF" all pass.
             if (extension == ".PDF")
@@ -73,7 +73,6 @@ namespace LANVIRIA.Controllers
                                 // exists, so this check only skips the call.
                                 if (!Directory.Exists(path))
                                 {
-                                    DirectoryInfo pa = new DirectoryInfo(path);                                   
                                     Directory.CreateDirectory(path);
 
                                 }
@@ -145,7 +144,7 @@ namespace LANVIRIA.Controllers
         [HttpPost]
         public ActionResult PostAppoloadedFileAmendment(HttpPostedFileBase UploadedPdf, Attachments model)
         {
-            string extension = System.IO.Path.GetExtension(UploadedPdf?.FileName ?? "").ToUpper();
+            string extension = Path.GetExtension(UploadedPdf?.FileName ?? "").ToUpper();
 
             if (extension == ".PDF")
             {
@@ -177,7 +176,6 @@ namespace LANVIRIA.Controllers
 
                                 if (!Directory.Exists(path))
                                 {
-                                    DirectoryInfo pa = new DirectoryInfo(path);
                                     Directory.CreateDirectory(path);
 
                                 }
@@ -242,7 +240,7 @@ namespace LANVIRIA.Controllers
         [HttpPost]
         public ActionResult PostAppoloadedFileAmendmentDeffered(HttpPostedFileBase UploadedPdf, Attachments model)
         {
-            string extension = System.IO.Path.GetExtension(UploadedPdf?.FileName ?? "").ToUpper();
+            string extension = Path.GetExtension(UploadedPdf?.FileName ?? "").ToUpper();
 
             if (extension == ".PDF")
             {
@@ -277,7 +275,6 @@ namespace LANVIRIA.Controllers
 
                                 if (!Directory.Exists(path))
                                 {
-                                    DirectoryInfo pa = new DirectoryInfo(path);
                                     Directory.CreateDirectory(path);
 
                                 }
@@ -337,7 +334,7 @@ namespace LANVIRIA.Controllers
         [HttpPost]
         public ActionResult PostAppoloadedFileExtension(HttpPostedFileBase UploadedPdf, Attachments model)
         {
-            string extension = System.IO.Path.GetExtension(UploadedPdf?.FileName ?? "").ToUpper();
+            string extension = Path.GetExtension(UploadedPdf?.FileName ?? "").ToUpper();
 
             if (extension == ".PDF")
             {
@@ -370,7 +367,6 @@ namespace LANVIRIA.Controllers
 
                                 if (!Directory.Exists(path))
                                 {
-                                    DirectoryInfo pa = new DirectoryInfo(path);
                                     Directory.CreateDirectory(path);
 
                                 }
@@ -434,7 +430,7 @@ namespace LANVIRIA.Controllers
         [HttpPost]
         public ActionResult PostAppoloadedFileExtensionDeffered(HttpPostedFileBase UploadedPdf, Attachments model)
         {
-            string extension = System.IO.Path.GetExtension(UploadedPdf?.FileName ?? "").ToUpper();
+            string extension = Path.GetExtension(UploadedPdf?.FileName ?? "").ToUpper();
 
             if (extension == ".PDF")
             {
@@ -465,7 +461,6 @@ namespace LANVIRIA.Controllers
 
                                 if (!Directory.Exists(path))
                                 {
-                                    DirectoryInfo pa = new DirectoryInfo(path);
                                     Directory.CreateDirectory(path);
 
                                 }
@@ -528,7 +523,7 @@ namespace LANVIRIA.Controllers
         [HttpPost]
         public ActionResult PostAppoloadedFileNewDeffered(HttpPostedFileBase UploadedPdf, Attachments model)
         {
-            string extension = System.IO.Path.GetExtension(UploadedPdf?.FileName ?? "").ToUpper();
+            string extension = Path.GetExtension(UploadedPdf?.FileName ?? "").ToUpper();
 
             if (extension == ".PDF")
             {
@@ -559,7 +554,6 @@ namespace LANVIRIA.Controllers
 
                                 if (!Directory.Exists(path))
                                 {
-                                    DirectoryInfo pa = new DirectoryInfo(path);
                                     Directory.CreateDirectory(path);
 
                                 }
@@ -825,7 +819,6 @@ namespace LANVIRIA.Controllers
         public ActionResult ShowCompleteCompany()
         {
             var Username = Session["CompanyEmail"];
-            var getprojectcode = Session["ProjectCode"];
             // A user with no saved profile is sent to the company form.
             var checkIfExists = myContext.CompanyProfileExternal.Where(t => t.AddedBy == Username.ToString()).SingleOrDefault();
             if (checkIfExists == null) return RedirectToAction("LoadgeNewCOI");
@@ -848,9 +841,6 @@ namespace LANVIRIA.Controllers
                              Value = checkIfExists.Region
                          };
             checkIfExists.ListofRegions = items5;
-           // The result of this ToString call is discarded, so the statement has no effect on the
-           // model.
-           checkIfExists.IncorpCertDate.ToString();
             var items6 = from t in profile.ListofDistricts
                          select new SelectListItem
                          {
@@ -876,7 +866,6 @@ namespace LANVIRIA.Controllers
         public ActionResult ShowCompleteCompanyExtension()
         {
             var Username = Session["CompanyEmail"];
-            var getprojectcode = Session["ProjectCode"];
             var checkIfExists = myContext.CompanyProfileExternal.Where(t => t.AddedBy == Username.ToString()).SingleOrDefault();
             if (checkIfExists == null) return RedirectToAction("LoadgeNewExtesion");
 
@@ -894,7 +883,6 @@ namespace LANVIRIA.Controllers
                              Value = checkIfExists.Region
                          };
             checkIfExists.ListofRegions = items5;
-            checkIfExists.IncorpCertDate.ToString();
             var items6 = from t in profile.ListofDistricts
                          select new SelectListItem
                          {

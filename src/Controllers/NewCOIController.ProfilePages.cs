@@ -19,7 +19,6 @@ namespace LANVIRIA.Controllers
         public ActionResult ShowCompleteCompanyExpansion()
         {
             object Username = Session["CompanyEmail"];
-            object ProjectCode = Session["ProjectCode"];
 
             // SingleOrDefault throws if more than one profile has the same AddedBy value. If none
             // matches, the user is sent to the company form.
@@ -43,7 +42,6 @@ namespace LANVIRIA.Controllers
             // Nothing here saves the change back to the database.
             companyPro.ListofRegions = checkListRegions;
 
-            String verificationDate = companyPro.IncorpCertDate.ToString();
 
             var checkListDistricts = compan.ListofDistricts.Select(t => new SelectListItem
             {
@@ -54,14 +52,14 @@ namespace LANVIRIA.Controllers
 
             companyPro.ListofDistricts = checkListDistricts;
 
-            var checkListTypeofBusiness = compan.ListofWards.Select(y => new SelectListItem
+            var checkListWards = compan.ListofWards.Select(y => new SelectListItem
             {
                 Selected = (y.Text == companyPro.Ward), //company objects,
                 Text = companyPro.Ward,
                 Value = companyPro.Ward
             });
 
-            companyPro.ListofWards = checkListTypeofBusiness;
+            companyPro.ListofWards = checkListWards;
 
             // The view gets one entity whose three picklists are tied to its own location values.
             return View(companyPro);
@@ -73,7 +71,6 @@ namespace LANVIRIA.Controllers
         /// </summary>
         public ActionResult ShowAmendmentDetails()
         {
-            object Username = Session["CompanyEmail"];
             object ProjectCode = Session["ProjectCode"];
 
             // SingleOrDefault throws when a project code has more than one amendment row. When it
@@ -89,7 +86,6 @@ namespace LANVIRIA.Controllers
         /// </summary>
         public ActionResult ShowExtensionDetails()
         {
-            object Username = Session["CompanyEmail"];
             object ProjectCode = Session["ProjectCode"];
 
             CompanyAmmendmentExternal companyAmmendmentExt = myContext.CompanyAmmendmentsExternal.Where(t => t.ProjectCode == ProjectCode.ToString()).SingleOrDefault();
@@ -104,7 +100,6 @@ namespace LANVIRIA.Controllers
         public ActionResult ShowCompleteCompanyAmendment()
         {
             object Username = Session["CompanyEmail"];
-            object ProjectCode = Session["ProjectCode"];
 
             // SingleOrDefault returns null when no profile matches, and the user is sent to the
             // company form.
@@ -122,7 +117,6 @@ namespace LANVIRIA.Controllers
 
             company.ListofRegions = checkListRegions;
 
-            String verificationDate = company.IncorpCertDate.ToString();
 
             var checkListDistricts = compan.ListofDistricts.Select(t => new SelectListItem
             {
@@ -133,14 +127,14 @@ namespace LANVIRIA.Controllers
 
             company.ListofDistricts = checkListDistricts;
 
-            var checkListTypeofBusiness = compan.ListofWards.Select(y => new SelectListItem
+            var checkListWards = compan.ListofWards.Select(y => new SelectListItem
             {
                 Selected = (y.Text == company.Ward), //company objects,
                 Text = company.Ward,
                 Value = company.Ward
             });
 
-            company.ListofWards = checkListTypeofBusiness;
+            company.ListofWards = checkListWards;
 
             return View(company);
         }
@@ -151,7 +145,6 @@ namespace LANVIRIA.Controllers
         /// </summary>
         public ActionResult ShowFinancingProfile()
         {
-            object Username = Session["CompanyEmail"];
             object ProjectCode = Session["ProjectCode"];
 
             FinancingProfileExternal financingPro = myContext.FinancingProfilesExternals.Where(t => t.ProjectCode == ProjectCode.ToString()).SingleOrDefault();
@@ -203,7 +196,6 @@ namespace LANVIRIA.Controllers
         /// </summary>
         public ActionResult ShowFinancingProfileExpansion()
         {
-            object Username = Session["CompanyEmail"];
             object ProjectCode = Session["ProjectCode"];
 
             // A null result here throws as soon as SourceCountryEquity or the country lists are
@@ -318,14 +310,14 @@ namespace LANVIRIA.Controllers
             projectPro.ListofDistricts = checkListDistricts;
 
 
-            var checkListTypeofBusiness = proj.ListofWards.Select(y => new SelectListItem
+            var checkListWards = proj.ListofWards.Select(y => new SelectListItem
             {
                 Selected = (y.Text == projectPro.Ward),
                 Text = projectPro.Ward,
                 Value = projectPro.Ward
             });
 
-            projectPro.ListofWards = checkListTypeofBusiness;
+            projectPro.ListofWards = checkListWards;
 
             return View(projectPro);
         }
@@ -354,7 +346,6 @@ namespace LANVIRIA.Controllers
             // top of the profile lookup.
             company.ListofRegions = GetListofRegionsEdit(company.Region);
 
-            String verificationDate = company.IncorpCertDate.ToString();
 
             var checkListDistricts = compan.ListofDistricts.Select(t => new SelectListItem
             {
@@ -365,14 +356,14 @@ namespace LANVIRIA.Controllers
 
             company.ListofDistricts = checkListDistricts;
 
-            var checkListTypeofBusiness = compan.ListofWards.Select(y => new SelectListItem
+            var checkListWards = compan.ListofWards.Select(y => new SelectListItem
             {
                 Selected = (y.Text == company.Ward), //company objects,
                 Text = company.Ward,
                 Value = company.Ward
             });
 
-            company.ListofWards = checkListTypeofBusiness;
+            company.ListofWards = checkListWards;
             return View(company);
         }
 
@@ -399,7 +390,6 @@ namespace LANVIRIA.Controllers
 
             company.ListofRegions = checkListRegions;
 
-            String verificationDate = company.IncorpCertDate.ToString();
 
             var checkListDistricts = compan.ListofDistricts.Select(t => new SelectListItem
             {
@@ -410,14 +400,14 @@ namespace LANVIRIA.Controllers
 
             company.ListofDistricts = checkListDistricts;
 
-            var checkListTypeofBusiness = compan.ListofWards.Select(y => new SelectListItem
+            var checkListWards = compan.ListofWards.Select(y => new SelectListItem
             {
                 Selected = (y.Text == company.Ward), //company objects,
                 Text = company.Ward,
                 Value = company.Ward
             });
 
-            company.ListofWards = checkListTypeofBusiness;
+            company.ListofWards = checkListWards;
             return View(company);
         }
         public ActionResult ShowDMDetailsDetailsExtension()
@@ -438,7 +428,6 @@ namespace LANVIRIA.Controllers
 
             company.ListofRegions = checkListRegions;
 
-            String verificationDate = company.IncorpCertDate.ToString();
 
             var checkListDistricts = compan.ListofDistricts.Select(t => new SelectListItem
             {
@@ -449,14 +438,14 @@ namespace LANVIRIA.Controllers
 
             company.ListofDistricts = checkListDistricts;
 
-            var checkListTypeofBusiness = compan.ListofWards.Select(y => new SelectListItem
+            var checkListWards = compan.ListofWards.Select(y => new SelectListItem
             {
                 Selected = (y.Text == company.Ward), //company objects,
                 Text = company.Ward,
                 Value = company.Ward
             });
 
-            company.ListofWards = checkListTypeofBusiness;
+            company.ListofWards = checkListWards;
             return View(company);
         }
         public ActionResult ShowDMDetailsDetailsExpansion()
@@ -477,7 +466,6 @@ namespace LANVIRIA.Controllers
 
             company.ListofRegions = checkListRegions;
 
-            String verificationDate = company.IncorpCertDate.ToString();
 
             var checkListDistricts = compan.ListofDistricts.Select(t => new SelectListItem
             {
@@ -488,14 +476,14 @@ namespace LANVIRIA.Controllers
 
             company.ListofDistricts = checkListDistricts;
 
-            var checkListTypeofBusiness = compan.ListofWards.Select(y => new SelectListItem
+            var checkListWards = compan.ListofWards.Select(y => new SelectListItem
             {
                 Selected = (y.Text == company.Ward), //company objects,
                 Text = company.Ward,
                 Value = company.Ward
             });
 
-            company.ListofWards = checkListTypeofBusiness;
+            company.ListofWards = checkListWards;
             return View(company);
         }
 
@@ -550,14 +538,14 @@ namespace LANVIRIA.Controllers
             projectPro.ListofDistricts = checkListDistricts;
 
 
-            var checkListTypeofBusiness = proj.ListofWards.Select(y => new SelectListItem
+            var checkListWards = proj.ListofWards.Select(y => new SelectListItem
             {
                 Selected = (y.Text == projectPro.Ward),
                 Text = projectPro.Ward,
                 Value = projectPro.Ward
             });
 
-            projectPro.ListofWards = checkListTypeofBusiness;
+            projectPro.ListofWards = checkListWards;
 
             return View(projectPro);
         }
