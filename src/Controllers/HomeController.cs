@@ -205,7 +205,7 @@ namespace LANVIRIA.Controllers
         public ActionResult GetWards(string DistrictName)
         {
             WardRepository wardRepository = new WardRepository();
-            var wards = wardRepository.GetWardOfBirth(DistrictName);
+            var wards = wardRepository.GetWardsByDistrict(DistrictName);
             return Json(wards, JsonRequestBehavior.AllowGet);
         }
 

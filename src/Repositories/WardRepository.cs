@@ -27,7 +27,7 @@ namespace LANVIRIA.Repositories
 
         }
         //get by district
-        public IEnumerable<SelectListItem> GetWardOfBirth(string DistrictName)
+        public IEnumerable<SelectListItem> GetWardsByDistrict(string DistrictName)
         {
             using (var dbFcn = new OSSDBContext())
             {
